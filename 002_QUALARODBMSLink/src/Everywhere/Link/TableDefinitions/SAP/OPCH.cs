@@ -1,0 +1,44 @@
+using Odbc = System.Data.Odbc;
+
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP
+{
+    public abstract class OPCH : TableDefinitionBase
+    {
+        public const string TableName = "OPCH";
+        public const string CardCode = "CardCode";
+        public const string CntctCode = "CntctCode";
+        public const string DiscSumFC = "DiscSumFC";
+        public const string DocCur = "DocCur";
+        public const string DocDate = "DocDate";
+        public const string DocEntry = "DocEntry";
+        public const string DocNum = "DocNum";
+        public const string DocRate = "DocRate";
+        public const string DocTotal = "DocTotal";
+        public const string DocTotalFC = "DocTotalFC";
+        public const string DraftKey = "draftKey";
+        public const string NumAtCard = "NumAtCard";
+        public const string OwnerCode = "OwnerCode";
+        public const string Project = "Project";
+        public const string QUALARO_AdcSearch1 = "U_QUALARO_AdcSearch1";
+        public const string QUALARO_AdcSearch2 = "U_QUALARO_AdcSearch2";
+        public const string QUALARO_AdrDocRef = "U_QUALARO_AdrDocRef";
+        public const string QUALARO_BarcodeID = "U_QUALARO_BarcodeID";
+        public const string QUALARO_Send_eINV = "U_QUALARO_Send_eINV";
+        public const string CKSDMSFILEID = "U_CKSDMSFILEID";
+        public const string CKSDMSID = "U_CKSDMSID";
+        public const string CKSDMSPRINTGUID = "U_CKSDMSPRINTGUID";
+        public const string UpdateDate = "UpdateDate";
+        public const string UpdateTS = "UpdateTS";
+        public const string VatSum = "VatSum";
+        public const string VatSumFC = "VatSumFC";
+
+        public enum QUALARO_Send_eINVs
+        {
+            BPDefault = 0,
+            Yes_GenerateNew = 1,
+            No = 2,
+            No_Sent = 3,
+            Yes = 4
+        }
+    }
+}

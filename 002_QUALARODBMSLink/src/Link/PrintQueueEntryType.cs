@@ -1,0 +1,8 @@
+namespace QUALARO.DBMS.Link;
+
+public enum PrintQueueEntryType
+{
+    Fallback,
+    AutomationRequestUi,
+    AutomationRequestUiInProgress
+}

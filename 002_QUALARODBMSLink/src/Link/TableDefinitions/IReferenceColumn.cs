@@ -1,0 +1,10 @@
+namespace QUALARO.DBMS.Link.TableDefinitions;
+
+public interface IReferenceColumn
+{
+    string GetReferenceColumn();
+
+    string GetReference();
+
+    void SetReference(string project);
+}

@@ -1,0 +1,12 @@
+namespace QUALARO.DBMS.Link.TableDefinitions;
+
+
+
+public interface IUpdateTimeColumn
+{
+    string GetUpdateTimeColumn();
+
+    int GetUpdateTime();
+
+    void SetUpdateTime(int updateTime);
+}

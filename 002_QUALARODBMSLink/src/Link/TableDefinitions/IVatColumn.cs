@@ -1,0 +1,12 @@
+namespace QUALARO.DBMS.Link.TableDefinitions;
+
+
+
+public interface IVatColumn
+{
+    string GetVatColumn();
+
+    decimal GetVat();
+
+    void SetVat(decimal updateTime);
+}

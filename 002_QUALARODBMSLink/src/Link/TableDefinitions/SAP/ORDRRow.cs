@@ -1,0 +1,489 @@
+using QUALARO.DBMS.TableDefinitions;
+using QUALARO.Globals.Utility;
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP
+{
+    [Table("ORDR", "Kundenauftrag / Sales Order (oOrders)", false, true, true, false, true, Table.ModificationPermission.ColumnsOnly)]
+    public class ORDRRow : ORDR, IContactColumn, ICustomerColumn, IDateColumn, IDocNumColumn, IDraftKeyColumn, IReferenceColumn, IUpdateDateColumn, IUpdateTimeColumn, IVatColumn
+    {
+        private ValueColumn<string> _cardCode;
+        private ValueColumn<int> _cntctCode;
+        private ValueColumn<decimal> _discSumFC;
+        private ValueColumn<string> _docCur;
+        private ValueColumn<DateTime> _docDate;
+        private ValueColumn<int> _docEntry;
+        private ValueColumn<int> _docNum;
+        private ValueColumn<decimal> _docRate;
+        private ValueColumn<decimal> _docTotal;
+        private ValueColumn<decimal> _docTotalFC;
+        private ValueColumn<int> _draftKey;
+        private ValueColumn<string> _numAtCard;
+        private ValueColumn<int> _ownerCode;
+        private ValueColumn<string> _project;
+        private ValueColumn<string> _qualaRo_AdcSearch1;
+        private ValueColumn<string> _qualaRo_AdcSearch2;
+        private ValueColumn<string> _qualaRo_AdrDocRef;
+        private ValueColumn<string> _qualaRo_BarcodeID;
+        private ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
+        private ValueColumn<int> _cKSDMSFILEID;
+        private ValueColumn<int> _cKSDMSID;
+        private ValueColumn<string> _cKSDMSPRINTGUID;
+        private ValueColumn<DateTime> _updateDate;
+        private ValueColumn<int> _updateTS;
+        private ValueColumn<decimal> _vatSum;
+        private ValueColumn<decimal> _vatSumFC;
+
+        [Column("CardCode", false, true, OdbcType.NVarChar, 15, true, null, "Customer/Vendor Code", null, 12, false)]
+        public ValueColumn<string> CardCode
+        {
+            get => _cardCode;
+            set => UpdateColumn(ref _cardCode, value);
+        }
+
+        [Column("CntctCode", false, true, OdbcType.Int, 4, true, null, "Contact Person", null, 51, false)]
+        public ValueColumn<int> CntctCode
+        {
+            get => _cntctCode;
+            set => UpdateColumn(ref _cntctCode, value);
+        }
+
+        [Column("DiscSumFC", false, false, OdbcType.Decimal, 21, false, null, "Total Discount (FC)", null, 21, false)]
+        public ValueColumn<decimal> DiscSumFC
+        {
+            get => _discSumFC;
+            set => UpdateColumn(ref _discSumFC, value);
+        }
+
+        [Column("DocCur", false, false, OdbcType.NVarChar, 3, false, null, "Document Currency", null, 22, false)]
+        public ValueColumn<string> DocCur
+        {
+            get => _docCur;
+            set => UpdateColumn(ref _docCur, value);
+        }
+
+        [Column("DocDate", false, true, OdbcType.DateTime, 16, true, null, "Posting Date", null, 10, false)]
+        public ValueColumn<DateTime> DocDate
+        {
+            get => _docDate;
+            set => UpdateColumn(ref _docDate, value);
+        }
+
+        [Column("DocEntry", true, false, OdbcType.Int, 4, true, null, "Internal Number", null, 0, false)]
+        public ValueColumn<int> DocEntry
+        {
+            get => _docEntry;
+            set => UpdateColumn(ref _docEntry, value);
+        }
+
+        [Column("DocNum", false, false, OdbcType.Int, 4, true, null, "Document Number", null, 1, true)]
+        public ValueColumn<int> DocNum
+        {
+            get => _docNum;
+            set => UpdateColumn(ref _docNum, value);
+        }
+
+        [Column("DocRate", false, false, OdbcType.Decimal, 21, false, null, "Document Rate", null, 23, false)]
+        public ValueColumn<decimal> DocRate
+        {
+            get => _docRate;
+            set => UpdateColumn(ref _docRate, value);
+        }
+
+        [Column("DocTotal", false, false, OdbcType.Decimal, 21, false, null, "Document Total", null, 24, false)]
+        public ValueColumn<decimal> DocTotal
+        {
+            get => _docTotal;
+            set => UpdateColumn(ref _docTotal, value);
+        }
+
+        [Column("DocTotalFC", false, false, OdbcType.Decimal, 21, false, null, "Document Total (FC)", null, 25, false)]
+        public ValueColumn<decimal> DocTotalFC
+        {
+            get => _docTotalFC;
+            set => UpdateColumn(ref _docTotalFC, value);
+        }
+
+        [Column("draftKey", false, true, OdbcType.Int, 4, false, "-1", "Document Draft Internal ID", null, 83, false)]
+        public ValueColumn<int> DraftKey
+        {
+            get => _draftKey;
+            set => UpdateColumn(ref _draftKey, value);
+        }
+
+        [Column("NumAtCard", false, true, OdbcType.NVarChar, 100, true, null, "BP Reference No.", null, 15, false)]
+        public ValueColumn<string> NumAtCard
+        {
+            get => _numAtCard;
+            set => UpdateColumn(ref _numAtCard, value);
+        }
+
+        [Column("OwnerCode", false, true, OdbcType.Int, 4, false, null, "Document Owner", null, 211, false)]
+        public ValueColumn<int> OwnerCode
+        {
+            get => _ownerCode;
+            set => UpdateColumn(ref _ownerCode, value);
+        }
+
+        [Column("Project", false, true, OdbcType.NVarChar, 20, true, null, "Project Code", null, 135, false)]
+        public ValueColumn<string> Project
+        {
+            get => _project;
+            set => UpdateColumn(ref _project, value);
+        }
+
+        [Column("U_QUALARO_AdcSearch1", false, true, OdbcType.NVarChar, 254, false, null, "Adc Search Field 1", "0;0;254", 430, false)]
+        public ValueColumn<string> QUALARO_AdcSearch1
+        {
+            get => _qualaRo_AdcSearch1;
+            set => UpdateColumn(ref _qualaRo_AdcSearch1, value);
+        }
+
+        [Column("U_QUALARO_AdcSearch2", false, true, OdbcType.NVarChar, 254, false, null, "Adc Search Field 2", "0;0;254", 431, false)]
+        public ValueColumn<string> QUALARO_AdcSearch2
+        {
+            get => _qualaRo_AdcSearch2;
+            set => UpdateColumn(ref _qualaRo_AdcSearch2, value);
+        }
+
+        [Column("U_QUALARO_AdrDocRef", false, true, OdbcType.NVarChar, 100, false, null, "QUALARO.DMS Adr Reference", "0;0;100", 412, false)]
+        public ValueColumn<string> QUALARO_AdrDocRef
+        {
+            get => _qualaRo_AdrDocRef;
+            set => UpdateColumn(ref _qualaRo_AdrDocRef, value);
+        }
+
+        [Column("U_QUALARO_BarcodeID", false, true, OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 413, false)]
+        public ValueColumn<string> QUALARO_BarcodeID
+        {
+            get => _qualaRo_BarcodeID;
+            set => UpdateColumn(ref _qualaRo_BarcodeID, value);
+        }
+
+        [Column("U_QUALARO_Send_eINV", false, false, OdbcType.NVarChar, 1, false, "B", "QUALARO.DMS Send eINVOICE", "0;0;1", 432, false)]
+        [ValidValue("B", "BP Default", QUALARO_Send_eINVs.BPDefault)]
+        [ValidValue("G", "Yes - Generate new", QUALARO_Send_eINVs.Yes_GenerateNew)]
+        [ValidValue("N", "No", QUALARO_Send_eINVs.No)]
+        [ValidValue("S", "No - Sent", QUALARO_Send_eINVs.No_Sent)]
+        [ValidValue("Y", "Yes", QUALARO_Send_eINVs.Yes)]
+        public ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
+        {
+            get => _qualaRo_Send_eINV;
+            set => UpdateColumn(ref _qualaRo_Send_eINV, value);
+        }
+
+        [Column("U_CKSDMSFILEID", false, true, OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 410, false)]
+        public ValueColumn<int> CKSDMSFILEID
+        {
+            get => _cKSDMSFILEID;
+            set => UpdateColumn(ref _cKSDMSFILEID, value);
+        }
+
+        [Column("U_CKSDMSID", false, true, OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 409, false)]
+        public ValueColumn<int> CKSDMSID
+        {
+            get => _cKSDMSID;
+            set => UpdateColumn(ref _cKSDMSID, value);
+        }
+
+        [Column("U_CKSDMSPRINTGUID", false, true, OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 411, false)]
+        public ValueColumn<string> CKSDMSPRINTGUID
+        {
+            get => _cKSDMSPRINTGUID;
+            set => UpdateColumn(ref _cKSDMSPRINTGUID, value);
+        }
+
+        [Column("UpdateDate", false, true, OdbcType.DateTime, 16, true, null, "Date of Update", null, 62, false)]
+        public ValueColumn<DateTime> UpdateDate
+        {
+            get => _updateDate;
+            set => UpdateColumn(ref _updateDate, value);
+        }
+
+        [Column("UpdateTS", false, true, OdbcType.Int, 4, true, null, "Update Full Time", null, 321, false)]
+        public ValueColumn<int> UpdateTS
+        {
+            get => _updateTS;
+            set => UpdateColumn(ref _updateTS, value);
+        }
+
+        [Column("VatSum", false, true, OdbcType.Decimal, 21, true, null, "Total Tax", null, 17, false)]
+        public ValueColumn<decimal> VatSum
+        {
+            get => _vatSum;
+            set => UpdateColumn(ref _vatSum, value);
+        }
+
+        [Column("VatSumFC", false, false, OdbcType.Decimal, 21, false, null, "Tax Amount (FC)", null, 18, false)]
+        public ValueColumn<decimal> VatSumFC
+        {
+            get => _vatSumFC;
+            set => UpdateColumn(ref _vatSumFC, value);
+        }
+
+        public ORDRRow()
+        {
+            var columns = GetPropertyColumns();
+
+            SetColumn(ref _cardCode, columns[ORDR.CardCode]);
+            SetColumn(ref _cntctCode, columns[ORDR.CntctCode]);
+            SetColumn(ref _discSumFC, columns[ORDR.DiscSumFC]);
+            SetColumn(ref _docCur, columns[ORDR.DocCur]);
+            SetColumn(ref _docDate, columns[ORDR.DocDate]);
+            SetColumn(ref _docEntry, columns[ORDR.DocEntry]);
+            SetColumn(ref _docNum, columns[ORDR.DocNum]);
+            SetColumn(ref _docRate, columns[ORDR.DocRate]);
+            SetColumn(ref _docTotal, columns[ORDR.DocTotal]);
+            SetColumn(ref _docTotalFC, columns[ORDR.DocTotalFC]);
+            SetColumn(ref _draftKey, columns[nameof(DraftKey)]);
+            SetColumn(ref _numAtCard, columns[ORDR.NumAtCard]);
+            SetColumn(ref _ownerCode, columns[ORDR.OwnerCode]);
+            SetColumn(ref _project, columns[ORDR.Project]);
+            SetColumn(ref _qualaRo_AdcSearch1, columns[nameof(QUALARO_AdcSearch1)]);
+            SetColumn(ref _qualaRo_AdcSearch2, columns[nameof(QUALARO_AdcSearch2)]);
+            SetColumn(ref _qualaRo_AdrDocRef, columns[nameof(QUALARO_AdrDocRef)]);
+            SetColumn(ref _qualaRo_BarcodeID, columns[nameof(QUALARO_BarcodeID)]);
+            SetColumn(ref _qualaRo_Send_eINV, columns[nameof(QUALARO_Send_eINV)]);
+            SetColumn(ref _cKSDMSFILEID, columns[nameof(CKSDMSFILEID)]);
+            SetColumn(ref _cKSDMSID, columns[nameof(CKSDMSID)]);
+            SetColumn(ref _cKSDMSPRINTGUID, columns[nameof(CKSDMSPRINTGUID)]);
+            SetColumn(ref _updateDate, columns[ORDR.UpdateDate]);
+            SetColumn(ref _updateTS, columns[ORDR.UpdateTS]);
+            SetColumn(ref _vatSum, columns[ORDR.VatSum]);
+            SetColumn(ref _vatSumFC, columns[ORDR.VatSumFC]);
+        }
+
+        internal override void UpdateColumnValues(IDictionary<string, object> values, bool valuesAreDbValues)
+        {
+            UpdateColumnFromValues(ref _cardCode, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _cntctCode, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _discSumFC, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docCur, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docDate, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docEntry, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docNum, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docRate, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docTotal, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _docTotalFC, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _draftKey, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _numAtCard, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _ownerCode, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _project, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _qualaRo_AdcSearch1, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _qualaRo_AdcSearch2, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _qualaRo_AdrDocRef, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _qualaRo_BarcodeID, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _qualaRo_Send_eINV, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _cKSDMSFILEID, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _cKSDMSID, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _cKSDMSPRINTGUID, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _updateDate, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _updateTS, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _vatSum, values, valuesAreDbValues);
+            UpdateColumnFromValues(ref _vatSumFC, values, valuesAreDbValues);
+        }
+
+        internal override Dictionary<string, (Column, object)> GetColumnValues(bool valuesAreDbValues)
+        {
+            Dictionary<string, (Column, object)> columns = new Dictionary<string, (Column, object)>();
+
+            AddColumnToDictionary(ref _cardCode, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _cntctCode, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _discSumFC, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docCur, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docDate, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docEntry, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docNum, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docRate, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docTotal, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _docTotalFC, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _draftKey, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _numAtCard, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _ownerCode, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _project, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _qualaRo_AdcSearch1, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _qualaRo_AdcSearch2, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _qualaRo_AdrDocRef, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _qualaRo_BarcodeID, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _qualaRo_Send_eINV, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _cKSDMSFILEID, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _cKSDMSID, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _cKSDMSPRINTGUID, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _updateDate, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _updateTS, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _vatSum, columns, valuesAreDbValues);
+            AddColumnToDictionary(ref _vatSumFC, columns, valuesAreDbValues);
+
+            return columns;
+        }
+
+        public new ORDRRow Clone()
+        {
+            return Clone<ORDRRow>(this);
+        }
+
+        public override string[] GetPrimaryKeyColumns()
+        {
+            return new[] { ORDR.DocEntry };
+        }
+
+        public override string[] GetPrimaryKeys()
+        {
+            return new[] { _docEntry.Value.ToString() };
+        }
+
+        public override Result SetPrimaryKeys(params string[] keys)
+        {
+            if (keys == null || keys.Length != 1)
+                return Result.Fail("Invalid set of keys");
+            try
+            {
+                UpdateColumn(ref _docEntry, keys[0], false);
+            }
+            catch (Exception exception)
+            {
+                return exception.AsResult("Unable to set all keys");
+            }
+            return Result.SuccessResult;
+        }
+
+        public override int GetPrimaryKeyCount() => 1;
+
+        public string GetContactColumn()
+        {
+            return ORDR.CntctCode;
+        }
+
+        public int GetContact()
+        {
+            return _cntctCode.Value;
+        }
+
+        public void SetContact(int contact)
+        {
+            UpdateColumn(ref _cntctCode, contact, false);
+        }
+
+        public string GetCustomerColumn()
+        {
+            return ORDR.CardCode;
+        }
+
+        public string GetCustomer()
+        {
+            return _cardCode.Value;
+        }
+
+        public void SetCustomer(string customer)
+        {
+            UpdateColumn(ref _cardCode, customer, false);
+        }
+
+        public string GetDateColumn()
+        {
+            return ORDR.DocDate;
+        }
+
+        public DateTime GetDate()
+        {
+            return _docDate.Value;
+        }
+
+        public void SetDate(DateTime date)
+        {
+            UpdateColumn(ref _docDate, date, false);
+        }
+
+        public string GetDocNumColumn()
+        {
+            return ORDR.DocNum;
+        }
+
+        public string GetDocNum()
+        {
+            return _docNum.Value.ToString();
+        }
+
+        public void SetDocNum(string docNum)
+        {
+            UpdateColumn(ref _docNum, docNum, false);
+        }
+
+        public string GetDraftKeyColumn()
+        {
+            return ORDR.DraftKey;
+        }
+
+        public int GetDraftKey()
+        {
+            return _draftKey.Value;
+        }
+
+        public void SetDraftKey(int draftKey)
+        {
+            UpdateColumn(ref _draftKey, draftKey, false);
+        }
+
+        public string GetReferenceColumn()
+        {
+            return ORDR.NumAtCard;
+        }
+
+        public string GetReference()
+        {
+            return _numAtCard.Value;
+        }
+
+        public void SetReference(string reference)
+        {
+            UpdateColumn(ref _numAtCard, reference, false);
+        }
+
+        public string GetUpdateDateColumn()
+        {
+            return ORDR.UpdateDate;
+        }
+
+        public DateTime GetUpdateDate()
+        {
+            return _updateDate.Value;
+        }
+
+        public void SetUpdateDate(DateTime updateDate)
+        {
+            UpdateColumn(ref _updateDate, updateDate, false);
+        }
+
+        public string GetUpdateTimeColumn()
+        {
+            return ORDR.UpdateTS;
+        }
+
+        public int GetUpdateTime()
+        {
+            return _updateTS.Value;
+        }
+
+        public void SetUpdateTime(int updateTime)
+        {
+            UpdateColumn(ref _updateTS, updateTime, false);
+        }
+
+        public string GetVatColumn()
+        {
+            return ORDR.VatSum;
+        }
+
+        public decimal GetVat()
+        {
+            return _vatSum.Value;
+        }
+
+        public void SetVat(decimal vat)
+        {
+            UpdateColumn(ref _vatSum, vat, false);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using QUALARO.Globals.Utility;
+
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP
+{
+    public abstract class ODPI : TableDefinitionBase
+    {
+        public const string TableName = "ODPI";
+        public const string CardCode = "CardCode";
+        public const string CntctCode = "CntctCode";
+        public const string DocDate = "DocDate";
+        public const string DocEntry = "DocEntry";
+        public const string DocNum = "DocNum";
+        public const string DraftKey = "draftKey";
+        public const string NumAtCard = "NumAtCard";
+        public const string OwnerCode = "OwnerCode";
+        public const string Project = "Project";
+
+        public const string QUALARO_AdcSearch1 = "U_QUALARO_AdcSearch1";
+        public const string QUALARO_AdcSearch2 = "U_QUALARO_AdcSearch2";
+        public const string QUALARO_AdrDocRef = "U_QUALARO_AdrDocRef";
+        public const string QUALARO_BarcodeID = "U_QUALARO_BarcodeID";
+        public const string QUALARO_Send_eINV = "U_QUALARO_Send_eINV";
+        public const string CKSDMSFILEID = "U_CKSDMSFILEID";
+        public const string CKSDMSID = "U_CKSDMSID";
+        public const string CKSDMSPRINTGUID = "U_CKSDMSPRINTGUID";
+        
+        public const string UpdateDate = "UpdateDate";
+        
+        public const string UpdateTS = "UpdateTS";
+        public const string VatSum = "VatSum";
+
+        
+        protected ODPI(){}
+        public enum QUALARO_Send_eINVs
+        {
+            BPDefault,
+            Yes_GenerateNew,
+            No,
+            No_Sent,
+            Yes
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using QUALARO.DBMS.Link;
+using QUALARO.DBMS.Link.Attributes;
+using QUALARO.DBMS.Link.Library;
+using System.Collections.Concurrent;
+using System.Data.Odbc;
+using T = QUALARO.DBMS.Link.Attributes.TableAttribute;
+using QUALARO.Globals.Utility;
+using QUALARO.Globals.Utility.Collections;
+using QUALARO.Globals.Utility.Collections.Generic;
+using QUALARO.Globals.Utility.Text;
+
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP
+{
+    /// <summary>
+    /// Purchase Quotation - Rows
+    /// </summary>
+    public abstract class PQT1 : TableDefinitionBase
+    {
+        /// <summary>
+        /// Table name
+        /// </summary>
+        public const string TableName = "PQT1";
+        /// <summary>
+        /// Internal Document ID
+        /// </summary>
+        public const string DocEntry = "DocEntry";
+        /// <summary>
+        /// Row Number
+        /// </summary>
+        public const string LineNum = "LineNum";
+        /// <summary>
+        /// Preis Basisbeleg
+        /// </summary>
+        public const string QUALARO_BasePrice = "U_QUALARO_BasePrice";
+        /// <summary>
+        /// ADC Base Quantity
+        /// </summary>
+        public const string QUALARO_BaseQuantity = "U_QUALARO_BaseQuantity";
+        /// <summary>
+        /// UDF: QUALARO_HasBasePrice
+        /// </summary>
+        public const string QUALARO_HasBasePrice = "U_QUALARO_HasBasePrice";
+
+        /// <summary>
+        /// protected constructor for type safety
+        /// </summary>
+        protected PQT1()
+        {
+        }
+    }
+}

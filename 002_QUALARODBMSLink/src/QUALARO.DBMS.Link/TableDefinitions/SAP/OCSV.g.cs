@@ -1,0 +1,28 @@
+using System.Data.Common;
+
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP // Generated Code QUALARO_OCSVRow
+{
+    public abstract class OCSV : TableDefinitionBase
+    {
+        public const string TableName = "OCSV";
+        public const string DocEntry = "DocEntry";
+        public const string DraftKey = "draftKey";
+        public const string QUALARO_AdcSearch1 = "U_QUALARO_AdcSearch1";
+        public const string QUALARO_AdcSearch2 = "U_QUALARO_AdcSearch2";
+        public const string QUALARO_AdrDocRef = "U_QUALARO_AdrDocRef";
+        public const string QUALARO_BarcodeID = "U_QUALARO_BarcodeID";
+        public const string QUALARO_Send_eINV = "U_QUALARO_Send_eINV";
+        public const string CKSDMSFILEID = "U_CKSDMSFILEID";
+        public const string CKSDMSID = "U_CKSDMSID";
+        public const string CKSDMSPRINTGUID = "U_CKSDMSPRINTGUID";
+
+        public enum QUALARO_Send_eINVs
+        {
+            BPDefault = 0,
+            Yes_GenerateNew = 1,
+            No = 2,
+            No_Sent = 3,
+            Yes = 4
+        }
+    }
+}

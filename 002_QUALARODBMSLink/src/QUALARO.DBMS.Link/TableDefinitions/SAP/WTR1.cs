@@ -1,0 +1,12 @@
+namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
+
+	public abstract class WTR1: QUALARO.DBMS.TableDefinitionBase {
+		
+		public const string TableName = "WTR1";
+		public const string DocEntry = nameof(DocEntry);
+		public const string LineNum = nameof(LineNum);
+		public const string QUALARO_BasePrice = "U_QUALARO_BasePrice";
+		public const string QUALARO_BaseQuantity = "U_QUALARO_BaseQuantity";
+		public const string QUALARO_HasBasePrice = "U_QUALARO_HasBasePrice";
+	}
+}

@@ -1,0 +1,74 @@
+namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
+{
+    using QUALARO.Globals.Utility;
+    using QUALARO.DBMS.Link;
+    using System;
+    using static QUALARO.DBMS.Link.Table;
+    
+    
+    public abstract class WEBUSERS : TableDefinitionBase
+    {
+        
+        public const string TableName = "@QUALARO_WEBUSERS";
+        
+        public const string S_Canceled = "Canceled";
+        
+        public const string S_CreateDate = "CreateDate";
+        
+        public const string S_CreateTime = "CreateTime";
+        
+        public const string S_Creator = "Creator";
+        
+        public const string S_DataSource = "DataSource";
+        
+        public const string S_DocEntry = "DocEntry";
+        
+        public const string S_DocNum = "DocNum";
+        
+        public const string S_Handwrtten = "Handwrtten";
+        
+        public const string S_Instance = "Instance";
+        
+        public const string S_LogInst = "LogInst";
+        
+        public const string S_Object = "Object";
+        
+        public const string S_Period = "Period";
+        
+        public const string S_Remark = "Remark";
+        
+        public const string S_RequestStatus = "RequestStatus";
+        
+        public const string S_Series = "Series";
+        
+        public const string S_Status = "Status";
+        
+        public const string S_Transfered = "Transfered";
+        
+        public const string Email = "U_Email";
+        
+        public const string Password = "U_Password";
+        
+        public const string SboUsername = "U_SboUsername";
+        
+        public const string S_UpdateDate = "UpdateDate";
+        
+        public const string S_UpdateTime = "UpdateTime";
+        
+        public const string S_UserSign = "UserSign";
+        
+        public const string CreationDate = "CreateDate";
+        
+        public const string CreationTime = "CreateTime";
+        
+        public const string Id = "DocEntry";
+        
+        public const string UpdateDate = "UpdateDate";
+        
+        public const string UpdateTime = "UpdateTime";
+        
+        protected WEBUSERS()
+        {
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using QUALARO.DBMS.Database;
+using System.Data.Odbc;
+using System.Linq;
+
+namespace QUALARO.DBMS.Queries
+{
+    partial class DatabaseController
+    {
+        [SkipInGeneration]
+        internal CommandResult InsertViaODataAndReturnFirstResult<TReturn>(Query oDataQuery, Query selectQuery)
+        {
+            try
+            {
+                var databaseResult = SapDatabase.GetConnection();
+                if (!databaseResult.Success)
+                    return LogErrorGetResult(databaseResult);
+                using (var connection = databaseResult.Value)
+                {
+                    using (var odataCommand = new OdbcCommand(oDataQuery.QueryText, connection.OdbcConnection))
+                    {
+                        odataCommand.Parameters.AddRange(oDataQuery.GetParams().ToArray());
+                        using var selectCommand = new OdbcCommand(selectQuery.QueryText, connection.OdbcConnection);
+                        selectCommand.Parameters.AddRange(selectQuery.GetParams().ToArray());
+
+                        using var reader = selectCommand.ExecuteReader();
+                        if (!reader.HasRows)
+                        {
+                            if (odataCommand.ExecuteNonQuery() != 1)
+                                return new CommandResult(0, -1, "Could not insert the data", null, Database.Database.QueryToString(oDataQuery));
+                            else if (!reader.HasRows)
+                                return new CommandResult(0, -2, "The reader still did not record valid output from the insert/select query", null, Database.Database.QueryToString(selectQuery));
+                        }
+
+                        reader.Read();
+                        TReturn value;
+                        try
+                        {
+                            value = reader.Get<TReturn>(0);
+                        }
+                        catch
+                        {
+                            return new CommandResult(0, -3, "The reader could not record a valid output from the insert/select query after an insert attempt", null, Database.Database.QueryToString(selectQuery));
+                        }
+                        return new CommandResult(-1, 0, CommandResult.EMPTY_MESSAGE, null, Database.Database.QueryToString(selectQuery));
+                    }
+                }
+            }
+            catch (OdbcException exc)
+            {
+                return new CommandResult(0, -1, exc.GetMessage(), exc, Database.Database.QueryToString(selectQuery));
+            }
+        }
+
+    }
+}

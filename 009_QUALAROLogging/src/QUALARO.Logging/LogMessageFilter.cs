@@ -1,0 +1,4 @@
+namespace QUALARO.Logging
+{
+    public delegate bool LogMessageFilter(Message message, string logger, string thread);
+}

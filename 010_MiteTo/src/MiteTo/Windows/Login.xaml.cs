@@ -1,0 +1,155 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Xml.Serialization;
+using MiteTo.UiLogic;
+using MiteTo.Logic;
+using QUALARO.DBMS.Database;
+using QUALARO.Logging;
+
+namespace MiteTo.Windows
+{
+  public partial class Login
+  {
+    public static string LoginDataCachePath => Path.Combine(App.AppFolder, LoginDataCache);
+
+    private const string LoginDataCache = "login.xml";
+
+    private readonly LoginModel _logIn;
+
+    public Login()
+    {
+      _logIn = new LoginModel();
+      LoadFromCache();
+
+      InitializeComponent();
+      DataContext =  _logIn;
+      Title += $" v{App.AppVersion}";
+    }
+
+    private async void Connect_OnClick(object sender, RoutedEventArgs e)
+    {
+      if (!(sender is Button))
+        return;
+
+      IsEnabled = false;
+      Output.Text = string.Empty;
+
+      string sourceConString = _logIn.Source.GetConnectionString(ConfigurationManager.AppSettings["SourceDriver"]);
+      string targetConString = _logIn.Target.GetConnectionString(ConfigurationManager.AppSettings["TargetDriver"]);
+
+      StringBuilder outputBuilder = new StringBuilder();
+
+      bool valid = true;
+
+      // source database
+      await Task.Run(() =>
+      {
+        outputBuilder.AppendLine("Source:");
+
+        var result = global::QUALARO.DBMS.Database.Database.TestConnection(sourceConString);
+
+        if (result.Success)
+        {
+          outputBuilder.AppendLine("\tConnected");
+        }
+        else
+        {
+          outputBuilder.AppendLine(result.GetFormattedMessage().Indent(1));
+          valid = false;
+        }
+
+        outputBuilder.AppendLine().AppendLine("Target:");
+
+        // target "database", which is a schema, so we must omit the db name
+        try
+        {
+          result = global::QUALARO.DBMS.Database.Database.TestConnection((new ConnectionString(targetConString) { Database = string.Empty }).ToString());
+
+          if (result.Success)
+          {
+            outputBuilder.AppendLine("\tConnected");
+          }
+          else
+          {
+            outputBuilder.AppendLine(result.GetFormattedMessage().Indent(1));
+            valid = false;
+          }
+        }
+        catch (Exception ex)
+        {
+          outputBuilder.AppendLine(ex.ToString().Indent(1));
+          valid = false;
+        }
+      });
+
+      if (valid)
+      {
+        StoreInCache();
+
+        var moveWindow = new Move(sourceConString, targetConString, this);
+        moveWindow.Show();
+
+        Hide();
+      }
+
+      Output.Text = outputBuilder.ToString();
+
+      IsEnabled = true;
+    }
+
+    private void TargetToSource_OnClick(object sender, RoutedEventArgs e)
+    {
+      _logIn.TargetToSource();
+    }
+
+    private void SourceToTarget_OnClick(object sender, RoutedEventArgs e)
+    {
+      _logIn.SourceToTarget();
+    }
+
+    private void StoreInCache()
+    {
+      var loginModel = new LoginModel();
+      loginModel.Source.CopyFrom(_logIn.Source);
+      loginModel.Target.CopyFrom(_logIn.Target);
+
+      loginModel.Source.Password = string.Empty;
+      loginModel.Target.Password = string.Empty;
+
+      var ser = new XmlSerializer(typeof(LoginModel));
+
+      using var fs = new FileStream(LoginDataCachePath, FileMode.Create, FileAccess.Write, FileShare.None);
+      ser.Serialize(fs, loginModel);
+    }
+
+    private void LoadFromCache()
+    {
+      if (!File.Exists(LoginDataCachePath))
+        return;
+
+      try
+      {
+        var ser = new XmlSerializer(typeof(LoginModel));
+
+        LoginModel loginModel;
+        using var fs = new FileStream(LoginDataCachePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+
+        loginModel = (LoginModel)ser.Deserialize(fs);
+
+        loginModel.Source.Password = string.Empty;
+        _logIn.Source.CopyFrom(loginModel.Source);
+        loginModel.Target.Password = string.Empty;
+        _logIn.Target.CopyFrom(loginModel.Target);
+      }
+      catch (Exception e)
+      {
+        Log.Logger.Error(e);
+      }
+    }
+  }
+}
