@@ -65,7 +65,7 @@ namespace QUALARO.Logging
 			get;
 		}
 
-		internal CommentedStackTraceContent(string comment, int skipFrames, int totalFrames, bool shortForm, int skipInternal)
+		internal CommentedStackTraceContent(string comment, int skipFrames, int totalFrames, bool shortForm, int skipOriginFrames)
 		{
 			Comment = comment ?? throw new ArgumentNullException("comment");
 			if (skipFrames < 0)
@@ -74,12 +74,12 @@ namespace QUALARO.Logging
 			}
 			StackTrace = "No frames to capture";
 			List<StackFrame> list = new List<StackFrame>();
-			int num = skipInternal;
+			int num = skipOriginFrames;
 			StackFrame stackFrame;
 			string text;
 			do
 			{
-				stackFrame = new StackFrame(++num, fNeedFileInfo: true);
+				stackFrame = new StackFrame(++num, needFileInfo: true);
 				MethodBase method = stackFrame.GetMethod();
 				if (method == null)
 				{
@@ -91,14 +91,14 @@ namespace QUALARO.Logging
 			if (skipFrames > 0)
 			{
 				num += skipFrames;
-				stackFrame = new StackFrame(num, fNeedFileInfo: true);
+				stackFrame = new StackFrame(num, needFileInfo: true);
 			}
 			for (int i = 1; (totalFrames < 1 || i <= totalFrames) && stackFrame.GetMethod() != null; i++)
 			{
 				list.Add(stackFrame);
 				if (totalFrames < 1 || i < totalFrames)
 				{
-					stackFrame = new StackFrame(num + i, fNeedFileInfo: true);
+					stackFrame = new StackFrame(num + i, needFileInfo: true);
 				}
 			}
 			if (list.Count != 0)
@@ -292,12 +292,12 @@ namespace QUALARO.Logging
 			}
 		}
 
-		internal static string GetExternalCallerData(int skipFrames)
+		internal static string GetExternalCallerData(int skipFrames = 0)
 		{
 			int val = Math.Max(2 + skipFrames, 0);
 			while (val < 10)
 			{
-				StackFrame stackFrame = new StackFrame(val, fNeedFileInfo: true);
+				StackFrame stackFrame = new StackFrame(val, needFileInfo: true);
 				MethodBase method = stackFrame.GetMethod();
 				if (method == null)
 				{
@@ -516,7 +516,7 @@ namespace QUALARO.Logging
 		{
 		}
 
-		public IncidentContent(string productName, Version productVersion, string message, string information, string reporter, int skipFrames)
+		public IncidentContent(string productName, Version productVersion, string message, string information, string reporter, int skipStackFrames)
 		{
 			if (productName.Length > 50)
 			{
@@ -532,7 +532,7 @@ namespace QUALARO.Logging
 			}
 			Reporter = reporter;
 			StackTrace trace = new StackTrace(fNeedFileInfo: true);
-			StackTrace = DebugDataHelper.ToFormattedString(trace, 1 + skipFrames);
+			StackTrace = DebugDataHelper.ToFormattedString(trace, 1 + skipStackFrames);
 		}
 
 		public string GetDescription()
