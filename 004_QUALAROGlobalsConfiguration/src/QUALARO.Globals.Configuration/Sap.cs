@@ -25,7 +25,7 @@ namespace QUALARO.Globals.Configuration
                 _parent.Logger.Debug(_companyDb == null
                     ? $"Reset CompanyDb: Value was {value.QuoteOrNull()}"
                     : $"Set CompanyDb to \"{_companyDb}\"",
-                    caller: new string[] { nameof(CompanyDb) });
+                    tags: new string[] { nameof(CompanyDb) });
             }
         }
 
@@ -43,7 +43,7 @@ namespace QUALARO.Globals.Configuration
                 _parent.Logger.Debug(_userName == null
                     ? $"Reset UserName: Value was {value.QuoteOrNull()}"
                     : $"Set UserName to \"{_userName}\"",
-                    caller: new string[] { nameof(UserName) });
+                    tags: new string[] { nameof(UserName) });
             }
         }
 
@@ -61,7 +61,7 @@ namespace QUALARO.Globals.Configuration
                 _parent.Logger.Debug(_userGroups == null
                     ? $"Reset UserGroups: Value was {(value == null ? "null" : string.Join(",", value))}"
                     : $"Set UserGroups to \"{string.Join(",", _userGroups)}\"",
-                    caller: new string[] { nameof(UserGroups) });
+                    tags: new string[] { nameof(UserGroups) });
             }
         }
 

@@ -26,7 +26,7 @@ namespace QUALARO.Globals.Configuration
                 _parent.Logger.Debug(_executingWindowsUser == null
                     ? $"Reset ExecutingWindowsUser: Value was {value.QuoteOrNull()}"
                     : $"Set ExecutingWindowsUser to \"{_executingWindowsUser}\"",
-                    caller: new string[] { nameof(ExecutingWindowsUser) });
+                    tags: new string[] { nameof(ExecutingWindowsUser) });
             }
         }
 

@@ -47,7 +47,7 @@ namespace QUALARO.Globals.Configuration
                 _noCache = value;
 
                 _parent.Logger.Info($"Set {nameof(NoCache)} to {_noCache}",
-                    caller: new string[] { nameof(NoCache) });
+                    tags: new string[] { nameof(NoCache) });
             }
         }
 
@@ -66,7 +66,7 @@ namespace QUALARO.Globals.Configuration
                 _recreate = value;
 
                 _parent.Logger.Info($"Set {nameof(Recreate)} to {Recreate}",
-                    caller: new string[] { nameof(Recreate) });
+                    tags: new string[] { nameof(Recreate) });
             }
         }
 
@@ -102,7 +102,7 @@ namespace QUALARO.Globals.Configuration
                 _parent.Logger.Debug(_workFolder == null
                     ? $"Reset WorkFolder: Value was {value.QuoteOrNull()}"
                     : $"Set WorkFolder to \"{_workFolder}\"",
-                    caller: new string[] { nameof(WorkFolder) });
+                    tags: new string[] { nameof(WorkFolder) });
             }
         }
 
@@ -567,8 +567,8 @@ namespace QUALARO.Globals.Configuration
         {
             if (Recreate || field == default)
             {
-                _parent.Logger.Debug($"Checking directory {path.QuoteOrNull()}", 1, 1,
-                    caller: new[] { "Directory", "Check" });
+                _parent.Logger.Debug($"Checking directory {path.QuoteOrNull()}", 1, 1, true,
+                    tags: new[] { "Directory", "Check" });
 
                 if (reqProps != null)
                 {
@@ -632,7 +632,7 @@ namespace QUALARO.Globals.Configuration
             catch (Exception ex)
             {
                 _parent.Logger.Error("Error while creating directory " + path.QuoteOrNull(), ex,
-                    caller: new[] { "Directory", "Create" });
+                    tags: new[] { "Directory", "Create" });
                 return false;
             }
             return true;

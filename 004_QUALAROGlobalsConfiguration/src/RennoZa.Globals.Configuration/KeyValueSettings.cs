@@ -198,7 +198,7 @@ namespace QUALARO.Globals.Configuration
                     catch (Exception ex)
                     {
                         logger.Error($"Exception while setting property {property.Name} to \"{value}\"", ex,
-                            caller: new[] { "AppSettings", "Startup" });
+                            tags: new[] { "AppSettings", "Startup" });
                     }
                 }
             }
