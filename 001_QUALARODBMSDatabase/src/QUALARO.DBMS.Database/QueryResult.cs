@@ -48,7 +48,7 @@ namespace QUALARO.DBMS.Database
             {
                 return GetMessageWithQuery();
             }
-            return GetMessageWithQuery() + Environment.NewLine + Exception.ToFormattedString();
+            return GetMessageWithQuery() + Environment.NewLine + DebugDataHelper.ToFormattedString(Exception);
         }
     }
 

@@ -323,7 +323,7 @@ namespace QUALARO.DBMS.Database
                     using (var reader = cmd.ExecuteReader())
                     {
                         sw.Stop();
-                        if (!reader.Read()) return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), true, "Query had no results", query: query_, elapsed: sw.Elapsed), conn, transaction);
+                        if (!reader.Read()) return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), true, "Query had no results", null, query_, sw.Elapsed), conn, transaction);
                         // Reads out the result
                         var columns = new string[reader.FieldCount];
                         for (var i = 0; i < columns.Length; i++)
@@ -342,7 +342,7 @@ namespace QUALARO.DBMS.Database
                             rows.Add(row);
                         } while (reader.Read());
 
-                        return Profiler.ExecutedQuery(new BufferedResultIterator(columns, rows, true, query: query_, elapsed: sw.Elapsed), conn, transaction);
+                        return Profiler.ExecutedQuery(new BufferedResultIterator(columns, rows, true, null, null, query_, sw.Elapsed), conn, transaction);
                     }
                 }
             }
@@ -449,7 +449,7 @@ namespace QUALARO.DBMS.Database
                     sw.Start();
                     var output = cmd.ExecuteNonQuery();
                     sw.Stop();
-                    return Profiler.ExecutedQuery(new CommandResult(output, true, query: query, elapsed: sw.Elapsed), conn, transaction);
+                    return Profiler.ExecutedQuery(new CommandResult(output, true, null, null, query, sw.Elapsed), conn, transaction);
                 }
             }
             catch (Exception e)
@@ -531,7 +531,7 @@ namespace QUALARO.DBMS.Database
                     sw.Start();
                     var output = cmd.ExecuteScalar();
                     sw.Stop();
-                    return Profiler.ExecutedQuery(new ScalarResult<T>(output, true, query: command, elapsed: sw.Elapsed), conn, transaction);
+                    return Profiler.ExecutedQuery(new ScalarResult<T>(output, true, null, null, command, sw.Elapsed), conn, transaction);
                 }
             }
             catch (Exception e)
