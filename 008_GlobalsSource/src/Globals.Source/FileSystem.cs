@@ -55,7 +55,7 @@ namespace QUALARO.Globals.Windows
         private static void AddAuthUserAccessToDirectory(
             string directoryPath)
         {
-            DirectorySecurity directorySecurity = Directory.GetAccessControl(directoryPath);
+            DirectorySecurity directorySecurity = new DirectoryInfo(directoryPath).GetAccessControl();
             directorySecurity.AddAccessRule(
                 new FileSystemAccessRule(
                     new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null),
@@ -63,7 +63,7 @@ namespace QUALARO.Globals.Windows
                     InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                     PropagationFlags.None,
                     AccessControlType.Allow));
-            Directory.SetAccessControl(directoryPath, directorySecurity);
+            new DirectoryInfo(directoryPath).SetAccessControl(directorySecurity);
         }
 
         public static void CreateLocalAppDataDir(
@@ -73,7 +73,7 @@ namespace QUALARO.Globals.Windows
 
             try
             {
-                Directory.CreateDirectory(fullDirectoryPath, directorySecurity);
+                directorySecurity.CreateDirectory(fullDirectoryPath);
             }
             catch (Exception)
             {
@@ -84,13 +84,13 @@ namespace QUALARO.Globals.Windows
                         new SecurityIdentifier(windowsIdentity.User.ToString()).Translate(typeof(NTAccount));
                     directorySecurity.SetOwner(identityReference);
                 }
-                Directory.CreateDirectory(fullDirectoryPath, directorySecurity);
+                directorySecurity.CreateDirectory(fullDirectoryPath);
             }
         }
 
         public static DirectorySecurity GetAccessRuleFromAppData()
         {
-            return Directory.GetAccessControl(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), AccessControlSections.Access);
+            return new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).GetAccessControl(AccessControlSections.Access);
         }
     }
 }

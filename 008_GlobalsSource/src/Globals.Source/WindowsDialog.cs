@@ -125,6 +125,11 @@ namespace QUALARO.Globals.Windows
                 ppsai);
             }
 
+            [ComImport, Guid("DC1C5A9C-E88A-4dde-A5A1-60F82A20AEF7")]
+            private class FileOpenDialog // CLSID_FileOpenDialog
+            {
+            }
+
             [ComImport, Guid("43826D1E-E718-42EE-BC55-A1E261C37BFE"),
             InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
             private interface IShellItem
