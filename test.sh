@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Builds everything and runs all tests; starts the SQL Server stand-in first when it is there.
+# Builds everything and runs all tests; starts the SQL Server stand-in (stubs/sqlserver) first.
 set -euo pipefail
 cd "$(dirname "$0")"
-if [ -f stubs/sqlserver/start.sh ]; then bash stubs/sqlserver/start.sh; fi
+bash stubs/sqlserver/start.sh
 dotnet build Backend.sln
 dotnet test Backend.sln --no-build

@@ -1,0 +1,100 @@
+// Stand-in for SQL Server (stubs/sqlserver): the rules that turn the T-SQL of the project's queries into MariaDB's SQL.
+using System;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServerProxy
+{
+    public static class TSql
+    {
+        private const RegexOptions Options = RegexOptions.Compiled | RegexOptions.IgnoreCase;
+
+        // String literals, quoted names and comments, which no rule may touch.
+        private static readonly Regex Quoted = new Regex(@"'(?:[^']|'')*'?|\[[^\]]*\]?|""[^""]*""?|`[^`]*`?|--[^\n]*|/\*.*?(?:\*/|$)", Options | RegexOptions.Singleline);
+
+        private static readonly Regex Top = new Regex(@"(?<=(?<!\w)SELECT\s+(?:(?:DISTINCT|ALL)\s+)?)TOP\s*(?:\(\s*(?<n>\d+|\?)\s*\)|(?<n>\d+|\?))", Options);
+        private static readonly Regex IsNull = new Regex(@"(?<!\w)ISNULL(?=\s*\()", Options);
+        private static readonly Regex GetDate = new Regex(@"(?<!\w)GETDATE\s*\(\s*\)", Options);
+        private static readonly Regex GetUtcDate = new Regex(@"(?<!\w)GETUTCDATE\s*\(\s*\)", Options);
+        private static readonly Regex Len = new Regex(@"(?<!\w)LEN(?=\s*\()", Options);
+        private static readonly Regex DataLength = new Regex(@"(?<!\w)DATALENGTH(?=\s*\()", Options);
+
+        /// <summary>
+        /// Rewrites a T-SQL text into MariaDB's SQL (sql_mode=MSSQL); a text that needs nothing comes back as it is.
+        /// </summary>
+        public static string ToMariaDb(string sql)
+        {
+            var text = new Text(sql);
+            TopToLimit(text);
+            text.Replace(IsNull, m => "IFNULL");
+            text.Replace(GetDate, m => "NOW()");
+            text.Replace(GetUtcDate, m => "UTC_TIMESTAMP()");
+            text.Replace(Len, m => "CHAR_LENGTH");
+            text.Replace(DataLength, m => "LENGTH");
+            return text.Sql;
+        }
+
+        /// <summary>
+        /// SELECT [DISTINCT] TOP n … becomes SELECT [DISTINCT] … LIMIT n, the LIMIT at the end of that (sub-)query.
+        /// </summary>
+        private static void TopToLimit(Text text)
+        {
+            Match top;
+            while ((top = Top.Match(text.Masked)).Success)
+            {
+                int end = EndOfQuery(text.Masked, top.Index + top.Length);
+                text.Splice(end, 0, " LIMIT " + top.Groups["n"].Value);
+                text.Splice(top.Index, top.Length, string.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Where the query that goes on at <paramref name="start"/> ends: at the ')' that closes it, at ';' or at the end of the text.
+        /// </summary>
+        private static int EndOfQuery(string masked, int start)
+        {
+            int depth = 0;
+            for (int i = start; i < masked.Length; i++)
+            {
+                char c = masked[i];
+                if (c == '(') depth++;
+                else if (c == ')' && depth-- == 0) return i;
+                else if (c == ';' && depth == 0) return i;
+            }
+            return masked.TrimEnd().Length;
+        }
+
+        /// <summary>
+        /// The SQL text with a copy of it where literals and quoted names are blotted out and comments blanked, so that rules see only code.
+        /// </summary>
+        private class Text
+        {
+            private readonly StringBuilder sql;
+            private readonly StringBuilder masked;
+
+            public Text(string sql)
+            {
+                this.sql = new StringBuilder(sql);
+                masked = new StringBuilder(Quoted.Replace(sql, m => new string(m.Value.StartsWith("-") || m.Value.StartsWith("/") ? ' ' : '\u0001', m.Length)));
+            }
+
+            public string Sql => sql.ToString();
+            public string Masked => masked.ToString();
+
+            public void Splice(int index, int length, string replacement)
+            {
+                sql.Remove(index, length).Insert(index, replacement);
+                masked.Remove(index, length).Insert(index, replacement);
+            }
+
+            public void Replace(Regex rule, Func<Match, string> replacement)
+            {
+                var matches = rule.Matches(Masked);
+                for (int i = matches.Count - 1; i >= 0; i--)
+                {
+                    Splice(matches[i].Index, matches[i].Length, replacement(matches[i]));
+                }
+            }
+        }
+    }
+}
