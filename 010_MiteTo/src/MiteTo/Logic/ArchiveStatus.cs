@@ -71,7 +71,7 @@ namespace MiteTo.Logic
 
       var db = new Database(ConnectionString);
 
-      Query schemaTablesQuery = db.DatabaseType == QualaroDbType.HANA
+      Query schemaTablesQuery = db.DatabaseType == QualaroDbType.Hana
                                   ? Extensions.AddParams("SELECT DISTINCT \"TABLE_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=?", db.DbName!)
                                   : (Query)"SELECT DISTINCT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS]";
 

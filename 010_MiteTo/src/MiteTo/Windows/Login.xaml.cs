@@ -112,6 +112,12 @@ namespace MiteTo.Windows
       _logIn.SourceToTarget();
     }
 
+    private void Password_OnPasswordChanged(object sender, RoutedEventArgs e)
+    {
+      if (sender is PasswordBox passwordBox && passwordBox.DataContext is ConStringModel conString)
+        conString.Password = passwordBox.Password;
+    }
+
     private void StoreInCache()
     {
       var loginModel = new LoginModel();
