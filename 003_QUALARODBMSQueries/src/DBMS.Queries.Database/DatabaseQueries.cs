@@ -6,7 +6,7 @@ using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive;
 using QUALARO.DBMS.Link.TableDefinitions.SAP;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.OVTG;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.OVTG;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Queries

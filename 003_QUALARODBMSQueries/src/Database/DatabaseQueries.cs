@@ -4,7 +4,6 @@ using QUALARO.DBMS.Link.TableDefinitions;
 using QUALARO.DBMS.Link.TableDefinitions.SAP;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
 using QUALARO.Globals.SAP.Enumerations;
-using QUALARO.Globals.SAP.Globals;
 using QUALARO.Globals.SAP.LookUp;
 using QUALARO.Globals.Utility;
 using System;
@@ -16,15 +15,11 @@ using QUALARO.Globals.SAP;
 
 namespace QUALARO.DBMS.Queries
 {
-    public class DatabaseQueries : DatabaseController
+    public partial class DatabaseQueries : DatabaseController
     {
         private static readonly string SelectDraftsData;
 
         private static readonly string SelectDocLinkTypeQuery;
-
-        public SapLookUp LookUp { get; }
-
-        public BinaryStringConverter FileThumbnailConverter { get; set; }
 
         public Result<bool> RemoveUpdateDraftQualaroDmsIdUdfs( int archiveId, string properOwnerDraftDocEntry = "0" )
         {

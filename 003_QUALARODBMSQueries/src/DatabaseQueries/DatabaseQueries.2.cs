@@ -11,7 +11,6 @@ using QUALARO.Globals.SAP;
 using QUALARO.Globals.SAP.Enumerations;
 using QUALARO.Globals.SAP.LookUp;
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Extensions;
 using QUALARO.Logging;
 
 namespace QUALARO.DBMS.Queries

@@ -10,7 +10,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 
-using static QUALARO.Globals.SAP.Enumerations;
+using QUALARO.Globals.SAP.Enumerations;
 
 #pragma warning disable CS0618 // Type or member is obsolete
 namespace QUALARO.DBMS.Queries

@@ -2,12 +2,10 @@ using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
-using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig.ACLTables;
 using QUALARO.DBMS.Link.TableDefinitions.SAP;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.ODRI;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.OPCH;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.ORIN;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.ORPC;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.OPCH;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.ORIN;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.ORPC;
 using QUALARO.Globals.SAP;
 using QUALARO.Globals.SAP.Enumerations;
 using QUALARO.Globals.SAP.LookUp;
@@ -19,7 +17,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Threading;
-using Base32768;
 
 namespace QUALARO.DBMS.Queries
 {

@@ -6,12 +6,7 @@ using System.Linq;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
-using QUALARO.DBMS.Link.TableDefinitions.SBODemoDE;
-using QUALARO.Globals.Logger;
-using QUALARO.Globals.SAP.Objects;
-using QUALARO.Globals.SAPLib.Events;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Database.Connections;
 
 namespace QUALARO.DBMS.Queries
 {

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
-using QUALARO.DBMS.Link.TableDefinitions.QUALAROLink;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive;
 using QUALARO.Globals.SAP;
-using QUALARO.Globals.SAP.BusinessObjects;
 using QUALARO.Globals.SAP.Enumerations;
 using QUALARO.Logging;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
 using QUALARO.Globals.Utility;
-using BC = QUALARO.Globals.SAP.BusinessObjectConstants;
 
 
 namespace QUALARO.DBMS.Queries

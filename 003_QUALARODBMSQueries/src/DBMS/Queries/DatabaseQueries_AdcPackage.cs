@@ -7,7 +7,6 @@ using System.Data.Odbc;
 using System.Linq;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
 using PackageValueMapping = QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig.ADRPCKGVLMPSRow;
-using QUALARO.DBMS.Link.TableDefinitions.DocumentRecord;
 
 namespace QUALARO.DBMS.Queries
 {

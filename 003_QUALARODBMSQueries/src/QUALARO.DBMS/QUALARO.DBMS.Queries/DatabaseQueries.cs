@@ -6,7 +6,6 @@ namespace QUALARO.DBMS.Queries
     using System.Linq;
     using QUALARO.DBMS.Database;
     using QUALARO.DBMS.Link;
-    using QUALARO.DBMS.Link.QueryResults;
     using Globals.Utility;
     using DocrecProRow = QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig.DOCRECPRORow;
 

@@ -1,9 +1,7 @@
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
-using QUALARO.Globals.SAP.Sbo;
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;

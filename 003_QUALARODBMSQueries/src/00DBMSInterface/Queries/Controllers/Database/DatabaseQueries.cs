@@ -10,7 +10,6 @@ using QUALARO.DBMS.Link.TableDefinitions.SAP;
 using QUALARO.Globals.SAP.Enumerations;
 using QUALARO.Globals.SAP.LookUp;
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Extensions;
 
 namespace QUALARO.DBMS.Queries
 {

@@ -14,7 +14,7 @@ using QUALARO.Globals.SAP.Enumerations;
 
 namespace QUALARO.DBMS.Queries
 {
-    public partial class DatabaseQueries : Database.DatabaseController
+    public partial class DatabaseQueries : DatabaseController
     {
         #region AddSapApprovalSnapshotOfDocument
         public Result AddSapApprovalSnapshotOfDocument(int docEntry, int objType, int? userId = null)

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.OCRD;
-using QUALARO.DBMS.Link.TableDefinitions.SAP.OINV;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.OCRD;
+using static QUALARO.DBMS.Link.TableDefinitions.SAP.OINV;
 using QUALARO.Globals.SAP;
 using QUALARO.Globals.SAP.Enumerations;
 using QUALARO.Globals.SAP.LookUp;
-using QUALARO.Globals.SAP.SAPException;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Queries
