@@ -2,7 +2,7 @@ using QUALARO.Globals.SAP.Enumerations;
 
 namespace QUALARO.Globals.SAP.LookUp;
 
-public class SapLookUp
+public partial class SapLookUp
 {
     public string GetContactCodeFieldName(QualaroObjTypes objType)
     {

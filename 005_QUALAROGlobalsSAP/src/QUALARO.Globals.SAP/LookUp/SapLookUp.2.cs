@@ -1,7 +1,7 @@
 namespace QUALARO.Globals.SAP.LookUp {
     using Enumerations;
 
-    public class SapLookUp {
+    public partial class SapLookUp {
         public bool IsDocNumFieldInt(QualaroObjTypes objType) {
             switch (objType) {
                 case QualaroObjTypes.oChartOfAccounts:

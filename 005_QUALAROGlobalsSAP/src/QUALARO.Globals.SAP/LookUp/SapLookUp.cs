@@ -5,7 +5,7 @@ using QUALARO.Globals.SAP.Enumerations;
 namespace QUALARO.Globals.SAP.LookUp
 {
     // Can be a preset of available schema for version etc, for now, only for versioned external objects
-    public class SapLookUp
+    public partial class SapLookUp
     {
         public const int SAP_9_1_PL6 = 910160;
         public const int SAP_9_2 = 920000;

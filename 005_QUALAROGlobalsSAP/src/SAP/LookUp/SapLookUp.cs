@@ -1,6 +1,6 @@
 namespace QUALARO.Globals.SAP.LookUp
 {
-    public class SapLookUp
+    public partial class SapLookUp
     {
         public string GetUpdateTimeFieldName(Enumerations.QualaroObjTypes objType)
         {
