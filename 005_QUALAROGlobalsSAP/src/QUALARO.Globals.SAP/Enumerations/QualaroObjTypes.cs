@@ -137,6 +137,10 @@ public enum QualaroObjTypes
     BoRecordset = 300,
     BoBridge = 305,
     oStockTransferDraft = 1179,
+    ObjectIDG_Quarenia_Sendegebuehr = PartnerObjType.AutomotivePartnerOrder, // @IAG_RAT0
+    ObjectIDG_Refinanzierung = PartnerObjType.AutomotivePartnerGoodsReceipt, // @IAG_WAS0
+    ObjectOperationalLease = PartnerObjType.OscSmartIntegrationGmbhPledges, // @OSC_LO_PLDG
+    ObjectIAG_Mietvertrag = PartnerObjType.MtfCpmVertrag, // @VERTRAG
     oBankStatement = 10000003, // OBNH; the banking object in IsBankingObject
     oBatches = 10000044,
     oSerialNumbers = 10000045,
