@@ -18,13 +18,17 @@ namespace SqlServerProxy
         private static readonly Regex GetUtcDate = new Regex(@"(?<!\w)GETUTCDATE\s*\(\s*\)", Options);
         private static readonly Regex Len = new Regex(@"(?<!\w)LEN(?=\s*\()", Options);
         private static readonly Regex DataLength = new Regex(@"(?<!\w)DATALENGTH(?=\s*\()", Options);
+        private static readonly Regex SchemaColumns = new Regex(@"(?<![\w.\]])\[?INFORMATION_SCHEMA\]?\.\[?COLUMNS\]?(?![\w\]])(?!\s+AS\b)", Options);
+
+        // SQL Server lists the current database's columns, with the tables' names as created; MariaDB lists every database's, lower-cased.
+        private const string CurrentDatabaseColumns = "(SELECT TABLE_CATALOG, TABLE_SCHEMA, UPPER(TABLE_NAME) AS TABLE_NAME, COLUMN_NAME, ORDINAL_POSITION, COLUMN_DEFAULT, IS_NULLABLE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE()) AS COLUMNS";
 
         /// <summary>
         /// Rewrites a T-SQL text into MariaDB's SQL (sql_mode=MSSQL); a text that needs nothing comes back as it is.
         /// </summary>
         public static string ToMariaDb(string sql)
         {
-            var text = new Text(sql);
+            var text = new Text(SchemaColumns.Replace(sql, m => CurrentDatabaseColumns));
             TopToLimit(text);
             text.Replace(IsNull, m => "IFNULL");
             text.Replace(GetDate, m => "NOW()");

@@ -96,7 +96,7 @@ namespace Backend.Tests.MiteTo
             }
         }
 
-        [Fact(Skip = "Needs the stand-in to answer [INFORMATION_SCHEMA].[COLUMNS] for the current database with the tables' names as created (MariaDB gives all databases, lower-cased)")]
+        [Fact]
         public void ARunMovesPreSystemsFilesAndThumbnailsToAnEmptyTarget()
         {
             string source = CreateArchive("MITETO_SOURCE");
