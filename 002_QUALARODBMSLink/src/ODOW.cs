@@ -40,7 +40,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _subObject,values, valuesAreDbValues);
         }
             
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Column Column, object Value)> values = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref _active,values, valuesAreDbValues);

@@ -251,9 +251,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// Returns a dictionary of all columns and their value
         /// </summary>
         /// <returns></returns>
-        internal override System.Collections.Generic.Dictionary<string, (Globals.Utility.Column, object)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<string, (Column, object)> GetColumnValues(bool valuesAreDbValues)
         {
-          var dict = new System.Collections.Generic.Dictionary<string, (Globals.Utility.Column, object)>();
+          var dict = new System.Collections.Generic.Dictionary<string, (Column, object)>();
           AddColumnToDictionary(ref _cardCode, dict, valuesAreDbValues);
           AddColumnToDictionary(ref _cntctCode, dict, valuesAreDbValues);
           AddColumnToDictionary(ref _docDate, dict, valuesAreDbValues);

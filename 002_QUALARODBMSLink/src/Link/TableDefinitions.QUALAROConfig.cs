@@ -1,3 +1,5 @@
+using QUALARO.Globals.Utility;
+
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
     #region Table QUALARO_LICENSE
@@ -269,7 +271,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             UpdateColumnFromValues<System.Int16>(ref _time, values, valuesAreDbValues);
         }
         
-        internal override System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<System.String, (Column column, System.Object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)>();
             AddColumnToDictionary(ref _s_Code, result, valuesAreDbValues);
@@ -593,7 +595,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             UpdateColumnFromValues<System.Int32>(ref _totalSent, values, valuesAreDbValues);
         }
         
-        internal override System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<System.String, (Column column, System.Object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)>();
             AddColumnToDictionary(ref _s_Code, result, valuesAreDbValues);
@@ -1018,7 +1020,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             UpdateColumnFromValues<System.Int16>(ref _time, values, valuesAreDbValues);
         }
         
-        internal override System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<System.String, (Column column, System.Object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new System.Collections.Generic.Dictionary<System.String, (Column Column, System.Object Value)>();
             AddColumnToDictionary(ref _s_Code, result, valuesAreDbValues);

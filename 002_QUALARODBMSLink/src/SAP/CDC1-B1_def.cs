@@ -1,5 +1,4 @@
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Link.TableDefinitions.TableDefinitionBase;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,7 +1,6 @@
 using System;
 
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Link.TableDefinitions.TableDefinitionBase;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,6 +1,5 @@
 #pragma warning disable CS0162 // Unreachable code
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.ModificationQuerying;
 using QUALARO.DBMS.Link;
 using QUALARO.Globals.Utility;
 using System;
@@ -9,12 +8,11 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using static QUALARO.DBMS.Database.ModificationQuerying.Queries;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
     #region Tables
-    [Table("@QUALARO_ARCHIVE", "QUALARO.DMS Archive", true, true, true, true, true, QUALARO.DBMS.Database.Table.ModificationPermission.Full)]
+    [Table("@QUALARO_ARCHIVE", "QUALARO.DMS Archive", true, true, true, true, true, QUALARO.DBMS.Link.Table.ModificationPermission.Full)]
     public class ARCHIVERow : ARCHIVE, IDocument
     {
         public ARCHIVERow()

@@ -39,7 +39,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column DocEntry in the Table
         /// </summary>
-        [Column(ARCHIVEQM.S_DocEntry, true, false, OdbcType.Int, 4, valid: false, defaultValue: null, description: "DocEntry", tags: null, 0, dummy: false)]
+        [Column(ARCHIVEQM.S_DocEntry, true, false, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "DocEntry", b1MetaData: null, 0, unique: false)]
         public ValueColumn<int> S_DocEntry
         {
             get => _s_DocEntry;
@@ -49,7 +49,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column LineId in the Table
         /// </summary>
-        [Column(ARCHIVEQM.S_LineId, true, false, OdbcType.Int, 4, valid: false, defaultValue: null, description: "LineId", tags: null, 1, dummy: false)]
+        [Column(ARCHIVEQM.S_LineId, true, false, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "LineId", b1MetaData: null, 1, unique: false)]
         public ValueColumn<int> S_LineId
         {
             get => _s_LineId;
@@ -59,7 +59,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column LogInst in the Table
         /// </summary>
-        [Column(ARCHIVEQM.S_LogInst, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "LogInst", tags: null, 2, dummy: false)]
+        [Column(ARCHIVEQM.S_LogInst, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "LogInst", b1MetaData: null, 2, unique: false)]
         public ValueColumn<int> S_LogInst
         {
             get => _s_LogInst;
@@ -69,7 +69,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Object in the Table
         /// </summary>
-        [Column(ARCHIVEQM.S_Object, false, true, OdbcType.NVarChar, 20, valid: false, defaultValue: null, description: "Object", tags: null, 3, dummy: false)]
+        [Column(ARCHIVEQM.S_Object, false, true, OdbcType.NVarChar, 20, readOnly: false, defaultValue: null, description: "Object", b1MetaData: null, 3, unique: false)]
         public ValueColumn<string> S_Object
         {
             get => _s_Object;
@@ -81,7 +81,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_ActualArchive in the Table
         /// </summary>
-        [Column(ARCHIVEQM.ActualArchive, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, "Unchanged Archive Id", "2;0;10", order: 10, dummy: false)]
+        [Column(ARCHIVEQM.ActualArchive, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, "Unchanged Archive Id", "2;0;10", weight: 10, unique: false)]
         public ValueColumn<int> ActualArchive
         {
             get => _actualArchive;
@@ -91,7 +91,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_CreateDate in the Table
         /// </summary>
-        [Column(ARCHIVEQM.CreateDate, false, true, OdbcType.DateTime, 16, valid: false, defaultValue: null, "Creation Date", "3;0;8", order: 11, dummy: false)]
+        [Column(ARCHIVEQM.CreateDate, false, true, OdbcType.DateTime, 16, readOnly: false, defaultValue: null, "Creation Date", "3;0;8", weight: 11, unique: false)]
         public ValueColumn<DateTime> CreateDate
         {
             get => _createDate;
@@ -101,7 +101,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_InitiatorUserCode in the Table
         /// </summary>
-        [Column(ARCHIVEQM.InitiatorUserCode, false, false, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "User Code of Initiator", "0;0;254", order: 5, dummy: false)]
+        [Column(ARCHIVEQM.InitiatorUserCode, false, false, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "User Code of Initiator", "0;0;254", weight: 5, unique: false)]
         public ValueColumn<string> InitiatorUserCode
         {
             get => _initiatorUserCode;
@@ -111,7 +111,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_Remark in the Table
         /// </summary>
-        [Column(ARCHIVEQM.Remark, false, false, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "Remark", "0;0;254", order: 6, dummy: false)]
+        [Column(ARCHIVEQM.Remark, false, false, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "Remark", "0;0;254", weight: 6, unique: false)]
         public ValueColumn<string> Remark
         {
             get => _remark;
@@ -121,7 +121,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_Status in the Table
         /// </summary>
-        [Column(ARCHIVEQM.Status, false, false, OdbcType.NVarChar, 1, valid: false, defaultValue: "0", "Status of QM Entry", "0;0;1", order: 7, dummy: false)]
+        [Column(ARCHIVEQM.Status, false, false, OdbcType.NVarChar, 1, readOnly: false, defaultValue: "0", "Status of QM Entry", "0;0;1", weight: 7, unique: false)]
         [ValidValue("0", "None", QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive.ARCHIVEQM.Statuses.None)]
         [ValidValue("1", "Pending", QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive.ARCHIVEQM.Statuses.Pending)]
         [ValidValue("2", "Approved", QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive.ARCHIVEQM.Statuses.Approved)]
@@ -135,7 +135,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_TargetUserCode in the Table
         /// </summary>
-        [Column(ARCHIVEQM.TargetUserCode, false, false, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "User Code of Target", "0;0;254", order: 8, dummy: false)]
+        [Column(ARCHIVEQM.TargetUserCode, false, false, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "User Code of Target", "0;0;254", weight: 8, unique: false)]
         public ValueColumn<string> TargetUserCode
         {
             get => _targetUserCode;
@@ -145,7 +145,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column VisOrder in the Table
         /// </summary>
-        [Column(ARCHIVEQM.S_VisOrder, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "VisOrder", tags: null, 4, dummy: false)]
+        [Column(ARCHIVEQM.S_VisOrder, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "VisOrder", b1MetaData: null, 4, unique: false)]
         public ValueColumn<int> S_VisOrder
         {
             get => _s_VisOrder;
@@ -187,17 +187,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             var columnDictionary = GetPropertyColumns();
 
 
-            SetColumn(out _s_DocEntry, columnDictionary["S_DocEntry"]);
-            SetColumn(out _s_LineId, columnDictionary["S_LineId"]);
-            SetColumn(out _s_LogInst, columnDictionary["S_LogInst"]);
-            SetColumn(out _s_Object, columnDictionary["S_Object"]);
-            SetColumn(out _actualArchive, columnDictionary["ActualArchive"]);
-            SetColumn(out _createDate, columnDictionary["CreateDate"]);
-            SetColumn(out _initiatorUserCode, columnDictionary["InitiatorUserCode"]);
-            SetColumn(out _remark, columnDictionary["Remark"]);
-            SetColumn(out _status, columnDictionary["Status"]);
-            SetColumn(out _targetUserCode, columnDictionary["TargetUserCode"]);
-            SetColumn(out _s_VisOrder, columnDictionary["S_VisOrder"]);
+            SetColumn(ref _s_DocEntry, columnDictionary["S_DocEntry"]);
+            SetColumn(ref _s_LineId, columnDictionary["S_LineId"]);
+            SetColumn(ref _s_LogInst, columnDictionary["S_LogInst"]);
+            SetColumn(ref _s_Object, columnDictionary["S_Object"]);
+            SetColumn(ref _actualArchive, columnDictionary["ActualArchive"]);
+            SetColumn(ref _createDate, columnDictionary["CreateDate"]);
+            SetColumn(ref _initiatorUserCode, columnDictionary["InitiatorUserCode"]);
+            SetColumn(ref _remark, columnDictionary["Remark"]);
+            SetColumn(ref _status, columnDictionary["Status"]);
+            SetColumn(ref _targetUserCode, columnDictionary["TargetUserCode"]);
+            SetColumn(ref _s_VisOrder, columnDictionary["S_VisOrder"]);
         }
 
         #endregion
@@ -228,17 +228,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             var properties = new Dictionary<string, ValueTuple<Column, object>>();
 
 
-            this.AddColumnToDictionary(_s_DocEntry, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_LineId, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_LogInst, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Object, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_actualArchive, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_createDate, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_initiatorUserCode, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_remark, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_status, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_targetUserCode, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_VisOrder, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_DocEntry, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_LineId, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_LogInst, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Object, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _actualArchive, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _createDate, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _initiatorUserCode, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _remark, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _status, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _targetUserCode, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_VisOrder, properties, valuesAreDbValues);
             return properties;
         }
         #endregion

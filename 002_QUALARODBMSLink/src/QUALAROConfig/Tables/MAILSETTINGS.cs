@@ -1,10 +1,7 @@
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Interfaces;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.Attributes;
-using QUALARO.DBMS.Link.Definitions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Link.TableDefinitions.TableDefinitionBase;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
 	using OdbcType = System.Data.Odbc.OdbcType;
-	using QUALARO.DBMS.Link.TableDefinitions.SAP.Rules;
 
 	/// <summary>
 	/// "A/P Correction Invoice"<br/>

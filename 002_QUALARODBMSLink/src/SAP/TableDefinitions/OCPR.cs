@@ -7,7 +7,6 @@ using System;
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
 	using OdbcType = System.Data.Odbc.OdbcType;
-	using QUALARO.DBMS.Link.TableDefinitions.SAP.Rules;
 
 	/// <summary>
 	/// "Debitoren- oder Kreditorenansprechpartner"<br/>

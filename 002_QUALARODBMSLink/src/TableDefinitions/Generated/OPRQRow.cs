@@ -9,151 +9,151 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	/// </summary>
 	[Table("OPRQ", "Bestellanforderung / Purchase Request (oPurchaseRequest)", false, true, true, false, true, Table.ModificationPermission.ColumnsOnly)]
 	public class OPRQRow: OPRQ,
-		Link.IContactColumn,
-		Link.ICustomerColumn,
-		Link.IDateColumn,
-		Link.IDocNumColumn,
-		Link.IDraftKeyColumn,
-		Link.IReferenceColumn,
-		Link.IUpdateDateColumn,
-		Link.IUpdateTimeColumn,
-		Link.IVatColumn
+		IContactColumn,
+		ICustomerColumn,
+		IDateColumn,
+		IDocNumColumn,
+		IDraftKeyColumn,
+		IReferenceColumn,
+		IUpdateDateColumn,
+		IUpdateTimeColumn,
+		IVatColumn
 	{
 	/// <summary>
 		/// Gets or sets the CardCode column on the table with the metadata in PropName: CardCode
 		/// </summary>
 		[Column("CardCode", false, true, System.Data.Odbc.OdbcType.NVarChar, 15, true, null, "Customer/Vendor Code", null, 12, false)]
-		public Globals.Utility.ValueColumn<string> CardCode
+		public ValueColumn<string> CardCode
 		{
 			get { return _cardCode;}
 			set { UpdateColumn(ref _cardCode, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _cardCode;
+		private ValueColumn<string> _cardCode;
 
 		/// <summary>
 		/// Gets or sets the CntctCode column on the table with the metadata in PropName: CntctCode
 		/// </summary>
 		[Column("CntctCode", false, true, System.Data.Odbc.OdbcType.Int, 4, true, null, "Contact Person", null, 51, false)]
-		public Globals.Utility.ValueColumn<int> CntctCode
+		public ValueColumn<int> CntctCode
 		{
 			get { return _cntctCode;}
 			set { UpdateColumn(ref _cntctCode, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _cntctCode;
+		private ValueColumn<int> _cntctCode;
 
 		/// <summary>
 		/// Gets or sets the DocDate column on the table with the metadata in PropName: DocDate
 		/// </summary>
 		[Column("DocDate", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Posting Date", null, 10, false)]
-		public Globals.Utility.ValueColumn<System.DateTime> DocDate
+		public ValueColumn<System.DateTime> DocDate
 		{
 			get { return _docDate;}
 			set { UpdateColumn(ref _docDate, value); }
 		}
-		private Globals.Utility.ValueColumn<System.DateTime> _docDate;
+		private ValueColumn<System.DateTime> _docDate;
 
 		/// <summary>
 		/// Gets or sets the DocEntry column on the table with the metadata in PropName: DocEntry
 		/// </summary>
 		[Column("DocEntry", true, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Numerator", null, 0, false)]
-		public Globals.Utility.ValueColumn<int> DocEntry
+		public ValueColumn<int> DocEntry
 		{
 			get { return _docEntry;}
 			set { UpdateColumn(ref _docEntry, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _docEntry;
+		private ValueColumn<int> _docEntry;
 
 		/// <summary>
 		/// Gets or sets the DocNum column on the table with the metadata in PropName: DocNum
 		/// </summary>
 		[Column("DocNum", false, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Document Number", null, 1, true)]
-		public Globals.Utility.ValueColumn<int> DocNum
+		public ValueColumn<int> DocNum
 		{
 			get { return _docNum;}
 			set { UpdateColumn(ref _docNum, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _docNum;
+		private ValueColumn<int> _docNum;
 
 		/// <summary>
 		/// Gets or sets the DraftKey column on the table with the metadata in PropName: DraftKey
 		/// </summary>
 		[Column("draftKey", false, true, System.Data.Odbc.OdbcType.Int, 4, false, "-1", "Document Draft Internal ID", null, 83, false)]
-		public Globals.Utility.ValueColumn<int> DraftKey
+		public ValueColumn<int> DraftKey
 		{
 			get { return _draftKey;}
 			set { UpdateColumn(ref _draftKey, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _draftKey;
+		private ValueColumn<int> _draftKey;
 		/// <summary>
 		/// Gets or sets the NumAtCard column on the table with the metadata in PropName: NumAtCard
 		/// </summary>
 		[Column("NumAtCard", false, true, System.Data.Odbc.OdbcType.NVarChar, 100, true, null, "Customer/Vendor Ref. No.", null, 15, false)]
-		public Globals.Utility.ValueColumn<string> NumAtCard
+		public ValueColumn<string> NumAtCard
 		{
 			get { return _numAtCard;}
 			set { UpdateColumn(ref _numAtCard, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _numAtCard;
+		private ValueColumn<string> _numAtCard;
 		/// <summary>
 		/// Gets or sets the OwnerCode column on the table with the metadata in PropName: OwnerCode
 		/// </summary>
 		[Column("OwnerCode", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "Document Owner", null, 211, false)]
-		public Globals.Utility.ValueColumn<int> OwnerCode
+		public ValueColumn<int> OwnerCode
 		{
 			get { return _ownerCode;}
 			set { UpdateColumn(ref _ownerCode, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _ownerCode;
+		private ValueColumn<int> _ownerCode;
 		/// <summary>
 		/// Gets or sets the Project column on the table with the metadata in PropName: Project
 		/// </summary>
 		[Column("Project", false, true, System.Data.Odbc.OdbcType.NVarChar, 20, true, null, "Project Code", null, 135, false)]
-		public Globals.Utility.ValueColumn<string> Project
+		public ValueColumn<string> Project
 		{
 			get { return _project;}
 			set { UpdateColumn(ref _project, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _project;
+		private ValueColumn<string> _project;
 		/// <summary>
 		/// Gets or sets the U_QUALARO_AdcSearch1 column on the table with the metadata in PropName: QUALARO_AdcSearch1
 		/// </summary>
 		[Column("U_QUALARO_AdcSearch1", false, true, System.Data.Odbc.OdbcType.NVarChar, 254, false, null, "Adc Search Field 1", "0;0;254", 430, false)]
-		public Globals.Utility.ValueColumn<string> QUALARO_AdcSearch1
+		public ValueColumn<string> QUALARO_AdcSearch1
 		{
 			get { return _qualaRo_AdcSearch1;}
 			set { UpdateColumn(ref _qualaRo_AdcSearch1, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _qualaRo_AdcSearch1;
+		private ValueColumn<string> _qualaRo_AdcSearch1;
 		/// <summary>
 		/// Gets or sets the U_QUALARO_AdcSearch2 column on the table with the metadata in PropName: QUALARO_AdcSearch2
 		/// </summary>
 		[Column("U_QUALARO_AdcSearch2", false, true, System.Data.Odbc.OdbcType.NVarChar, 254, false, null, "Adc Search Field 2", "0;0;254", 431, false)]
-		public Globals.Utility.ValueColumn<string> QUALARO_AdcSearch2
+		public ValueColumn<string> QUALARO_AdcSearch2
 		{
 			get { return _qualaRo_AdcSearch2;}
 			set { UpdateColumn(ref _qualaRo_AdcSearch2, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _qualaRo_AdcSearch2;
+		private ValueColumn<string> _qualaRo_AdcSearch2;
 		/// <summary>
 		/// Gets or sets the U_QUALARO_AdrDocRef column on the table with the metadata in PropName: QUALARO_AdrDocRef
 		/// </summary>
 		[Column("U_QUALARO_AdrDocRef", false, true, System.Data.Odbc.OdbcType.NVarChar, 100, false, null, "QUALARO.DMS Adr Reference", "0;0;100", 412, false)]
-		public Globals.Utility.ValueColumn<string> QUALARO_AdrDocRef
+		public ValueColumn<string> QUALARO_AdrDocRef
 		{
 			get { return _qualaRo_AdrDocRef;}
 			set { UpdateColumn(ref _qualaRo_AdrDocRef, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _qualaRo_AdrDocRef;
+		private ValueColumn<string> _qualaRo_AdrDocRef;
 		/// <summary>
 		/// Gets or sets the U_QUALARO_BarcodeID column on the table with the metadata in PropName: QUALARO_BarcodeID
 		/// </summary>
 		[Column("U_QUALARO_BarcodeID", false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 413, false)]
-		public Globals.Utility.ValueColumn<string> QUALARO_BarcodeID
+		public ValueColumn<string> QUALARO_BarcodeID
 		{
 			get { return _qualaRo_BarcodeID;}
 			set { UpdateColumn(ref _qualaRo_BarcodeID, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _qualaRo_BarcodeID;
+		private ValueColumn<string> _qualaRo_BarcodeID;
 		/// <summary>
 		/// Gets or sets the U_QUALARO_Send_eINV column on the table with the metadata in PropName: QUALARO_Send_eINV
 		/// </summary>
@@ -163,74 +163,74 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		[ValidValue("N", "No", QUALARO_Send_eINVs.No)]
 		[ValidValue("S", "No - Sent", QUALARO_Send_eINVs.No_Sent)]
 		[ValidValue("Y", "Yes", QUALARO_Send_eINVs.Yes)]
-		public Globals.Utility.ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
+		public ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
 		{
 			get { return _qualaRo_Send_eINV;}
 			set { UpdateColumn(ref _qualaRo_Send_eINV, value); }
 		}
-		private Globals.Utility.ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
+		private ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
 		/// <summary>
 		/// Gets or sets the U_CKSDMSFILEID column on the table with the metadata in PropName: CKSDMSFILEID
 		/// </summary>
 		[Column("U_CKSDMSFILEID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 410, false)]
-		public Globals.Utility.ValueColumn<int> CKSDMSFILEID
+		public ValueColumn<int> CKSDMSFILEID
 		{
 			get { return _cKSDMSFILEID;}
 			set { UpdateColumn(ref _cKSDMSFILEID, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _cKSDMSFILEID;
+		private ValueColumn<int> _cKSDMSFILEID;
 		/// <summary>
 		/// Gets or sets the U_CKSDMSID column on the table with the metadata in PropName: CKSDMSID
 		/// </summary>
 		[Column("U_CKSDMSID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 409, false)]
-		public Globals.Utility.ValueColumn<int> CKSDMSID
+		public ValueColumn<int> CKSDMSID
 		{
 			get { return _cKSDMSID;}
 			set { UpdateColumn(ref _cKSDMSID, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _cKSDMSID;
+		private ValueColumn<int> _cKSDMSID;
 		/// <summary>
 		/// Gets or sets the U_CKSDMSPRINTGUID column on the table with the metadata in PropName: CKSDMSPRINTGUID
 		/// </summary>
 		[Column("U_CKSDMSPRINTGUID", false, true, System.Data.Odbc.OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 411, false)]
-		public Globals.Utility.ValueColumn<string> CKSDMSPRINTGUID
+		public ValueColumn<string> CKSDMSPRINTGUID
 		{
 			get { return _cKSDMSPRINTGUID;}
 			set { UpdateColumn(ref _cKSDMSPRINTGUID, value); }
 		}
-		private Globals.Utility.ValueColumn<string> _cKSDMSPRINTGUID;
+		private ValueColumn<string> _cKSDMSPRINTGUID;
 		/// <summary>
 		/// Gets or sets the UpdateDate column on the table with the metadata in PropName: UpdateDate
 		/// </summary>
 		[Column("UpdateDate", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Date of Update", null, 62, false)]
-		public Globals.Utility.ValueColumn<System.DateTime> UpdateDate
+		public ValueColumn<System.DateTime> UpdateDate
 		{
 			get { return _updateDate;}
 			set { UpdateColumn(ref _updateDate, value); }
 		}
-		private Globals.Utility.ValueColumn<System.DateTime> _updateDate;
+		private ValueColumn<System.DateTime> _updateDate;
 
 		/// <summary>
 		/// Gets or sets the UpdateTS column on the table with the metadata in PropName: UpdateTS
 		/// </summary>
 		[Column("UpdateTS", false, true, System.Data.Odbc.OdbcType.Int, 4, true, null, "Update Full Time", null, 321, false)]
-		public Globals.Utility.ValueColumn<int> UpdateTS
+		public ValueColumn<int> UpdateTS
 		{
 			get { return _updateTS;}
 			set { UpdateColumn(ref _updateTS, value); }
 		}
-		private Globals.Utility.ValueColumn<int> _updateTS;
+		private ValueColumn<int> _updateTS;
 
 		/// <summary>
 		/// Gets or sets the VatSum column on the table with the metadata in PropName: VatSum
 		/// </summary>
 		[Column("VatSum", false, true, System.Data.Odbc.OdbcType.Decimal, 21, true, null, "Total Tax", null, 17, false)]
-		public Globals.Utility.ValueColumn<decimal> VatSum
+		public ValueColumn<decimal> VatSum
 		{
 			get { return _vatSum;}
 			set { UpdateColumn(ref _vatSum, value); }
 		}
-		private Globals.Utility.ValueColumn<decimal> _vatSum;
+		private ValueColumn<decimal> _vatSum;
 
 		/// <summary>
 		/// Default constructor
@@ -285,7 +285,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _vatSum, values, valuesAreDbValues);
 		}
 
-		internal override System.Collections.Generic.Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
 			var columns = new System.Collections.Generic.Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _cardCode, columns, valuesAreDbValues);

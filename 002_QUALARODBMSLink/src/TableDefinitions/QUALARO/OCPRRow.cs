@@ -21,26 +21,26 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		private ValueColumn<string>				_title				;	// Possible null
 
 		// Column properties
-		[Column(SAP.OCPR.CardCode,NotUpdatable=false,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=15,ReadOnly=true,Default=null,DisplayName="BP Code", Order=1, Mandatory=true)]
+		[Column(SAP.OCPR.CardCode,isPrimary: false,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 15,readOnly: true,defaultValue: null,description: "BP Code", weight: 1, unique: true)]
 		public ValueColumn<string>			CardCode			{ get { return _cardCode	; } set { UpdateColumn(ref _cardCode	, value); } }
-		[Column(SAP.OCPR.CntctCode,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.Int,Size=4,ReadOnly=true,Default=null,DisplayName="Internal Number", Order=0)]
+		[Column(SAP.OCPR.CntctCode,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.Int,size: 4,readOnly: true,defaultValue: null,description: "Internal Number", weight: 0)]
 		public ValueColumn<int>				CntctCode			{ get { return _cntctCode	; } set { UpdateColumn(ref _cntctCode	, value); } }
-		[Column(SAP.OCPR.E_MailL,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=100,ReadOnly=true,Default=null,DisplayName="E-Mail", Order=9)]
+		[Column(SAP.OCPR.E_MailL,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 100,readOnly: true,defaultValue: null,description: "E-Mail", weight: 9)]
 		public ValueColumn<string>			E_MailL				{ get { return _e_MailL		; } set { UpdateColumn(ref _e_MailL		, value); } }
-		[Column(SAP.OCPR.EmlGrpCode,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=20,ReadOnly=true,Default=null,DisplayName="E-Mail Group Code", Order=35)]
+		[Column(SAP.OCPR.EmlGrpCode,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 20,readOnly: true,defaultValue: null,description: "E-Mail Group Code", weight: 35)]
 		public ValueColumn<string>			EmlGrpCode			{ get { return _emlGrpCode	; } set { UpdateColumn(ref _emlGrpCode	, value); } }
-		[Column(SAP.OCPR.FirstName,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=true,Default=null,DisplayName="First Name", Order=27)]
+		[Column(SAP.OCPR.FirstName,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: true,defaultValue: null,description: "First Name", weight: 27)]
 		public ValueColumn<string>			FirstName			{ get { return _firstName	; } set { UpdateColumn(ref _firstName	, value); } }
-		[Column(SAP.OCPR.Gender,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=1,ReadOnly=true,Default="E",DisplayName="Gender", Order=20)]
+		[Column(SAP.OCPR.Gender,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 1,readOnly: true,defaultValue: "E",description: "Gender", weight: 20)]
 		[ValidValue("E", "", Genders.Empty)]
 		[ValidValue("F", "Female", Genders.Female)]
 		[ValidValue("M", "Male", Genders.Male)]
 		public ValueColumn<Genders>			Gender				{ get { return _gender	   	; } set { UpdateColumn(ref _gender	   	, value); } }
-		[Column(SAP.OCPR.LastName,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=true,Default=null,DisplayName="Last Name", Order=29)]
+		[Column(SAP.OCPR.LastName,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: true,defaultValue: null,description: "Last Name", weight: 29)]
 		public ValueColumn<string>			LastName			{ get { return _lastName	; } set { UpdateColumn(ref _lastName	, value); } }
-		[Column(SAP.OCPR.Name,NotUpdatable=false,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=true,Default=null,DisplayName="Contact Person Name", Order=2, Mandatory=true)]
+		[Column(SAP.OCPR.Name,isPrimary: false,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: true,defaultValue: null,description: "Contact Person Name", weight: 2, unique: true)]
 		public ValueColumn<string>			Name				{ get { return _name		; } set { UpdateColumn(ref _name		, value); } }
-		[Column(SAP.OCPR.Title,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=10,ReadOnly=true,Default=null,DisplayName="Title", Order=24)]
+		[Column(SAP.OCPR.Title,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 10,readOnly: true,defaultValue: null,description: "Title", weight: 24)]
 		public ValueColumn<string>			Title				{ get { return _title		; } set { UpdateColumn(ref _title		, value); } }
 
 		public OCPRRow ()

@@ -24,30 +24,30 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 
 		// Column properties
-		[Column(SAP.OCPV.DocEntry,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.Int,Size=4,ReadOnly=true,Default=null,DisplayName="Numerator", Order=0)]
+		[Column(SAP.OCPV.DocEntry,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.Int,size: 4,readOnly: true,defaultValue: null,description: "Numerator", weight: 0)]
 		public ValueColumn<int>				DocEntry			{ get { return _docEntry			; } set { UpdateColumn(ref _docEntry			, value); } }
-		[Column(SAP.OCPV.DraftKey,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.Int,Size=4,ReadOnly=true,Default="-1",DisplayName="Document Draft Internal ID",Order=83)]
+		[Column(SAP.OCPV.DraftKey,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.Int,size: 4,readOnly: true,defaultValue: "-1",description: "Document Draft Internal ID",weight: 83)]
 		public ValueColumn<int>				DraftKey			{ get { return _draftKey			; } set { UpdateColumn(ref _draftKey			, value); } }
-		[Column("U_QUALARO_AdcSearch1",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=254,ReadOnly=false,Default=null,DisplayName="Adc Search Field 1",Order=430,Info = "0;0;254")]
+		[Column("U_QUALARO_AdcSearch1",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 254,readOnly: false,defaultValue: null,description: "Adc Search Field 1",weight: 430,b1MetaData: "0;0;254")]
 		public ValueColumn<string>			QUALARO_AdcSearch1		{ get { return _qualaRo_AdcSearch1		; } set { UpdateColumn(ref _qualaRo_AdcSearch1		, value); } }
-		[Column("U_QUALARO_AdcSearch2",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=254,ReadOnly=false,Default=null,DisplayName="Adc Search Field 2",Order=431,Info = "0;0;254")]
+		[Column("U_QUALARO_AdcSearch2",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 254,readOnly: false,defaultValue: null,description: "Adc Search Field 2",weight: 431,b1MetaData: "0;0;254")]
 		public ValueColumn<string>			QUALARO_AdcSearch2		{ get { return _qualaRo_AdcSearch2		; } set { UpdateColumn(ref _qualaRo_AdcSearch2		, value); } }
-		[Column("U_QUALARO_AdrDocRef",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=100,ReadOnly=false,Default=null,DisplayName="QUALARO.DMS Adr Reference",Order=412,Info = "0;0;100")]
+		[Column("U_QUALARO_AdrDocRef",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 100,readOnly: false,defaultValue: null,description: "QUALARO.DMS Adr Reference",weight: 412,b1MetaData: "0;0;100")]
 		public ValueColumn<string>			QUALARO_AdrDocRef		{ get { return _qualaRo_AdrDocRef		; } set { UpdateColumn(ref _qualaRo_AdrDocRef		, value); } }
-		[Column("U_QUALARO_BarcodeID",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=false,Default=null,DisplayName="QUALARO.DMS Barcode Id",Order=433,Info = "0;0;50")]
+		[Column("U_QUALARO_BarcodeID",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: false,defaultValue: null,description: "QUALARO.DMS Barcode Id",weight: 433,b1MetaData: "0;0;50")]
 		public ValueColumn<string>			QUALARO_BarcodeID		{ get { return _qualaRo_BarcodeID		; } set { UpdateColumn(ref _qualaRo_BarcodeID		, value); } }
-		[Column("U_QUALARO_Send_eINV",NotUpdatable=false,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=1,ReadOnly=false,Default="B",DisplayName="QUALARO.DMS Send eINVOICE",Order=432,Info = "0;0;1")]
+		[Column("U_QUALARO_Send_eINV",isPrimary: false,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 1,readOnly: false,defaultValue: "B",description: "QUALARO.DMS Send eINVOICE",weight: 432,b1MetaData: "0;0;1")]
 		[ValidValue("B", "BP Default", QUALARO_Send_eINVs.BPDefault)]
 		[ValidValue("G", "Yes - Generate new", QUALARO_Send_eINVs.Yes_GenerateNew)]
 		[ValidValue("N", "No", QUALARO_Send_eINVs.No)]
 		[ValidValue("S", "No - Sent", QUALARO_Send_eINVs.No_Sent)]
 		[ValidValue("Y", "Yes", QUALARO_Send_eINVs.Yes)]
 		public ValueColumn<QUALARO_Send_eINVs>	QUALARO_Send_eINV		{ get { return _qualaRo_Send_eINV		; } set { UpdateColumn(ref _qualaRo_Send_eINV		, value); } }
-		[Column("U_CKSDMSFILEID",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.Int,Size=4,ReadOnly=false,Default=null,DisplayName="QUALARO.DMS File Id",Order=410,Info = "2;0;11")]
+		[Column("U_CKSDMSFILEID",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.Int,size: 4,readOnly: false,defaultValue: null,description: "QUALARO.DMS File Id",weight: 410,b1MetaData: "2;0;11")]
 		public ValueColumn<int>				CKSDMSFILEID		{ get { return _cKSDMSFILEID		; } set { UpdateColumn(ref _cKSDMSFILEID		, value); } }
-		[Column("U_CKSDMSID",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.Int,Size=4,ReadOnly=false,Default=null,DisplayName="QUALARO.DMS Id",Order=409,Info = "2;0;11")]
+		[Column("U_CKSDMSID",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.Int,size: 4,readOnly: false,defaultValue: null,description: "QUALARO.DMS Id",weight: 409,b1MetaData: "2;0;11")]
 		public ValueColumn<int>				CKSDMSID			{ get { return _cKSDMSID		   	; } set { UpdateColumn(ref _cKSDMSID		   	, value); } }
-		[Column("U_CKSDMSPRINTGUID",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=36,ReadOnly=false,Default=null,DisplayName="QUALARO.DMS Print GUID",Order=411,Info = "0;0;36")]
+		[Column("U_CKSDMSPRINTGUID",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 36,readOnly: false,defaultValue: null,description: "QUALARO.DMS Print GUID",weight: 411,b1MetaData: "0;0;36")]
 		public ValueColumn<string>			CKSDMSPRINTGUID	   	{ get { return _cKSDMSPRINTGUID		; } set { UpdateColumn(ref _cKSDMSPRINTGUID		, value); } }
 
 		public OCPVRow ()

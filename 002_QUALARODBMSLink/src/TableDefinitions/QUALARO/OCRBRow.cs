@@ -18,17 +18,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		private ValueColumn<string>				_qualaRo_MICRTRANSIT	;	// Possible null
 
 		// Column properties
-		[Column(SAP.OCRB.Account,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=true,Default=null,DisplayName="Account No.", Order=4)]
+		[Column(SAP.OCRB.Account,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: true,defaultValue: null,description: "Account No.", weight: 4)]
 		public ValueColumn<string>			Account				{ get { return _account			; } set { UpdateColumn( ref _account			, value) ; } }
-		[Column(SAP.OCRB.BankCode,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=30,ReadOnly=true,Default=null,DisplayName="Bank Code", Order=2)]
+		[Column(SAP.OCRB.BankCode,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 30,readOnly: true,defaultValue: null,description: "Bank Code", weight: 2)]
 		public ValueColumn<string>			BankCode			{ get { return _bankCode		; } set { UpdateColumn( ref _bankCode			, value) ; } }
-		[Column(SAP.OCRB.CardCode,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=15,ReadOnly=true,Default=null,DisplayName="BP Code", Order=1)]
+		[Column(SAP.OCRB.CardCode,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 15,readOnly: true,defaultValue: null,description: "BP Code", weight: 1)]
 		public ValueColumn<string>			CardCode			{ get { return _cardCode		; } set { UpdateColumn( ref _cardCode			, value) ; } }
-		[Column(SAP.OCRB.Country,NotUpdatable=true,NotNull=false,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=3,ReadOnly=true,Default=null,DisplayName="Country", Order=3)]
+		[Column(SAP.OCRB.Country,isPrimary: true,canBeNull: false,type: System.Data.Odbc.OdbcType.NVarChar,size: 3,readOnly: true,defaultValue: null,description: "Country", weight: 3)]
 		public ValueColumn<string>			Country				{ get { return _country			; } set { UpdateColumn( ref _country			, value) ; } }
-		[Column(SAP.OCRB.IBAN,NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=50,ReadOnly=true,Default=null,DisplayName="IBAN", Order=17)]
+		[Column(SAP.OCRB.IBAN,isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 50,readOnly: true,defaultValue: null,description: "IBAN", weight: 17)]
 		public ValueColumn<string>			IBAN				{ get { return _iBAN			; } set { UpdateColumn( ref _iBAN				, value) ; } }
-		[Column("U_QUALARO_MICRTRANSIT",NotUpdatable=false,NotNull=true,OdbcType=System.Data.Odbc.OdbcType.NVarChar,Size=254,ReadOnly=false,Default=null,DisplayName="MICR Transit",Order=43,Info = "0;0;254")]
+		[Column("U_QUALARO_MICRTRANSIT",isPrimary: false,canBeNull: true,type: System.Data.Odbc.OdbcType.NVarChar,size: 254,readOnly: false,defaultValue: null,description: "MICR Transit",weight: 43,b1MetaData: "0;0;254")]
 		public ValueColumn<string>			QUALARO_MICRTRANSIT		{ get { return _qualaRo_MICRTRANSIT	; } set { UpdateColumn( ref _qualaRo_MICRTRANSIT		, value) ; } }
 
 		public OCRBRow ()

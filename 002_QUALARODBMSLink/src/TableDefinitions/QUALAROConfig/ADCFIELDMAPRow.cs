@@ -30,7 +30,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _s_Code;
 
         /* length : 50 */
-        [Column(ADCFIELDMAP.S_Code, true, false, OdbcType.NVarChar, size: 50, isNullable: false, name: "Code", filterable: false)]
+        [Column(ADCFIELDMAP.S_Code, true, false, OdbcType.NVarChar, size: 50, readOnly: false, description: "Code", unique: false)]
         public ValueColumn<string> S_Code
         {
             get => _s_Code;
@@ -43,7 +43,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Name;
 
-        [Column(ADCFIELDMAP.S_Name, false, false, OdbcType.NVarChar, size: 100, isNullable: false, name: "Name", sortOrder: 1, filterable: true)]
+        [Column(ADCFIELDMAP.S_Name, false, false, OdbcType.NVarChar, size: 100, readOnly: false, description: "Name", weight: 1, unique: true)]
         public ValueColumn<string> S_Name
         {
             get => _s_Name;
@@ -52,7 +52,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _adcCsv;
 
-        [Column(ADCFIELDMAP.AdcCsv, false, true, OdbcType.NVarChar, size: 100, isNullable: false, name: "ADC Csv Name", validValuesType: "0;0;100", sortOrder: 6, filterable: false)]
+        [Column(ADCFIELDMAP.AdcCsv, false, true, OdbcType.NVarChar, size: 100, readOnly: false, description: "ADC Csv Name", b1MetaData: "0;0;100", weight: 6, unique: false)]
         public ValueColumn<string> AdcCsv
         {
             get => _adcCsv;
@@ -61,7 +61,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _adcField;
 
-        [Column(ADCFIELDMAP.AdcField, false, true, OdbcType.NVarChar, size: 100, isNullable: false, name: "ADC Field Name", validValuesType: "0;0;100", sortOrder: 5, filterable: false)]
+        [Column(ADCFIELDMAP.AdcField, false, true, OdbcType.NVarChar, size: 100, readOnly: false, description: "ADC Field Name", b1MetaData: "0;0;100", weight: 5, unique: false)]
         public ValueColumn<string> AdcField
         {
             get => _adcField;
@@ -71,7 +71,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _direction;
 
         /* length : 1, dfltValue : I, name : Direction, valuesValid : 0;0;1,  */
-        [Column(ADCFIELDMAP.Direction, false, false, OdbcType.NVarChar, size: 1, isNullable: false, defaultValue: @"I", name: "Direction", validValuesType: "0;0;1", sortOrder: 4, filterable: false)]
+        [Column(ADCFIELDMAP.Direction, false, false, OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: @"I", description: "Direction", b1MetaData: "0;0;1", weight: 4, unique: false)]
         public ValueColumn<string> Direction
         {
             get => _direction;
@@ -82,7 +82,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         /* length : 1, dfltValue : N, name : Is Head UDF, valuesValid : 0;0;1,  */
         [Column(ADCFIELDMAP.IsHeadUdf, false, false, OdbcType.NVarChar, size: 1,
-            isNullable: false, name: "Is Head UDF", defaultValue: "N", validValuesType: "0;0;1", sortOrder: 11, filterable: false)]
+            readOnly: false, description: "Is Head UDF", defaultValue: "N", b1MetaData: "0;0;1", weight: 11, unique: false)]
         [YesNo]
         public ValueColumn<bool> IsHeadUdf
         {
@@ -93,7 +93,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<bool> _isRowUdf;
 
         /* length : 1, dfltValue : N, name : Is Row UDF, valuesValid : 0;0;1,  */
-        [Column(ADCFIELDMAP.IsRowUdf, false, false, OdbcType.NVarChar, size: 1, isNullable: false, name: "Is Row UDF", defaultValue: "N", validValuesType: "0;0;1", sortOrder: 12, filterable: false)]
+        [Column(ADCFIELDMAP.IsRowUdf, false, false, OdbcType.NVarChar, size: 1, readOnly: false, description: "Is Row UDF", defaultValue: "N", b1MetaData: "0;0;1", weight: 12, unique: false)]
         [YesNo]
         public ValueColumn<bool> IsRowUdf
         {
@@ -104,7 +104,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _packageCode;
 
         /* length : 50, name : PackageCode, valuesValid : 0;0;50,  */
-        [Column(ADCFIELDMAP.PackageCode, false, false, OdbcType.NVarChar, size: 50, isNullable: false, name: "PackageCode", validValuesType: "0;0;50", sortOrder: 2, filterable: false)]
+        [Column(ADCFIELDMAP.PackageCode, false, false, OdbcType.NVarChar, size: 50, readOnly: false, description: "PackageCode", b1MetaData: "0;0;50", weight: 2, unique: false)]
         public ValueColumn<string> PackageCode
         {
             get => _packageCode;
@@ -114,7 +114,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _profileCode;
 
         /* length : 50, dfltValue : -1, name : ProfileCode, valuesValid : 0;0;50,  */
-        [Column(ADCFIELDMAP.ProfileCode, false, false, OdbcType.NVarChar, size: 50, isNullable: false, defaultValue: @"-1", name: "ProfileCode", validValuesType: "0;0;50", sortOrder: 3, filterable: false)]
+        [Column(ADCFIELDMAP.ProfileCode, false, false, OdbcType.NVarChar, size: 50, readOnly: false, defaultValue: @"-1", description: "ProfileCode", b1MetaData: "0;0;50", weight: 3, unique: false)]
         public ValueColumn<string> ProfileCode
         {
             get => _profileCode;
@@ -123,7 +123,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _query;
 
-        [Column(ADCFIELDMAP.Query, false, true, OdbcType.NText, size: 1073741823, isNullable: false, name: "Query string", validValuesType: "1;0;0", sortOrder: 8, filterable: false)]
+        [Column(ADCFIELDMAP.Query, false, true, OdbcType.NText, size: 1073741823, readOnly: false, description: "Query string", b1MetaData: "1;0;0", weight: 8, unique: false)]
         public ValueColumn<string> Query
         {
             get => _query;
@@ -132,7 +132,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _remark;
 
-        [Column(ADCFIELDMAP.Remark, false, true, OdbcType.NVarChar, size: 254, isNullable: false, name: "Remark", validValuesType: "0;0;254", sortOrder: 13, filterable: false)]
+        [Column(ADCFIELDMAP.Remark, false, true, OdbcType.NVarChar, size: 254, readOnly: false, description: "Remark", b1MetaData: "0;0;254", weight: 13, unique: false)]
         public ValueColumn<string> Remark
         {
             get => _remark;
@@ -141,7 +141,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _sapField;
 
-        [Column(ADCFIELDMAP.SapField, false, true, OdbcType.NVarChar, size: 100, isNullable: false, name: "SAP Field Name", validValuesType: "0;0;100", sortOrder: 7, filterable: false)]
+        [Column(ADCFIELDMAP.SapField, false, true, OdbcType.NVarChar, size: 100, readOnly: false, description: "SAP Field Name", b1MetaData: "0;0;100", weight: 7, unique: false)]
         public ValueColumn<string> SapField
         {
             get => _sapField;
@@ -151,9 +151,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<int> _sortOrder;
 
         /* length : 4, dfltValue : 0, name : Sort Order, valuesValid : 2;0;10,  */
-        [Column(ADCFIELDMAP.SortOrder, false, false, OdbcType.Int, size: 4, isNullable: false,
-                                                     defaultValue: "0", name: "Sort Order", validValuesType: "2;0;10",
-                                                     sortOrder: 9, filterable: false)]
+        [Column(ADCFIELDMAP.SortOrder, false, false, OdbcType.Int, size: 4, readOnly: false,
+                                                     defaultValue: "0", description: "Sort Order", b1MetaData: "2;0;10",
+                                                     weight: 9, unique: false)]
         public ValueColumn<int> SortOrder
         {
             get => _sortOrder;
@@ -163,7 +163,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<int> _trainArea;
 
         /* length : 4, dfltValue : 0, name : Train Area, valuesValid : 2;0;10,  */
-        [Column(ADCFIELDMAP.TrainArea, false, false, OdbcType.Int, size: 4, isNullable: false, defaultValue: "0", name: "Train Area", validValuesType: "2;0;10", sortOrder: 10, filterable: false)]
+        [Column(ADCFIELDMAP.TrainArea, false, false, OdbcType.Int, size: 4, readOnly: false, defaultValue: "0", description: "Train Area", b1MetaData: "2;0;10", weight: 10, unique: false)]
         public ValueColumn<int> TrainArea
         {
             get => _trainArea;

@@ -32,7 +32,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Canceled;
 
-        [Column(ADCFUNCTIONS.S_Canceled, false, true, OdbcType.NVarChar, size: 1, isNullable: false, name: "Canceled", sortOrder: 3, filterable: false)]
+        [Column(ADCFUNCTIONS.S_Canceled, false, true, OdbcType.NVarChar, size: 1, readOnly: false, description: "Canceled", weight: 3, unique: false)]
         public ValueColumn<string> S_Canceled
         {
             get => _s_Canceled;
@@ -42,8 +42,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _s_Code;
 
         [Column(ADCFUNCTIONS.S_Code, true, false, OdbcType.NVarChar, size: 50,
-            isNullable: false, name: "Code", sortOrder: 0,
-            filterable: false)]
+            readOnly: false, description: "Code", weight: 0,
+            unique: false)]
         public ValueColumn<string> S_Code
         {
             get => _s_Code;
@@ -52,7 +52,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<DateTime> _s_CreateDate;
 
-        [Column(ADCFUNCTIONS.S_CreateDate, false, true, OdbcType.DateTime, size: 16, isNullable: false, name: "CreateDate", sortOrder: 8, filterable: false)]
+        [Column(ADCFUNCTIONS.S_CreateDate, false, true, OdbcType.DateTime, size: 16, readOnly: false, description: "CreateDate", weight: 8, unique: false)]
         public ValueColumn<DateTime> S_CreateDate
         {
             get => _s_CreateDate;
@@ -62,7 +62,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<short> _s_CreateTime;
 
         [Column(ADCFUNCTIONS.S_CreateTime, false, true, OdbcType.SmallInt, size: 2,
-            isNullable: false, name: "CreateTime", sortOrder: 9, filterable: false)]
+            readOnly: false, description: "CreateTime", weight: 9, unique: false)]
         public ValueColumn<short> S_CreateTime
         {
             get => _s_CreateTime;
@@ -71,7 +71,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_DataSource;
 
-        [Column(ADCFUNCTIONS.S_DataSource, false, true, OdbcType.NVarChar, size: 1, isNullable: false, name: "DataSource", sortOrder: 12, filterable: false)]
+        [Column(ADCFUNCTIONS.S_DataSource, false, true, OdbcType.NVarChar, size: 1, readOnly: false, description: "DataSource", weight: 12, unique: false)]
         public ValueColumn<string> S_DataSource
         {
             get => _s_DataSource;
@@ -80,7 +80,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<int> _s_DocEntry;
 
-        [Column(ADCFUNCTIONS.S_DocEntry, false, false, OdbcType.Int, size: 4, isNullable: false, name: "DocEntry", sortOrder: 2, filterable: true)]
+        [Column(ADCFUNCTIONS.S_DocEntry, false, false, OdbcType.Int, size: 4, readOnly: false, description: "DocEntry", weight: 2, unique: true)]
         public ValueColumn<int> S_DocEntry
         {
             get => _s_DocEntry;
@@ -89,7 +89,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<int> _s_LogInst;
 
-        [Column(ADCFUNCTIONS.S_LogInst, false, true, OdbcType.Int, size: 4, isNullable: false, name: "LogInst", sortOrder: 5, filterable: false)]
+        [Column(ADCFUNCTIONS.S_LogInst, false, true, OdbcType.Int, size: 4, readOnly: false, description: "LogInst", weight: 5, unique: false)]
         public ValueColumn<int> S_LogInst
         {
             get => _s_LogInst;
@@ -98,7 +98,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Name;
 
-        [Column(ADCFUNCTIONS.S_Name, false, true, OdbcType.NVarChar, size: 100, isNullable: false, name: "Name", sortOrder: 1, filterable: false)]
+        [Column(ADCFUNCTIONS.S_Name, false, true, OdbcType.NVarChar, size: 100, readOnly: false, description: "Name", weight: 1, unique: false)]
         public ValueColumn<string> S_Name
         {
             get => _s_Name;
@@ -108,8 +108,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _s_Object;
 
         [Column(ADCFUNCTIONS.S_Object, false, true, OdbcType.NVarChar, size: 20,
-            isNullable: false, name: "Object", sortOrder: 4,
-            filterable: false)]
+            readOnly: false, description: "Object", weight: 4,
+            unique: false)]
         public ValueColumn<string> S_Object
         {
             get => _s_Object;
@@ -118,7 +118,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Transfered;
 
-        [Column(ADCFUNCTIONS.S_Transfered, false, true, OdbcType.NVarChar, size: 1, isNullable: false, name: "Transfered", sortOrder: 7, filterable: false)]
+        [Column(ADCFUNCTIONS.S_Transfered, false, true, OdbcType.NVarChar, size: 1, readOnly: false, description: "Transfered", weight: 7, unique: false)]
         public ValueColumn<string> S_Transfered
         {
             get => _s_Transfered;
@@ -128,7 +128,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<bool> _canDo;
 
         [Column(ADCFUNCTIONS.CanDo, false, true, OdbcType.Char, size: 1,
-            isNullable: false, name: "Can Do", validValuesType: "0;0;1", sortOrder: 15, filterable: false)]
+            readOnly: false, description: "Can Do", b1MetaData: "0;0;1", weight: 15, unique: false)]
         [YesNo]
         public ValueColumn<bool> CanDo
         {
@@ -138,7 +138,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<int> _funcId;
 
-        [Column(ADCFUNCTIONS.FuncId, false, true, OdbcType.Int, size: 10, isNullable: false, name: "Unique Function Id", validValuesType: "2;0;10", sortOrder: 16, filterable: false)]
+        [Column(ADCFUNCTIONS.FuncId, false, true, OdbcType.Int, size: 10, readOnly: false, description: "Unique Function Id", b1MetaData: "2;0;10", weight: 16, unique: false)]
         public ValueColumn<int> FuncId
         {
             get => _funcId;
@@ -148,7 +148,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _packageCode;
 
         /* length : 50, name : PackageCode, valuesValid : 0;0;50,  */
-        [Column(ADCFUNCTIONS.PackageCode, false, false, OdbcType.NVarChar, size: 50, isNullable: false, name: "PackageCode", validValuesType: "0;0;50", sortOrder: 13, filterable: false)]
+        [Column(ADCFUNCTIONS.PackageCode, false, false, OdbcType.NVarChar, size: 50, readOnly: false, description: "PackageCode", b1MetaData: "0;0;50", weight: 13, unique: false)]
         public ValueColumn<string> PackageCode
         {
             get => _packageCode;
@@ -158,7 +158,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<string> _profileCode;
 
         /* length : 50, dfltValue : -1, name : ProfileCode, valuesValid : 0;0;50,  */
-        [Column(ADCFUNCTIONS.ProfileCode, false, false, OdbcType.NVarChar, size: 50, isNullable: false, defaultValue: @"-1", name: "ProfileCode", validValuesType: "0;0;50", sortOrder: 14, filterable: false)]
+        [Column(ADCFUNCTIONS.ProfileCode, false, false, OdbcType.NVarChar, size: 50, readOnly: false, defaultValue: @"-1", description: "ProfileCode", b1MetaData: "0;0;50", weight: 14, unique: false)]
         public ValueColumn<string> ProfileCode
         {
             get => _profileCode;
@@ -167,8 +167,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<DateTime> _s_UpdateDate;
 
-        [Column(ADCFUNCTIONS.S_UpdateDate, false, true, OdbcType.DateTime, size: 16, isNullable: false,
-            name: "UpdateDate", sortOrder: 10, filterable: false)]
+        [Column(ADCFUNCTIONS.S_UpdateDate, false, true, OdbcType.DateTime, size: 16, readOnly: false,
+            description: "UpdateDate", weight: 10, unique: false)]
         public ValueColumn<DateTime> S_UpdateDate
         {
             get => _s_UpdateDate;
@@ -178,7 +178,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         private ValueColumn<short> _s_UpdateTime;
 
         [Column(ADCFUNCTIONS.S_UpdateTime, false, true, OdbcType.SmallInt, size: 2,
-            isNullable: false, name: "UpdateTime", sortOrder: 11, filterable: false)]
+            readOnly: false, description: "UpdateTime", weight: 11, unique: false)]
         public ValueColumn<short> S_UpdateTime
         {
             get => _s_UpdateTime;
@@ -187,7 +187,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<int> _s_UserSign;
 
-        [Column(ADCFUNCTIONS.S_UserSign, false, true, OdbcType.Int, size: 4, isNullable: false, name: "UserSign", sortOrder: 6, filterable: false)]
+        [Column(ADCFUNCTIONS.S_UserSign, false, true, OdbcType.Int, size: 4, readOnly: false, description: "UserSign", weight: 6, unique: false)]
         public ValueColumn<int> S_UserSign
         {
             get => _s_UserSign;

@@ -19,7 +19,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Code;
 
-        [Column(ADCKEYWACC.S_Code, true, false, OdbcType.NVarChar, size: 50, isNullable: false, name: "Code", filterable: false)]
+        [Column(ADCKEYWACC.S_Code, true, false, OdbcType.NVarChar, size: 50, readOnly: false, description: "Code", unique: false)]
         public ValueColumn<string> S_Code
         {
             get => _s_Code;
@@ -32,7 +32,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _s_Name;
 
-        [Column(ADCKEYWACC.S_Name, false, false, OdbcType.NVarChar, size: 100, isNullable: false, name: "Name", filterable: true)]
+        [Column(ADCKEYWACC.S_Name, false, false, OdbcType.NVarChar, size: 100, readOnly: false, description: "Name", unique: true)]
         public ValueColumn<string> S_Name
         {
             get => _s_Name;
@@ -41,7 +41,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<string> _acctCode;
 
-        [Column(ADCKEYWACC.AcctCode, false, true, OdbcType.NVarChar, size: 15, isNullable: false, name: "AcctCode", validValuesType: "0;0;15", sortOrder: 2, filterable: false)]
+        [Column(ADCKEYWACC.AcctCode, false, true, OdbcType.NVarChar, size: 15, readOnly: false, description: "AcctCode", b1MetaData: "0;0;15", weight: 2, unique: false)]
         public ValueColumn<string> AcctCode
         {
             get => _acctCode;
@@ -50,8 +50,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         private ValueColumn<int> _visOrder;
 
-        [Column(ADCKEYWACC.VisOrder, false, true, OdbcType.Int, size: 4, isNullable: false,
-            name: "VisOrder", validValuesType: "2;0;10", sortOrder: 3, filterable: false)]
+        [Column(ADCKEYWACC.VisOrder, false, true, OdbcType.Int, size: 4, readOnly: false,
+            description: "VisOrder", b1MetaData: "2;0;10", weight: 3, unique: false)]
         public ValueColumn<int> VisOrder
         {
             get => _visOrder;

@@ -89,7 +89,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	/// <summary>
 	/// Table row for table ADRTRANSLATIONS
 	/// </summary>
-	[Table(name: TableName, description: "QUALARO.DMS ADR Translations", hasCode: true, hasName: true, registerUserFieldsAsColumns: true, registerUserObjectsAsColumns: true, registerUserDefinedObjectTableAsColumns: true)]
+	[Table(name: TableName, description: "QUALARO.DMS ADR Translations", canInsert: true, canSelect: true, canUpdate: true, canDelete: true, autoGeneratePrimaryKeys: true)]
 	public class ADRTRANSLATIONSRow: ADRTRANSLATIONS, INoObject
 	{
 		private ValueColumn<string> _s_Code;
@@ -114,15 +114,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 		/// User field \"AdrDocType\" descriptor
 		/// </summary>
 		[Column(ADRTRANSLATIONS.AdrDocType, false, true, OdbcType.NVarChar, 2, false, null, "AdrDocType", "0;0;2", 2, false)]
-				[ValidValue(sapKey: "1", name: "DocTypeInv", value:AdrDocTypes.DocTypeInv)]
-				[ValidValue(sapKey: "2", name: "DocTypeGor", value:AdrDocTypes.DocTypeGor)]
-				[ValidValue(sapKey: "3", name: "DueDate", value:AdrDocTypes.DueDate)]
-				[ValidValue(sapKey: "4", name: "InvoiceNum", value:AdrDocTypes.InvoiceNum)]
-				[ValidValue(sapKey: "5", name: "KidNum", value:AdrDocTypes.KidNum)]
-				[ValidValue(sapKey: "6", name: "MonthName", value:AdrDocTypes.MonthName)]
-				[ValidValue(sapKey: "7", name: "OrderNum", value:AdrDocTypes.OrderNum)]
-				[ValidValue(sapKey: "8", name: "PayTarget", value:AdrDocTypes.PayTarget)]
-				[ValidValue(sapKey: "9", name: "ServiceDate", value:AdrDocTypes.ServiceDate)]
+				[ValidValue(dbValue: "1", description: "DocTypeInv", value:AdrDocTypes.DocTypeInv)]
+				[ValidValue(dbValue: "2", description: "DocTypeGor", value:AdrDocTypes.DocTypeGor)]
+				[ValidValue(dbValue: "3", description: "DueDate", value:AdrDocTypes.DueDate)]
+				[ValidValue(dbValue: "4", description: "InvoiceNum", value:AdrDocTypes.InvoiceNum)]
+				[ValidValue(dbValue: "5", description: "KidNum", value:AdrDocTypes.KidNum)]
+				[ValidValue(dbValue: "6", description: "MonthName", value:AdrDocTypes.MonthName)]
+				[ValidValue(dbValue: "7", description: "OrderNum", value:AdrDocTypes.OrderNum)]
+				[ValidValue(dbValue: "8", description: "PayTarget", value:AdrDocTypes.PayTarget)]
+				[ValidValue(dbValue: "9", description: "ServiceDate", value:AdrDocTypes.ServiceDate)]
 		public ValueColumn<AdrDocTypes> AdrDocType { get => _adrDocType; set => UpdateColumn(ref _adrDocType, value); }
 						/// <summary>
 		/// User field \"Data\" descriptor
@@ -133,14 +133,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 		/// User field \"Language\" descriptor
 		/// </summary>
 		[Column(ADRTRANSLATIONS.Language, false, true, OdbcType.NVarChar, 2, false, null, "Language", "0;0;2", 3, false)]
-				[ValidValue(sapKey: "1", name: "Hebrew", value:Languages.Hebrew)]
-				[ValidValue(sapKey: "16", name: "Dutch", value:Languages.Dutch)]
-				[ValidValue(sapKey: "22", name: "French", value:Languages.French)]
-				[ValidValue(sapKey: "23", name: "Spanish", value:Languages.Spanish)]
-				[ValidValue(sapKey: "26", name: "Czech", value:Languages.Czech)]
-				[ValidValue(sapKey: "3", name: "English", value:Languages.English)]
-				[ValidValue(sapKey: "5", name: "Polish", value:Languages.Polish)]
-				[ValidValue(sapKey: "9", name: "German", value:Languages.German)]
+				[ValidValue(dbValue: "1", description: "Hebrew", value:Languages.Hebrew)]
+				[ValidValue(dbValue: "16", description: "Dutch", value:Languages.Dutch)]
+				[ValidValue(dbValue: "22", description: "French", value:Languages.French)]
+				[ValidValue(dbValue: "23", description: "Spanish", value:Languages.Spanish)]
+				[ValidValue(dbValue: "26", description: "Czech", value:Languages.Czech)]
+				[ValidValue(dbValue: "3", description: "English", value:Languages.English)]
+				[ValidValue(dbValue: "5", description: "Polish", value:Languages.Polish)]
+				[ValidValue(dbValue: "9", description: "German", value:Languages.German)]
 		public ValueColumn<Languages> Language { get => _language; set => UpdateColumn(ref _language, value); }
 		
 		/// <summary>

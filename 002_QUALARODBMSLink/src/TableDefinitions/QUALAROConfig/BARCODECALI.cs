@@ -62,7 +62,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	/// <summary>
 	/// Table row for table BARCODECALI
 	/// </summary>
-	[Table(name: TableName, description: "QUALARO.DMS Barcode Calibration", hasCode: true, hasName: true, registerUserFieldsAsColumns: true, registerUserObjectsAsColumns: true, registerUserDefinedObjectTableAsColumns: true)]
+	[Table(name: TableName, description: "QUALARO.DMS Barcode Calibration", canInsert: true, canSelect: true, canUpdate: true, canDelete: true, autoGeneratePrimaryKeys: true)]
 	public class BARCODECALIRow: BARCODECALI, INoObject
 	{
 		private ValueColumn<string> _s_Code;
@@ -86,8 +86,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 		/// User field \"BarcodeType\" descriptor
 		/// </summary>
 		[Column(BARCODECALI.BarcodeType, false, false, OdbcType.Char, 1, false, "1", "BarcodeType", "0;0;1", 3, false)]
-				[ValidValue(sapKey: "1", name: "QrCode", value:BarcodeTypes.QrCode)]
-				[ValidValue(sapKey: "2", name: "Code39", value:BarcodeTypes.Code39)]
+				[ValidValue(dbValue: "1", description: "QrCode", value:BarcodeTypes.QrCode)]
+				[ValidValue(dbValue: "2", description: "Code39", value:BarcodeTypes.Code39)]
 		public ValueColumn<BarcodeTypes> BarcodeType { get => _barcodeType; set => UpdateColumn(ref _barcodeType, value); }
 						/// <summary>
 		/// User field \"Dpi\" descriptor

@@ -89,7 +89,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	/// <summary>
 	/// Table row for table BARCODESEQS
 	/// </summary>
-	[Table(name: TableName, description: "QUALARO.DMS Sequences for Barcodes", hasCode: true, hasName: true, registerUserFieldsAsColumns: true, registerUserObjectsAsColumns: true, registerUserDefinedObjectTableAsColumns: true)]
+	[Table(name: TableName, description: "QUALARO.DMS Sequences for Barcodes", canInsert: true, canSelect: true, canUpdate: true, canDelete: true, autoGeneratePrimaryKeys: true)]
 	public class BARCODESEQSRow: BARCODESEQS, INoObject
 	{
 		private ValueColumn<string> _s_Code;
@@ -148,10 +148,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 		/// User field \"Status\" descriptor
 		/// </summary>
 		[Column(BARCODESEQS.Status, false, false, OdbcType.Char, 1, false, "R", "Status", "0;0;1", 5, false)]
-				[ValidValue(sapKey: "C", name: "Completed", value:Statuses.Completed)]
-				[ValidValue(sapKey: "N", name: "PrintFailed", value:Statuses.PrintFailed)]
-				[ValidValue(sapKey: "P", name: "Printed", value:Statuses.Printed)]
-				[ValidValue(sapKey: "R", name: "Reserved", value:Statuses.Reserved)]
+				[ValidValue(dbValue: "C", description: "Completed", value:Statuses.Completed)]
+				[ValidValue(dbValue: "N", description: "PrintFailed", value:Statuses.PrintFailed)]
+				[ValidValue(dbValue: "P", description: "Printed", value:Statuses.Printed)]
+				[ValidValue(dbValue: "R", description: "Reserved", value:Statuses.Reserved)]
 		public ValueColumn<Statuses> Status { get => _status; set => UpdateColumn(ref _status, value); }
 		
 		/// <summary>

@@ -43,7 +43,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	/// <summary>
 	/// Table row for table BRCDSQSRS
 	/// </summary>
-	[Table(name: TableName, description: "QUALARO.DMS Series Barcode Seq.", hasCode: true, hasName: true, registerUserFieldsAsColumns: true, registerUserObjectsAsColumns: true, registerUserDefinedObjectTableAsColumns: true)]
+	[Table(name: TableName, description: "QUALARO.DMS Series Barcode Seq.", canInsert: true, canSelect: true, canUpdate: true, canDelete: true, autoGeneratePrimaryKeys: true)]
 	public class BRCDSQSRSRow: BRCDSQSRS, INoObject
 	{
 		private ValueColumn<string> _s_Code;

@@ -54,7 +54,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	/// <summary>
 	/// Table row for table CUSTOMSETTINGS
 	/// </summary>
-	[Table(name: TableName, description: "qualaro Custom Settings", hasCode: true, hasName: true, registerUserFieldsAsColumns: true, registerUserObjectsAsColumns: true, registerUserDefinedObjectTableAsColumns: false)]
+	[Table(name: TableName, description: "qualaro Custom Settings", canInsert: true, canSelect: true, canUpdate: true, canDelete: true, autoGeneratePrimaryKeys: false)]
 	public class CUSTOMSETTINGSRow: CUSTOMSETTINGS, INoObject
 	{
 		private ValueColumn<string> _s_Code;
@@ -83,7 +83,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 				/// <summary>
 		/// \"Key\" an overload for column \"S_Name\"
 		/// </summary>
-		[OverloadColumn(nameOfColumn: nameof(S_Name))]
+		[OverloadColumn(overloadedProperty: nameof(S_Name))]
 		public ValueColumn<string> Key { get => S_Name; set => S_Name = value; }
 		
 		/// <summary>

@@ -1,5 +1,4 @@
 using System.Data.Odbc;
-using QUALARO.DBMS.Link.DataTables;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig

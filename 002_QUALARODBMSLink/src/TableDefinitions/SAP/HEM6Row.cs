@@ -82,7 +82,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
  
 		/// <inheritdoc />
-		internal override Dictionary<string, (Column Column, object Value)> GetColumnValues (bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues (bool valuesAreDbValues)
 			{
 			var values = new Dictionary<string, (Column Column, object Value)> ();
 

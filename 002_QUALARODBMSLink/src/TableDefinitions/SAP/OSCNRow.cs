@@ -85,9 +85,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 			try
 			{
-				UpdateColumn(ref _itemCode, keys[0], valueIsDBValue: false);
-				UpdateColumn(ref _cardCode, keys[1], valueIsDBValue: false);
-				UpdateColumn(ref _substitute, keys[2], valueIsDBValue: false);
+				UpdateColumn(ref _itemCode, keys[0], valueIsDbValue: false);
+				UpdateColumn(ref _cardCode, keys[1], valueIsDbValue: false);
+				UpdateColumn(ref _substitute, keys[2], valueIsDbValue: false);
 				return Result.SuccessResult;
 			}
 			catch (Exception ex)

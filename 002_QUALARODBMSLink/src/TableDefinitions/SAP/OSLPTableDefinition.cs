@@ -78,7 +78,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 			try
 			{
-				UpdateColumn(ref _slpCode, keys[0], valueIsDBValue: false);
+				UpdateColumn(ref _slpCode, keys[0], valueIsDbValue: false);
 				return Result.SuccessResult;
 			}
 			catch (Exception ex)

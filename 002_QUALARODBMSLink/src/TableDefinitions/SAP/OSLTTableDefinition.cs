@@ -143,7 +143,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 			try
 			{
-				UpdateColumn(ref _sltCode, keys[0], valueIsDBValue: false);
+				UpdateColumn(ref _sltCode, keys[0], valueIsDbValue: false);
 				return Result.SuccessResult;
 			}
 			catch (Exception ex)
@@ -169,7 +169,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetDate(DateTime date)
 		{
-			UpdateColumn(ref _dateCreate, date, valueIsDBValue: false);
+			UpdateColumn(ref _dateCreate, date, valueIsDbValue: false);
 		}
 
 		public string GetDocNumColumn()
@@ -184,7 +184,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetDocNum(string docNum)
 		{
-			UpdateColumn(ref _sltCode, docNum, valueIsDBValue: false);
+			UpdateColumn(ref _sltCode, docNum, valueIsDbValue: false);
 		}
 
 		public string GetReferenceColumn()
@@ -199,7 +199,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetReference(string reference)
 		{
-			UpdateColumn(ref _subject, reference, valueIsDBValue: false);
+			UpdateColumn(ref _subject, reference, valueIsDbValue: false);
 		}
 	}
 }

@@ -169,7 +169,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 			try
 			{
-				UpdateColumn(ref _absEntry, keys[0], valueIsDBValue: false);
+				UpdateColumn(ref _absEntry, keys[0], valueIsDbValue: false);
 				return Result.SuccessResult;
 			}
 			catch (Exception ex)
@@ -195,7 +195,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetDate(DateTime date)
 		{
-			UpdateColumn(ref _createDate, date, valueIsDBValue: false);
+			UpdateColumn(ref _createDate, date, valueIsDbValue: false);
 		}
 
 		public string GetDocNumColumn()
@@ -210,7 +210,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetDocNum(string docNum)
 		{
-			UpdateColumn(ref _itemCode, docNum, valueIsDBValue: false);
+			UpdateColumn(ref _itemCode, docNum, valueIsDbValue: false);
 		}
 
 		public string GetReferenceColumn()
@@ -225,7 +225,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetReference(string reference)
 		{
-			UpdateColumn(ref _notes, reference, valueIsDBValue: false);
+			UpdateColumn(ref _notes, reference, valueIsDbValue: false);
 		}
 
 		public string GetUpdateDateColumn()
@@ -240,7 +240,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		public void SetUpdateDate(DateTime updateDate)
 		{
-			UpdateColumn(ref _updateDate, updateDate, valueIsDBValue: false);
+			UpdateColumn(ref _updateDate, updateDate, valueIsDbValue: false);
 		}
 	}
 }

@@ -91,7 +91,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 			try
 			{
-				UpdateColumn(ref _code, keys[0], valueIsDBValue: false);
+				UpdateColumn(ref _code, keys[0], valueIsDbValue: false);
 				return Result.SuccessResult;
 			}
 			catch (Exception ex)

@@ -304,7 +304,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _unitMsr, values, valuesAreDbValues);
             UpdateColumnFromValues(ref _vendorNum, values, valuesAreDbValues);
         }
-        internal override Dictionary<string, (Column col, object value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Column col, object value)> dictionary = new Dictionary<string, (Column col, object value)>();
             AddColumnToDictionary(ref _baseLine, dictionary, valuesAreDbValues);

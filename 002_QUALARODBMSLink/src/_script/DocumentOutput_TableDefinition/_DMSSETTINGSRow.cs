@@ -5,13 +5,13 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 	[Table("@QUALARO_DMSSETTINGS",
 		"QUALARO.DMS General Settings",
 		
-		UpdatesInDatabase: true,
-		WebAdminRead: true,
-		WebUserRead: true,
-		WebUserWrite: true,
+		canInsert: true,
+		canSelect: true,
+		canUpdate: true,
+		canDelete: true,
 		
 		
-		ModificationPermission: Table.ModificationPermission.Full)]
+		modificationPermission: Table.ModificationPermission.Full)]
 	public class DMSSETTINGSRow
 		: DMSSETTINGS, INoObject
 	{

@@ -366,7 +366,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             UpdateColumnFromValues(ref _s_UserSign, values, valuesAreDbValues);
         }
 
-        internal override System.Collections.Generic.Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new System.Collections.Generic.Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref _s_Canceled, result, valuesAreDbValues);

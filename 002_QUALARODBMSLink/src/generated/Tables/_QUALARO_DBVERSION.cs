@@ -1,6 +1,6 @@
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
-	public abstract class DBVERSION : Database.TableDefinitionBase
+	public abstract class DBVERSION : TableDefinitionBase
 	{
         public const string TableName = "@QUALARO_DBVERSION";
         public const string S_Canceled = "Canceled";

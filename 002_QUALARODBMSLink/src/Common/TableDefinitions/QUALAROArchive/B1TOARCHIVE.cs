@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Database.SchemaVersionUpdates.TableUpdateSteps;
 using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Database.SchemaVersionUpdates.TableUpdateSteps;
 using QUALARO.Globals.Utility;
 using System;
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive

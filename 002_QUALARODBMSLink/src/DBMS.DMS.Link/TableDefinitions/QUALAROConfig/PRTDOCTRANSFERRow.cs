@@ -7,6 +7,7 @@ using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
+#if false // repeats PRTDOCTRANSFERRow of QUALARO/QUALARO.DBMS.Link/TableDefinitions/QUALAROConfig/PRTDOCTRANSFERRow.Generated.cs
 	#region Row
 	[Table(PRTDOCTRANSFER.TableName, "QUALARO.DMS Tracking Print", true, true, true, true, true, Table.ModificationPermission.Full)]
 	public partial class PRTDOCTRANSFERRow : PRTDOCTRANSFER, INoObject
@@ -145,6 +146,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 		}
 	}
 	#endregion
+#endif
 
 	#region Definition
 	public abstract class PRTDOCTRANSFER : TableDefinitionBase

@@ -7,7 +7,7 @@ using System.Data.Odbc;
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     [Table("ORPC", "Eingangsgutschrift / A/P Credit Memo (oPurchaseCreditNotes)",
-        false, true, true, false, true, QUALARO.DBMS.Table.ModificationPermission.ColumnsOnly)]
+        false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
     public class ORPCRow : ORPC,
         IContactColumn,
         ICustomerColumn,
@@ -19,36 +19,36 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         IUpdateTimeColumn,
         IVatColumn
     {
-        private QUALARO.DBMS.ValueColumn<string> _cardCode;
-        private QUALARO.DBMS.ValueColumn<int> _cntctCode;
-        private QUALARO.DBMS.ValueColumn<decimal> _discSumFC;
-        private QUALARO.DBMS.ValueColumn<System.DateTime> _docDate;
-        private QUALARO.DBMS.ValueColumn<int> _docEntry;
-        private QUALARO.DBMS.ValueColumn<int> _docNum;
-        private QUALARO.DBMS.ValueColumn<decimal> _docTotalFC;
-        private QUALARO.DBMS.ValueColumn<int> _draftKey;
-        private QUALARO.DBMS.ValueColumn<string> _numAtCard;
-        private QUALARO.DBMS.ValueColumn<int> _ownerCode;
-        private QUALARO.DBMS.ValueColumn<string> _project;
-        private QUALARO.DBMS.ValueColumn<string> _qualaRo_AdcSearch1;
-        private QUALARO.DBMS.ValueColumn<string> _qualaRo_AdcSearch2;
-        private QUALARO.DBMS.ValueColumn<string> _qualaRo_AdrDocRef;
-        private QUALARO.DBMS.ValueColumn<string> _qualaRo_BarcodeID;
-        private QUALARO.DBMS.ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
-        private QUALARO.DBMS.ValueColumn<int> _cKSDMSFILEID;
-        private QUALARO.DBMS.ValueColumn<int> _cKSDMSID;
-        private QUALARO.DBMS.ValueColumn<string> _cKSDMSPRINTGUID;
-        private QUALARO.DBMS.ValueColumn<System.DateTime> _updateDate;
-        private QUALARO.DBMS.ValueColumn<int> _updateTS;
-        private QUALARO.DBMS.ValueColumn<decimal> _vatSum;
-        private QUALARO.DBMS.ValueColumn<decimal> _vatSumFC;
+        private QUALARO.DBMS.Link.ValueColumn<string> _cardCode;
+        private QUALARO.DBMS.Link.ValueColumn<int> _cntctCode;
+        private QUALARO.DBMS.Link.ValueColumn<decimal> _discSumFC;
+        private QUALARO.DBMS.Link.ValueColumn<System.DateTime> _docDate;
+        private QUALARO.DBMS.Link.ValueColumn<int> _docEntry;
+        private QUALARO.DBMS.Link.ValueColumn<int> _docNum;
+        private QUALARO.DBMS.Link.ValueColumn<decimal> _docTotalFC;
+        private QUALARO.DBMS.Link.ValueColumn<int> _draftKey;
+        private QUALARO.DBMS.Link.ValueColumn<string> _numAtCard;
+        private QUALARO.DBMS.Link.ValueColumn<int> _ownerCode;
+        private QUALARO.DBMS.Link.ValueColumn<string> _project;
+        private QUALARO.DBMS.Link.ValueColumn<string> _qualaRo_AdcSearch1;
+        private QUALARO.DBMS.Link.ValueColumn<string> _qualaRo_AdcSearch2;
+        private QUALARO.DBMS.Link.ValueColumn<string> _qualaRo_AdrDocRef;
+        private QUALARO.DBMS.Link.ValueColumn<string> _qualaRo_BarcodeID;
+        private QUALARO.DBMS.Link.ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
+        private QUALARO.DBMS.Link.ValueColumn<int> _cKSDMSFILEID;
+        private QUALARO.DBMS.Link.ValueColumn<int> _cKSDMSID;
+        private QUALARO.DBMS.Link.ValueColumn<string> _cKSDMSPRINTGUID;
+        private QUALARO.DBMS.Link.ValueColumn<System.DateTime> _updateDate;
+        private QUALARO.DBMS.Link.ValueColumn<int> _updateTS;
+        private QUALARO.DBMS.Link.ValueColumn<decimal> _vatSum;
+        private QUALARO.DBMS.Link.ValueColumn<decimal> _vatSumFC;
 
         /// <summary>
         /// Customer/Vendor Code (max. 15 symbols)
         /// </summary>
         [Column(ORPC.CardCode, false, true, OdbcType.NVarChar, 15, true, null, "Customer/Vendor Code",
             null, 12, false)]
-        public QUALARO.DBMS.ValueColumn<string> CardCode
+        public QUALARO.DBMS.Link.ValueColumn<string> CardCode
         {
             get { return _cardCode; }
             set { UpdateColumn(ref _cardCode, value); }
@@ -59,7 +59,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.CntctCode, false, true, OdbcType.Int, 4, true, null, "Contact Person",
             null, 51, false)]
-        public QUALARO.DBMS.ValueColumn<int> CntctCode
+        public QUALARO.DBMS.Link.ValueColumn<int> CntctCode
         {
             get { return _cntctCode; }
             set { UpdateColumn(ref _cntctCode, value); }
@@ -70,7 +70,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DiscSumFC, false, false, OdbcType.Decimal, 21, false, null, "Total Discount (FC)",
             null, 21, false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DiscSumFC
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DiscSumFC
         {
             get { return _discSumFC; }
             set { UpdateColumn(ref _discSumFC, value); }
@@ -81,7 +81,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DocDate, false, true, OdbcType.DateTime, 16, true, null, "Posting Date",
             null, 10, false)]
-        public QUALARO.DBMS.ValueColumn<System.DateTime> DocDate
+        public QUALARO.DBMS.Link.ValueColumn<System.DateTime> DocDate
         {
             get { return _docDate; }
             set { UpdateColumn(ref _docDate, value); }
@@ -92,7 +92,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DocEntry, true, false, OdbcType.Int, 4, true, null, "Internal Number",
             null, 0, false)]
-        public QUALARO.DBMS.ValueColumn<int> DocEntry
+        public QUALARO.DBMS.Link.ValueColumn<int> DocEntry
         {
             get { return _docEntry; }
             set { UpdateColumn(ref _docEntry, value); }
@@ -103,7 +103,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DocNum, false, true, OdbcType.Int, 4, true, null, "Document Number",
             null, 1, false)]
-        public QUALARO.DBMS.ValueColumn<int> DocNum
+        public QUALARO.DBMS.Link.ValueColumn<int> DocNum
         {
             get { return _docNum; }
             set { UpdateColumn(ref _docNum, value); }
@@ -114,7 +114,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DocTotalFC, false, false, OdbcType.Decimal, 21, false, null, "Document Total (FC)",
             null, 25, false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DocTotalFC
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DocTotalFC
         {
             get { return _docTotalFC; }
             set { UpdateColumn(ref _docTotalFC, value); }
@@ -125,7 +125,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.DraftKey, false, true, OdbcType.Int, 4, false, "-1", "Document Draft Internal ID",
             null, 83, false)]
-        public QUALARO.DBMS.ValueColumn<int> DraftKey
+        public QUALARO.DBMS.Link.ValueColumn<int> DraftKey
         {
             get { return _draftKey; }
             set { UpdateColumn(ref _draftKey, value); }
@@ -136,7 +136,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.NumAtCard, false, true, OdbcType.NVarChar, 100, true, null, "BP Reference No.",
             null, 15, false)]
-        public QUALARO.DBMS.ValueColumn<string> NumAtCard
+        public QUALARO.DBMS.Link.ValueColumn<string> NumAtCard
         {
             get { return _numAtCard; }
             set { UpdateColumn(ref _numAtCard, value); }
@@ -147,7 +147,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.OwnerCode, false, true, OdbcType.Int, 4, false, null, "Document Owner",
             null, 211, false)]
-        public QUALARO.DBMS.ValueColumn<int> OwnerCode
+        public QUALARO.DBMS.Link.ValueColumn<int> OwnerCode
         {
             get { return _ownerCode; }
             set { UpdateColumn(ref _ownerCode, value); }
@@ -158,7 +158,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.Project, false, true, OdbcType.NVarChar, 20, true, null, "Project Code",
             null, 135, false)]
-        public QUALARO.DBMS.ValueColumn<string> Project
+        public QUALARO.DBMS.Link.ValueColumn<string> Project
         {
             get { return _project; }
             set { UpdateColumn(ref _project, value); }
@@ -169,7 +169,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.QUALARO_AdcSearch1, false, true, OdbcType.NVarChar, 254, false, null, "Adc Search Field 1",
             "0;0;254", 430, false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdcSearch1
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdcSearch1
         {
             get { return _qualaRo_AdcSearch1; }
             set { UpdateColumn(ref _qualaRo_AdcSearch1, value); }
@@ -180,7 +180,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.QUALARO_AdcSearch2, false, true, OdbcType.NVarChar, 254, false, null, "Adc Search Field 2",
             "0;0;254", 431, false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdcSearch2
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdcSearch2
         {
             get { return _qualaRo_AdcSearch2; }
             set { UpdateColumn(ref _qualaRo_AdcSearch2, value); }
@@ -191,7 +191,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.QUALARO_AdrDocRef, false, true, OdbcType.NVarChar, 100, false, null, "QUALARO.DMS Adr Reference",
             "0;0;100", 412, false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdrDocRef
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdrDocRef
         {
             get { return _qualaRo_AdrDocRef; }
             set { UpdateColumn(ref _qualaRo_AdrDocRef, value); }
@@ -202,7 +202,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.QUALARO_BarcodeID, false, true, OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id",
             "0;0;50", 413, false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_BarcodeID
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_BarcodeID
         {
             get { return _qualaRo_BarcodeID; }
             set { UpdateColumn(ref _qualaRo_BarcodeID, value); }
@@ -218,7 +218,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         [ValidValue("N", "No", QUALARO_Send_eINVs.No)]
         [ValidValue("S", "No - Sent", QUALARO_Send_eINVs.No_Sent)]
         [ValidValue("Y", "Yes", QUALARO_Send_eINVs.Yes)]
-        public QUALARO.DBMS.ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
+        public QUALARO.DBMS.Link.ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
         {
             get { return _qualaRo_Send_eINV; }
             set { UpdateColumn(ref _qualaRo_Send_eINV, value); }
@@ -228,7 +228,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.CKSDMSFILEID, false, true, OdbcType.Int, 4, false, null, "QUALARO.DMS File Id",
             "2;0;11", 410, false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSFILEID
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSFILEID
         {
             get { return _cKSDMSFILEID; }
             set { UpdateColumn(ref _cKSDMSFILEID, value); }
@@ -239,7 +239,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.CKSDMSID, false, true, OdbcType.Int, 4, false, null, "QUALARO.DMS Id",
             "2;0;11", 409, false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSID
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSID
         {
             get { return _cKSDMSID; }
             set { UpdateColumn(ref _cKSDMSID, value); }
@@ -250,7 +250,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.CKSDMSPRINTGUID, false, true, OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID",
             "0;0;36", 411, false)]
-        public QUALARO.DBMS.ValueColumn<string> CKSDMSPRINTGUID
+        public QUALARO.DBMS.Link.ValueColumn<string> CKSDMSPRINTGUID
         {
             get { return _cKSDMSPRINTGUID; }
             set { UpdateColumn(ref _cKSDMSPRINTGUID, value); }
@@ -261,7 +261,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.UpdateDate, false, true, OdbcType.DateTime, 16, true, null, "Date of Update",
             null, 62, false)]
-        public QUALARO.DBMS.ValueColumn<System.DateTime> UpdateDate
+        public QUALARO.DBMS.Link.ValueColumn<System.DateTime> UpdateDate
         {
             get { return _updateDate; }
             set { UpdateColumn(ref _updateDate, value); }
@@ -272,7 +272,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.UpdateTS, false, true, OdbcType.Int, 4, true, null, "Update Full Time",
             null, 321, false)]
-        public QUALARO.DBMS.ValueColumn<int> UpdateTS
+        public QUALARO.DBMS.Link.ValueColumn<int> UpdateTS
         {
             get { return _updateTS; }
             set { UpdateColumn(ref _updateTS, value); }
@@ -283,7 +283,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.VatSum, false, true, OdbcType.Decimal, 21, true, null, "Total Tax",
             null, 17, false)]
-        public QUALARO.DBMS.ValueColumn<decimal> VatSum
+        public QUALARO.DBMS.Link.ValueColumn<decimal> VatSum
         {
             get { return _vatSum; }
             set { UpdateColumn(ref _vatSum, value); }
@@ -294,7 +294,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         [Column(ORPC.VatSumFC, false, false, OdbcType.Decimal, 21, false, null, "Tax Amount (FC)",
             null, 18, false)]
-        public QUALARO.DBMS.ValueColumn<decimal> VatSumFC
+        public QUALARO.DBMS.Link.ValueColumn<decimal> VatSumFC
         {
             get { return _vatSumFC; }
             set { UpdateColumn(ref _vatSumFC, value); }
@@ -356,7 +356,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _vatSumFC, values, valuesAreDbValues);
 
         }
-        internal override Dictionary<string, (Column ColumnInfo, object value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Column ColumnInfo, object value)> result = new Dictionary<string, (Column ColumnInfo, object value)>();
             AddColumnToDictionary(ref _cardCode, result, valuesAreDbValues);

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.DB;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
@@ -46,15 +45,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         public const string Time = "CreateTime";
     }
 
-    [Table(USERACTION.TableName, "qualaro User Actions", true, true, false, false, true, Table.ModificationPermission.Full, IsSystemLog = true, IsSystemTable = true)]
+    [Table(USERACTION.TableName, "qualaro User Actions", true, true, false, false, true, Table.ModificationPermission.Full)]
     public class USERACTIONRow : USERACTION, IDocument
     {
         ValueColumn<string> _s_Canceled;
-        [Column(USERACTION.S_Canceled, false, true, OdbcType.NVarChar, 1, false, null, Alias = "Canceled", Order = 6)]
+        [Column(USERACTION.S_Canceled, false, true, OdbcType.NVarChar, 1, false, null, description: "Canceled", weight: 6)]
         public ValueColumn<string> S_Canceled { get => _s_Canceled; set => UpdateColumn(ref _s_Canceled, value); }
 
         ValueColumn<DateTime> _s_CreateDate;
-        [Column(USERACTION.S_CreateDate, false, true, OdbcType.DateTime, 16, false, null, Alias = "CreateDate", Order = 12, IsLocalized = false)]
+        [Column(USERACTION.S_CreateDate, false, true, OdbcType.DateTime, 16, false, null, description: "CreateDate", weight: 12, unique: false)]
         public ValueColumn<DateTime> S_CreateDate { get => _s_CreateDate; set => UpdateColumn(ref _s_CreateDate, value); }
 
         [OverloadColumn(nameof(S_CreateDate))]
@@ -69,99 +68,99 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         }
 
         ValueColumn<short> _s_CreateTime;
-        [Column(USERACTION.S_CreateTime, false, true, OdbcType.SmallInt, 2, false, null, Alias = "CreateTime", Order = 13, IsLocalized = false)]
+        [Column(USERACTION.S_CreateTime, false, true, OdbcType.SmallInt, 2, false, null, description: "CreateTime", weight: 13, unique: false)]
         public ValueColumn<short> S_CreateTime { get => _s_CreateTime; set => UpdateColumn(ref _s_CreateTime, value); }
 
         [OverloadColumn(nameof(S_CreateTime))]
         public ValueColumn<short> Time { get => S_CreateTime; set => S_CreateTime = value; }
 
         ValueColumn<string> _s_Creator;
-        [Column(USERACTION.S_Creator, false, true, OdbcType.NVarChar, 8, false, null, Alias = "Creator", Order = 18)]
+        [Column(USERACTION.S_Creator, false, true, OdbcType.NVarChar, 8, false, null, description: "Creator", weight: 18)]
         public ValueColumn<string> S_Creator { get => _s_Creator; set => UpdateColumn(ref _s_Creator, value); }
 
         ValueColumn<string> _s_DataSource;
-        [Column(USERACTION.S_DataSource, false, true, OdbcType.NVarChar, 1, false, null, Alias = "DataSource", Order = 16)]
+        [Column(USERACTION.S_DataSource, false, true, OdbcType.NVarChar, 1, false, null, description: "DataSource", weight: 16)]
         public ValueColumn<string> S_DataSource { get => _s_DataSource; set => UpdateColumn(ref _s_DataSource, value); }
 
         ValueColumn<int> _s_DocEntry;
-        [Column(USERACTION.S_DocEntry, true, false, OdbcType.Int, 4, false, null, Alias = "DocEntry", Order = 0, IsLocalized = false)]
+        [Column(USERACTION.S_DocEntry, true, false, OdbcType.Int, 4, false, null, description: "DocEntry", weight: 0, unique: false)]
         public ValueColumn<int> S_DocEntry { get => _s_DocEntry; set => UpdateColumn(ref _s_DocEntry, value); }
 
         ValueColumn<int> _s_DocNum;
-        [Column(USERACTION.S_DocNum, false, true, OdbcType.Int, 4, false, null, Alias = "DocNum", Order = 1, IsLocalized = false)]
+        [Column(USERACTION.S_DocNum, false, true, OdbcType.Int, 4, false, null, description: "DocNum", weight: 1, unique: false)]
         public ValueColumn<int> S_DocNum { get => _s_DocNum; set => UpdateColumn(ref _s_DocNum, value); }
 
         ValueColumn<string> _s_Handwrtten;
-        [Column(USERACTION.S_Handwrtten, false, true, OdbcType.NVarChar, 1, false, null, Alias = "Handwrtten", Order = 5)]
+        [Column(USERACTION.S_Handwrtten, false, true, OdbcType.NVarChar, 1, false, null, description: "Handwrtten", weight: 5)]
         public ValueColumn<string> S_Handwrtten { get => _s_Handwrtten; set => UpdateColumn(ref _s_Handwrtten, value); }
 
         ValueColumn<short> _s_Instance;
-        [Column(USERACTION.S_Instance, false, true, OdbcType.SmallInt, 2, false, null, Alias = "Instance", Order = 3, IsLocalized = false)]
+        [Column(USERACTION.S_Instance, false, true, OdbcType.SmallInt, 2, false, null, description: "Instance", weight: 3, unique: false)]
         public ValueColumn<short> S_Instance { get => _s_Instance; set => UpdateColumn(ref _s_Instance, value); }
 
         ValueColumn<int> _s_LogInst;
-        [Column(USERACTION.S_LogInst, false, true, OdbcType.Int, 4, false, null, Alias = "LogInst", Order = 8, IsLocalized = false)]
+        [Column(USERACTION.S_LogInst, false, true, OdbcType.Int, 4, false, null, description: "LogInst", weight: 8, unique: false)]
         public ValueColumn<int> S_LogInst { get => _s_LogInst; set => UpdateColumn(ref _s_LogInst, value); }
 
         ValueColumn<string> _s_Object;
-        [Column(USERACTION.S_Object, false, true, OdbcType.NVarChar, 20, false, null, Alias = "Object", Order = 7)]
+        [Column(USERACTION.S_Object, false, true, OdbcType.NVarChar, 20, false, null, description: "Object", weight: 7)]
         public ValueColumn<string> S_Object { get => _s_Object; set => UpdateColumn(ref _s_Object, value); }
 
         ValueColumn<int> _s_Period;
-        [Column(USERACTION.S_Period, false, true, OdbcType.Int, 4, false, null, Alias = "Period", Order = 2, IsLocalized = false)]
+        [Column(USERACTION.S_Period, false, true, OdbcType.Int, 4, false, null, description: "Period", weight: 2, unique: false)]
         public ValueColumn<int> S_Period { get => _s_Period; set => UpdateColumn(ref _s_Period, value); }
 
         ValueColumn<string> _s_Remark;
-        [Column(USERACTION.S_Remark, false, true, OdbcType.NText, 1073741823, false, null, Alias = "Remark", Order = 19, IsLocalized = false)]
+        [Column(USERACTION.S_Remark, false, true, OdbcType.NText, 1073741823, false, null, description: "Remark", weight: 19, unique: false)]
         public ValueColumn<string> S_Remark { get => _s_Remark; set => UpdateColumn(ref _s_Remark, value); }
 
         ValueColumn<string> _s_RequestStatus;
-        [Column(USERACTION.S_RequestStatus, false, true, OdbcType.NVarChar, 1, false, null, Alias = "RequestStatus", Order = 17)]
+        [Column(USERACTION.S_RequestStatus, false, true, OdbcType.NVarChar, 1, false, null, description: "RequestStatus", weight: 17)]
         public ValueColumn<string> S_RequestStatus { get => _s_RequestStatus; set => UpdateColumn(ref _s_RequestStatus, value); }
 
         ValueColumn<int> _s_Series;
-        [Column(USERACTION.S_Series, false, true, OdbcType.Int, 4, false, null, Alias = "Series", Order = 4, IsLocalized = false)]
+        [Column(USERACTION.S_Series, false, true, OdbcType.Int, 4, false, null, description: "Series", weight: 4, unique: false)]
         public ValueColumn<int> S_Series { get => _s_Series; set => UpdateColumn(ref _s_Series, value); }
 
         ValueColumn<string> _s_Status;
-        [Column(USERACTION.S_Status, false, true, OdbcType.NVarChar, 1, false, null, Alias = "Status", Order = 11)]
+        [Column(USERACTION.S_Status, false, true, OdbcType.NVarChar, 1, false, null, description: "Status", weight: 11)]
         public ValueColumn<string> S_Status { get => _s_Status; set => UpdateColumn(ref _s_Status, value); }
 
         ValueColumn<string> _s_Transfered;
-        [Column(USERACTION.S_Transfered, false, true, OdbcType.NVarChar, 1, false, null, Alias = "Transfered", Order = 10)]
+        [Column(USERACTION.S_Transfered, false, true, OdbcType.NVarChar, 1, false, null, description: "Transfered", weight: 10)]
         public ValueColumn<string> S_Transfered { get => _s_Transfered; set => UpdateColumn(ref _s_Transfered, value); }
 
 
         ValueColumn<int> _action;
-        [Column(USERACTION.Action, false, true, OdbcType.Int, 4, false, null, Alias = "Action", Order = 23, IsLocalized = false)]
+        [Column(USERACTION.Action, false, true, OdbcType.Int, 4, false, null, description: "Action", weight: 23, unique: false)]
         public ValueColumn<int> Action { get => _action; set => UpdateColumn(ref _action, value); }
 
         ValueColumn<string> _details;
-        [Column(USERACTION.Details, false, false, OdbcType.NVarChar, 1073741823, false, null, Alias = "Details", Order = 24)]
+        [Column(USERACTION.Details, false, false, OdbcType.NVarChar, 1073741823, false, null, description: "Details", weight: 24)]
         public ValueColumn<string> Details { get => _details; set => UpdateColumn(ref _details, value); }
 
         ValueColumn<string> _machine;
-        [Column(USERACTION.Machine, false, true, OdbcType.NVarChar, 254, false, null, Alias = "Machine", Order = 22)]
+        [Column(USERACTION.Machine, false, true, OdbcType.NVarChar, 254, false, null, description: "Machine", weight: 22)]
         public ValueColumn<string> Machine { get => _machine; set => UpdateColumn(ref _machine, value); }
 
         ValueColumn<string> _sapUser;
-        [Column(USERACTION.SapUser, false, true, OdbcType.NVarChar, 254, false, null, Alias = "SAP User", Order = 20)]
+        [Column(USERACTION.SapUser, false, true, OdbcType.NVarChar, 254, false, null, description: "SAP User", weight: 20)]
         public ValueColumn<string> SapUser { get => _sapUser; set => UpdateColumn(ref _sapUser, value); }
 
         ValueColumn<string> _winUser;
-        [Column(USERACTION.WinUser, false, true, OdbcType.NVarChar, 254, false, null, Alias = "Windows User", Order = 21)]
+        [Column(USERACTION.WinUser, false, true, OdbcType.NVarChar, 254, false, null, description: "Windows User", weight: 21)]
         public ValueColumn<string> WinUser { get => _winUser; set => UpdateColumn(ref _winUser, value); }
 
         ValueColumn<DateTime> _s_UpdateDate;
-        [Column(USERACTION.S_UpdateDate, false, true, OdbcType.DateTime, 16, false, null, Alias = "UpdateDate", Order = 14, IsLocalized = false)]
+        [Column(USERACTION.S_UpdateDate, false, true, OdbcType.DateTime, 16, false, null, description: "UpdateDate", weight: 14, unique: false)]
         public ValueColumn<DateTime> S_UpdateDate { get => _s_UpdateDate; set => UpdateColumn(ref _s_UpdateDate, value); }
 
         ValueColumn<short> _s_UpdateTime;
-        [Column(USERACTION.S_UpdateTime, false, true, OdbcType.SmallInt, 2, false, null, Alias = "UpdateTime", Order = 15, IsLocalized = false)]
+        [Column(USERACTION.S_UpdateTime, false, true, OdbcType.SmallInt, 2, false, null, description: "UpdateTime", weight: 15, unique: false)]
         public ValueColumn<short> S_UpdateTime { get => _s_UpdateTime; set => UpdateColumn(ref _s_UpdateTime, value); }
 
         ValueColumn<int> _s_UserSign;
-        [Column(USERACTION.S_UserSign, false, true, OdbcType.Int, 4, false, null, Alias = "UserSign", Order = 9, IsLocalized = false)]
+        [Column(USERACTION.S_UserSign, false, true, OdbcType.Int, 4, false, null, description: "UserSign", weight: 9, unique: false)]
         public ValueColumn<int> S_UserSign { get => _s_UserSign; set => UpdateColumn(ref _s_UserSign, value); }
 
 

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.DB;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
@@ -22,23 +21,23 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         public const string Name = "Name";
     }
 
-    [Table(USERSTAMPS.TableName, "QUALARO.DMS User Stamps", true, true, true, true, true, Table.ModificationPermission.Full, IsSystemTable = true)]
+    [Table(USERSTAMPS.TableName, "QUALARO.DMS User Stamps", true, true, true, true, true, Table.ModificationPermission.Full)]
     public class USERSTAMPSRow : USERSTAMPS, INoObject
     {
         ValueColumn<string> _s_Code;
-        [Column(USERSTAMPS.S_Code, true, false, OdbcType.NVarChar, 50, false, null, Alias = "Code", Order = 0)]
+        [Column(USERSTAMPS.S_Code, true, false, OdbcType.NVarChar, 50, false, null, description: "Code", weight: 0)]
         public ValueColumn<string> S_Code { get => _s_Code; set => UpdateColumn(ref _s_Code, value); }
 
         ValueColumn<string> _s_Name;
-        [Column(USERSTAMPS.S_Name, false, false, OdbcType.NVarChar, 100, false, null, Alias = "Name", Order = 1, IsLocalized = true)]
+        [Column(USERSTAMPS.S_Name, false, false, OdbcType.NVarChar, 100, false, null, description: "Name", weight: 1, unique: true)]
         public ValueColumn<string> S_Name { get => _s_Name; set => UpdateColumn(ref _s_Name, value); }
 
         ValueColumn<string> _fileData;
-        [Column(USERSTAMPS.FileData, false, true, OdbcType.NText, 1073741823, false, null, Alias = "FileData", Order = 3)]
+        [Column(USERSTAMPS.FileData, false, true, OdbcType.NText, 1073741823, false, null, description: "FileData", weight: 3)]
         public ValueColumn<string> FileData { get => _fileData; set => UpdateColumn(ref _fileData, value); }
 
         ValueColumn<string> _fileName;
-        [Column(USERSTAMPS.FileName, false, true, OdbcType.NVarChar, 100, false, null, Alias = "FileName", Order = 2)]
+        [Column(USERSTAMPS.FileName, false, true, OdbcType.NVarChar, 100, false, null, description: "FileName", weight: 2)]
         public ValueColumn<string> FileName { get => _fileName; set => UpdateColumn(ref _fileName, value); }
 
         [OverloadColumn(nameof(S_Name))]

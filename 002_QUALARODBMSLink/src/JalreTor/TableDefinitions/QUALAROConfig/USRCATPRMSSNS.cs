@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.DB;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.TableDefinitions;
 using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;

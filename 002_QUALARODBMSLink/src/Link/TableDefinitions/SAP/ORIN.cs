@@ -1,4 +1,3 @@
-using QUALARO.DBMS.TableDefinitions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.Persistence;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -24,7 +23,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     #region CUFDRow
 
-    [Table(CUFD.TableName, "User Fields - Description", allowFind: false, deleteForRecoveryID: true, changeLog: true, allowUserFields: false, true, Table.ModificationPermission.ColumnsOnly)]
+    [Table(CUFD.TableName, "User Fields - Description", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, true, Table.ModificationPermission.ColumnsOnly)]
     public class CUFDRow : CUFD
     {
         #region Column Definitions
@@ -37,19 +36,19 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region Properties
 
-        [Column(CUFD.AliasID, primaryKey: false, isMandatory: false, dbType: OdbcType.NVarChar, size: 50, isUpdatable: true, defaultValue: null, title: "Title", formula: null, orderNum: 2, reportOutput: true)]
+        [Column(CUFD.AliasID, isPrimary: false, canBeNull: false, type: OdbcType.NVarChar, size: 50, readOnly: true, defaultValue: null, description: "Title", b1MetaData: null, weight: 2, unique: true)]
         public ValueColumn<System.String> AliasID
         {
             get => _aliasID;
             set => UpdateColumn(ref _aliasID, value);
         }
-        [Column(CUFD.FieldID, primaryKey: true, isMandatory: false, dbType: OdbcType.SmallInt, size: 2, isUpdatable: true, defaultValue: null, title: "Field", formula: null, orderNum: 1, reportOutput: false)]
+        [Column(CUFD.FieldID, isPrimary: true, canBeNull: false, type: OdbcType.SmallInt, size: 2, readOnly: true, defaultValue: null, description: "Field", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<System.Int16> FieldID
         {
             get => _fieldID;
             set => UpdateColumn(ref _fieldID, value);
         }
-        [Column(CUFD.TableID, primaryKey: true, isMandatory: false, dbType: OdbcType.NVarChar, size: 20, isUpdatable: true, defaultValue: null, title: "Table", formula: null, orderNum: 0, reportOutput: true)]
+        [Column(CUFD.TableID, isPrimary: true, canBeNull: false, type: OdbcType.NVarChar, size: 20, readOnly: true, defaultValue: null, description: "Table", b1MetaData: null, weight: 0, unique: true)]
         public ValueColumn<System.String> TableID
         {
             get => _tableID;
@@ -84,7 +83,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region GetColumnValues
 
-        internal override Dictionary<String, (Column Column, Object Value)> GetColumnValues(Boolean valuesAreDbValues)
+        internal override Dictionary<String, (Column column, Object value)> GetColumnValues(Boolean valuesAreDbValues)
         {
             var dictionary = new Dictionary<String, (Column, Object)>();
             AddColumnToDictionary(ref _aliasID, dictionary, valuesAreDbValues);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.Persistence;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -47,7 +46,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     #region DLN1Row
 
-    [Table(DLN1.TableName, "Delivery - Rows", allowFind: false, deleteForRecoveryID: true, changeLog: true, allowUserFields: false, true, Table.ModificationPermission.ColumnsOnly)]
+    [Table(DLN1.TableName, "Delivery - Rows", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, true, Table.ModificationPermission.ColumnsOnly)]
     public class DLN1Row : DLN1
     {
         #region Column Definitions
@@ -77,49 +76,49 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region Properties
 
-        [Column(DLN1.BaseLine, primaryKey: false, isMandatory: true, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Base Row", formula: null, orderNum: 7, reportOutput: false)]
+        [Column(DLN1.BaseLine, isPrimary: false, canBeNull: true, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Base Row", b1MetaData: null, weight: 7, unique: false)]
         public ValueColumn<System.Int32> BaseLine
         {
             get => _baseLine;
             set => UpdateColumn(ref _baseLine, value);
         }
-        [Column(DLN1.BaseQty, primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: true, defaultValue: null, title: "Base Quantity", formula: null, orderNum: 111, reportOutput: false)]
+        [Column(DLN1.BaseQty, isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: true, defaultValue: null, description: "Base Quantity", b1MetaData: null, weight: 111, unique: false)]
         public ValueColumn<System.Decimal> BaseQty
         {
             get => _baseQty;
             set => UpdateColumn(ref _baseQty, value);
         }
-        [Column(DLN1.Currency, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 3, isUpdatable: true, defaultValue: null, title: "Price Currency", formula: null, orderNum: 15, reportOutput: false)]
+        [Column(DLN1.Currency, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 3, readOnly: true, defaultValue: null, description: "Price Currency", b1MetaData: null, weight: 15, unique: false)]
         public ValueColumn<System.String> Currency
         {
             get => _currency;
             set => UpdateColumn(ref _currency, value);
         }
-        [Column(DLN1.DocEntry, primaryKey: true, isMandatory: false, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Document Internal ID", formula: null, orderNum: 0, reportOutput: false)]
+        [Column(DLN1.DocEntry, isPrimary: true, canBeNull: false, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Document Internal ID", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<System.Int32> DocEntry
         {
             get => _docEntry;
             set => UpdateColumn(ref _docEntry, value);
         }
-        [Column(DLN1.Dscription, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 100, isUpdatable: true, defaultValue: null, title: "Item/Service Description", formula: null, orderNum: 10, reportOutput: false)]
+        [Column(DLN1.Dscription, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 100, readOnly: true, defaultValue: null, description: "Item/Service Description", b1MetaData: null, weight: 10, unique: false)]
         public ValueColumn<System.String> Dscription
         {
             get => _dscription;
             set => UpdateColumn(ref _dscription, value);
         }
-        [Column(DLN1.ItemCode, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 50, isUpdatable: true, defaultValue: null, title: "Item No.", formula: null, orderNum: 9, reportOutput: false)]
+        [Column(DLN1.ItemCode, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 50, readOnly: true, defaultValue: null, description: "Item No.", b1MetaData: null, weight: 9, unique: false)]
         public ValueColumn<System.String> ItemCode
         {
             get => _itemCode;
             set => UpdateColumn(ref _itemCode, value);
         }
-        [Column(DLN1.LineNum, primaryKey: true, isMandatory: false, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Row Number", formula: null, orderNum: 1, reportOutput: false)]
+        [Column(DLN1.LineNum, isPrimary: true, canBeNull: false, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Row Number", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<System.Int32> LineNum
         {
             get => _lineNum;
             set => UpdateColumn(ref _lineNum, value);
         }
-        [Column(DLN1.LineStatus, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 1, isUpdatable: true, defaultValue: "O", title: "Row Status", formula: null, orderNum: 8, reportOutput: false)]
+        [Column(DLN1.LineStatus, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 1, readOnly: true, defaultValue: "O", description: "Row Status", b1MetaData: null, weight: 8, unique: false)]
         [ValidValue("C", "Closed", LineStatuses.Closed)]
         [ValidValue("O", "Open", LineStatuses.Open)]
         public ValueColumn<LineStatuses> LineStatus
@@ -127,74 +126,74 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             get => _lineStatus;
             set => UpdateColumn(ref _lineStatus, value);
         }
-        [Column(DLN1.LineTotal, primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: true, defaultValue: null, title: "Row Total", formula: null, orderNum: 18, reportOutput: false)]
+        [Column(DLN1.LineTotal, isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: true, defaultValue: null, description: "Row Total", b1MetaData: null, weight: 18, unique: false)]
         public ValueColumn<System.Decimal> LineTotal
         {
             get => _lineTotal;
             set => UpdateColumn(ref _lineTotal, value);
         }
-        [Column(DLN1.ObjType, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 20, isUpdatable: true, defaultValue: "15", title: "Object Type", formula: null, orderNum: 78, reportOutput: false)]
+        [Column(DLN1.ObjType, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 20, readOnly: true, defaultValue: "15", description: "Object Type", b1MetaData: null, weight: 78, unique: false)]
         public ValueColumn<System.String> ObjType
         {
             get => _objType;
             set => UpdateColumn(ref _objType, value);
         }
-        [Column(DLN1.Price, primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: true, defaultValue: null, title: "Price", formula: null, orderNum: 14, reportOutput: false)]
+        [Column(DLN1.Price, isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: true, defaultValue: null, description: "Price", b1MetaData: null, weight: 14, unique: false)]
         public ValueColumn<System.Decimal> Price
         {
             get => _price;
             set => UpdateColumn(ref _price, value);
         }
-        [Column(DLN1.Quantity, primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: true, defaultValue: null, title: "Quantity", formula: null, orderNum: 11, reportOutput: false)]
+        [Column(DLN1.Quantity, isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: true, defaultValue: null, description: "Quantity", b1MetaData: null, weight: 11, unique: false)]
         public ValueColumn<System.Decimal> Quantity
         {
             get => _quantity;
             set => UpdateColumn(ref _quantity, value);
         }
-        [Column(DLN1.SubCatNum, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 50, isUpdatable: true, defaultValue: null, title: "Customer/Vendor Cat. No.", formula: null, orderNum: 36, reportOutput: false)]
+        [Column(DLN1.SubCatNum, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 50, readOnly: true, defaultValue: null, description: "Customer/Vendor Cat. No.", b1MetaData: null, weight: 36, unique: false)]
         public ValueColumn<System.String> SubCatNum
         {
             get => _subCatNum;
             set => UpdateColumn(ref _subCatNum, value);
         }
-        [Column(DLN1.TargetType, primaryKey: false, isMandatory: true, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: "-1", title: "Target Document Type", formula: null, orderNum: 2, reportOutput: false)]
+        [Column(DLN1.TargetType, isPrimary: false, canBeNull: true, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: "-1", description: "Target Document Type", b1MetaData: null, weight: 2, unique: false)]
         public ValueColumn<System.Int32> TargetType
         {
             get => _targetType;
             set => UpdateColumn(ref _targetType, value);
         }
-        [Column(DLN1.TrgetEntry, primaryKey: false, isMandatory: true, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Target Document Internal ID", formula: null, orderNum: 3, reportOutput: false)]
+        [Column(DLN1.TrgetEntry, isPrimary: false, canBeNull: true, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Target Document Internal ID", b1MetaData: null, weight: 3, unique: false)]
         public ValueColumn<System.Int32> TrgetEntry
         {
             get => _trgetEntry;
             set => UpdateColumn(ref _trgetEntry, value);
         }
-        [Column("U_QUALARO_BasePrice", primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: false, defaultValue: null, title: "Preis Basisbeleg", formula: "4;80;16", orderNum: 275, reportOutput: false)]
+        [Column("U_QUALARO_BasePrice", isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: false, defaultValue: null, description: "Preis Basisbeleg", b1MetaData: "4;80;16", weight: 275, unique: false)]
         public ValueColumn<System.Decimal> QUALARO_BasePrice
         {
             get => _qualaRo_BasePrice;
             set => UpdateColumn(ref _qualaRo_BasePrice, value);
         }
-        [Column("U_QUALARO_BaseQuantity", primaryKey: false, isMandatory: true, dbType: OdbcType.Numeric, size: 21, isUpdatable: false, defaultValue: null, title: "ADC Base Quantity", formula: "4;81;16", orderNum: 289, reportOutput: false)]
+        [Column("U_QUALARO_BaseQuantity", isPrimary: false, canBeNull: true, type: OdbcType.Numeric, size: 21, readOnly: false, defaultValue: null, description: "ADC Base Quantity", b1MetaData: "4;81;16", weight: 289, unique: false)]
         public ValueColumn<System.Decimal> QUALARO_BaseQuantity
         {
             get => _qualaRo_BaseQuantity;
             set => UpdateColumn(ref _qualaRo_BaseQuantity, value);
         }
-        [Column("U_QUALARO_HasBasePrice", primaryKey: false, isMandatory: false, dbType: OdbcType.NVarChar, size: 1, isUpdatable: false, defaultValue: "N", title: "QUALARO_HasBasePrice", formula: "0;0;1", orderNum: 276, reportOutput: false)]
+        [Column("U_QUALARO_HasBasePrice", isPrimary: false, canBeNull: false, type: OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: "N", description: "QUALARO_HasBasePrice", b1MetaData: "0;0;1", weight: 276, unique: false)]
         [YesNo]
         public ValueColumn<System.Boolean> QUALARO_HasBasePrice
         {
             get => _qualaRo_HasBasePrice;
             set => UpdateColumn(ref _qualaRo_HasBasePrice, value);
         }
-        [Column("unitMsr", primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 100, isUpdatable: true, defaultValue: null, title: "Unit", formula: null, orderNum: 123, reportOutput: false)]
+        [Column("unitMsr", isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 100, readOnly: true, defaultValue: null, description: "Unit", b1MetaData: null, weight: 123, unique: false)]
         public ValueColumn<System.String> UnitMsr
         {
             get => _unitMsr;
             set => UpdateColumn(ref _unitMsr, value);
         }
-        [Column(DLN1.VendorNum, primaryKey: false, isMandatory: true, dbType: OdbcType.NVarChar, size: 50, isUpdatable: true, defaultValue: null, title: "Vendor Catalog No.", formula: null, orderNum: 22, reportOutput: false)]
+        [Column(DLN1.VendorNum, isPrimary: false, canBeNull: true, type: OdbcType.NVarChar, size: 50, readOnly: true, defaultValue: null, description: "Vendor Catalog No.", b1MetaData: null, weight: 22, unique: false)]
         public ValueColumn<System.String> VendorNum
         {
             get => _vendorNum;
@@ -263,7 +262,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region GetColumnValues
 
-        internal override Dictionary<String, (Column Column, Object Value)> GetColumnValues(Boolean valuesAreDbValues)
+        internal override Dictionary<String, (Column column, Object value)> GetColumnValues(Boolean valuesAreDbValues)
         {
             var dictionary = new Dictionary<String, (Column, Object)>();
             AddColumnToDictionary(ref _baseLine, dictionary, valuesAreDbValues);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.Persistence;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -26,7 +25,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     #region DPI1Row
 
-    [Table(DPI1.TableName, "A/R Down Payment - Rows", allowFind: false, deleteForRecoveryID: true, changeLog: true, allowUserFields: false, true, Table.ModificationPermission.ColumnsOnly)]
+    [Table(DPI1.TableName, "A/R Down Payment - Rows", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, true, Table.ModificationPermission.ColumnsOnly)]
     public class DPI1Row : DPI1
     {
         #region Column Definitions
@@ -41,31 +40,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region Properties
 
-        [Column(DPI1.DocEntry, primaryKey: true, isMandatory: false, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Document Internal ID", formula: null, orderNum: 0, reportOutput: false)]
+        [Column(DPI1.DocEntry, isPrimary: true, canBeNull: false, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Document Internal ID", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<System.Int32> DocEntry
         {
             get => _docEntry;
             set => UpdateColumn(ref _docEntry, value);
         }
-        [Column(DPI1.LineNum, primaryKey: true, isMandatory: false, dbType: OdbcType.Int, size: 4, isUpdatable: true, defaultValue: null, title: "Row Number", formula: null, orderNum: 1, reportOutput: false)]
+        [Column(DPI1.LineNum, isPrimary: true, canBeNull: false, type: OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Row Number", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<System.Int32> LineNum
         {
             get => _lineNum;
             set => UpdateColumn(ref _lineNum, value);
         }
-        [Column("U_QUALARO_BasePrice", primaryKey: false, isMandatory: true, dbType: OdbcType.Decimal, size: 21, isUpdatable: false, defaultValue: null, title: "Preis Basisbeleg", formula: "4;80;16", orderNum: 275, reportOutput: false)]
+        [Column("U_QUALARO_BasePrice", isPrimary: false, canBeNull: true, type: OdbcType.Decimal, size: 21, readOnly: false, defaultValue: null, description: "Preis Basisbeleg", b1MetaData: "4;80;16", weight: 275, unique: false)]
         public ValueColumn<System.Decimal> QUALARO_BasePrice
         {
             get => _qualaRo_BasePrice;
             set => UpdateColumn(ref _qualaRo_BasePrice, value);
         }
-        [Column("U_QUALARO_BaseQuantity", primaryKey: false, isMandatory: true, dbType: OdbcType.Numeric, size: 21, isUpdatable: false, defaultValue: null, title: "ADC Base Quantity", formula: "4;81;16", orderNum: 289, reportOutput: false)]
+        [Column("U_QUALARO_BaseQuantity", isPrimary: false, canBeNull: true, type: OdbcType.Numeric, size: 21, readOnly: false, defaultValue: null, description: "ADC Base Quantity", b1MetaData: "4;81;16", weight: 289, unique: false)]
         public ValueColumn<System.Decimal> QUALARO_BaseQuantity
         {
             get => _qualaRo_BaseQuantity;
             set => UpdateColumn(ref _qualaRo_BaseQuantity, value);
         }
-        [Column("U_QUALARO_HasBasePrice", primaryKey: false, isMandatory: false, dbType: OdbcType.NVarChar, size: 1, isUpdatable: false, defaultValue: "N", title: "QUALARO_HasBasePrice", formula: "0;0;1", orderNum: 276, reportOutput: false)]
+        [Column("U_QUALARO_HasBasePrice", isPrimary: false, canBeNull: false, type: OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: "N", description: "QUALARO_HasBasePrice", b1MetaData: "0;0;1", weight: 276, unique: false)]
         [YesNo]
         public ValueColumn<System.Boolean> QUALARO_HasBasePrice
         {
@@ -105,7 +104,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         #region GetColumnValues
 
-        internal override Dictionary<String, (Column Column, Object Value)> GetColumnValues(Boolean valuesAreDbValues)
+        internal override Dictionary<String, (Column column, Object value)> GetColumnValues(Boolean valuesAreDbValues)
         {
             var dictionary = new Dictionary<String, (Column, Object)>();
             AddColumnToDictionary(ref _docEntry, dictionary, valuesAreDbValues);

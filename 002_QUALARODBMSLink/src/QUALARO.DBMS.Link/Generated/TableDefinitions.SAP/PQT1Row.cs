@@ -6,14 +6,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	using System.Data.Odbc;
 	using System.Linq;
 	using QUALARO.Globals.Utility;
-	using QUALARO.Globals.Utility.Collections;
-	using QUALARO.Globals.Utility.Collections.Generic;
-	using QUALARO.Globals.Utility.Text;
 	using QUALARO.DBMS.Link;
-	using QUALARO.DBMS.Link.Library;
-	using QUALARO.DBMS.Link.Attributes;
-	using QUALARO.DBMS.Link.Attributes.Interfaces;
-	using T = QUALARO.DBMS.Link.Attributes.TableAttribute;
+	using T = QUALARO.DBMS.Link.TableAttribute;
 
 	/// <content>
 	/// Encapsulates SAP table PQT1 - Purchase Quotation - Rows.

@@ -1,13 +1,7 @@
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.Attributes;
-using QUALARO.DBMS.Link.Library;
 using System.Collections.Concurrent;
 using System.Data.Odbc;
-using T = QUALARO.DBMS.Link.Attributes.TableAttribute;
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Collections;
-using QUALARO.Globals.Utility.Collections.Generic;
-using QUALARO.Globals.Utility.Text;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,5 +1,4 @@
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.TableColumn;
 using QUALARO.Globals.Utility;
 using System;
 using System.Data.Odbc;

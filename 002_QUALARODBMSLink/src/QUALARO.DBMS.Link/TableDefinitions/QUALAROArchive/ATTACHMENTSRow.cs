@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Linq.Expressions;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.AttributeColumns;
-using QUALARO.DBMS.Database.Join;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
-    [TableAttribute("@QUALARO_ATTACHMENTS", "QUALARO.DMS Attachments", true, true, true, true, true, global::QUALARO.DBMS.Database.Table.ModificationPermission.Full)]
+    [TableAttribute("@QUALARO_ATTACHMENTS", "QUALARO.DMS Attachments", true, true, true, true, true, global::QUALARO.DBMS.Link.Table.ModificationPermission.Full)]
     public class ATTACHMENTSRow : ATTACHMENTS, IDocument
     {
             private ValueColumn<string> _s_Canceled;
@@ -267,7 +265,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             UpdateColumnFromValues(ref _s_UserSign, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object DbValue)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var dict = new Dictionary<string, (Column, object)>();
             AddColumnToDictionary(ref _s_Canceled, dict, valuesAreDbValues);

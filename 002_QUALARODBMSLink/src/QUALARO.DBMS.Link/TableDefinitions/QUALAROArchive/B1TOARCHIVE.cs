@@ -3,8 +3,6 @@ using System;
 using System.Data.Odbc;
 using System.Linq.Expressions;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.AttributeColumns;
-using QUALARO.DBMS.Database.Join;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {

@@ -2,8 +2,6 @@
 // Generated code. Regeneration will overwrite.
 
 using QUALARO.DBMS;
-using QUALARO.DBMS.Interface;
-using QUALARO.DBMS.Link.Table;
 using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
@@ -213,7 +211,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive {
             UpdateColumnFromValues (ref _s_UserSign, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object? Value)> GetColumnValues (
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues (
             bool valuesAreDbValues) {
             var result = new Dictionary<string, (Column, object?)> ();
             AddColumnToDictionary (ref _s_Canceled, result, valuesAreDbValues);

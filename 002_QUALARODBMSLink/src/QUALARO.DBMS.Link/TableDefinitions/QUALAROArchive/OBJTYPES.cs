@@ -2,8 +2,6 @@
 // Generated code. Regeneration will overwrite.
 
 using QUALARO.DBMS;
-using QUALARO.DBMS.Interface;
-using QUALARO.DBMS.Link.Table;
 using System;
 using System.Data.Odbc;
 

@@ -8,14 +8,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
     using Row = REVISIONARCHIVERow;
 
-    [Table(TableName: "@QUALARO_REVISIONARCHIVE",
-           TableDescription: "QUALARO.DMS RevisionArchive",
-           AllowDelete: true,
-           AllowUpdate: true,
-           AllowAdd: true,
-           CanCreateForm: true,
-           ReportEnabled: false,
-           ModificationPermission: Table.ModificationPermission.Full)]
+    [Table(name: "@QUALARO_REVISIONARCHIVE",
+           description: "QUALARO.DMS RevisionArchive",
+           canInsert: true,
+           canSelect: true,
+           canUpdate: true,
+           canDelete: true,
+           autoGeneratePrimaryKeys: false,
+           modificationPermission: Table.ModificationPermission.Full)]
     public class REVISIONARCHIVERow : REVISIONARCHIVE , IDocument
     {
         [Column("Canceled", false, true, OdbcType.NVarChar, 1, false, null, "Canceled", null, 6, false)]
@@ -258,7 +258,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             UpdateColumnFromValues(ref _s_UpdateTime, values, valuesAreDbValues);
             UpdateColumnFromValues(ref _s_UserSign, values, valuesAreDbValues);
         }
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues = false)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues = false)
         {
             var toRet = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref _s_Canceled,toRet, valuesAreDbValues);

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Altering;
 using QUALARO.Globals.Utility;
 using System.Collections.Generic;
 using System;

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Altering;
 using System;
 using System.Data.Odbc;
 

@@ -501,7 +501,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             this.UpdateColumnFromValues<int>(ref this.userGrpOwner, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var dict = new Dictionary<string, (Column Column, object Value)>();
             this.AddColumnToDictionary<string>(ref this.s_Code, dict, valuesAreDbValues);

@@ -2,7 +2,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
     using Odbc = System.Data.Odbc;
 
-    public abstract class ADRSETT : TableDefinitionBase.TableDefinitionBase
+    public abstract class ADRSETT : TableDefinitionBase
     {
         public const string TableName = "@QUALARO_ADRSETT";
         public const string S_Code = "Code";

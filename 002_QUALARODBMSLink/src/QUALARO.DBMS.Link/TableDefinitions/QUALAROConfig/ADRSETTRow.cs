@@ -488,7 +488,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             UpdateColumnFromValues(ref _zeroQuantity, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new Dictionary<string, (Column, object)>();
             AddColumnToDictionary(ref _s_Code, result, valuesAreDbValues);

@@ -73,7 +73,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _logInstanc, values, valuesAreDbValues);
 			UpdateColumnFromValues(ref _qualaRo_ExtCmpCode, values, valuesAreDbValues);
         }
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Column Column, object Value)> ret = new Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _address, ret, valuesAreDbValues);

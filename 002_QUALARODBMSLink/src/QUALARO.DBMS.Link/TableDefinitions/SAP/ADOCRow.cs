@@ -198,7 +198,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		///<summary>
 		/// Gets all of the columns.
 		///</summary>
-		internal override Dictionary<String, (Column Column, Object Value)> GetColumnValues(Boolean valuesAreDbValues)
+		internal override Dictionary<String, (Column column, Object value)> GetColumnValues(Boolean valuesAreDbValues)
 		{
 			var ret = new Dictionary<String, (Column Column, Object Value)>();
 			AddColumnToDictionary(ref _docEntry, ret, valuesAreDbValues);

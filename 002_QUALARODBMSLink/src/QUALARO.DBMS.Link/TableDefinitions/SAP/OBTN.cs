@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Table;
+using static QUALARO.DBMS.Link.Table;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,4 +1,4 @@
-using static QUALARO.DBMS.Table;
+using static QUALARO.DBMS.Link.Table;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
-using QUALARO.DBMS.Link.Objects.DI;
 using QUALARO.Globals.Utility;
-using Table = QUALARO.DBMS.Link.Objects.DI.Table;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -49,12 +47,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
     }
 
     [Table(
-        tableName: TableName,
-        tableDescription: "Incoming Excise Invoice",
-        expansion: true,
-        expansionDocument: true,
-        addNewPermission: true,
-        searchForTableRow: false,
+        name: TableName,
+        description: "Incoming Excise Invoice",
+        canInsert: true,
+        canSelect: true,
+        canUpdate: true,
+        canDelete: false,
         modificationPermission: Table.ModificationPermission.ColumnsOnly)]
     public class OIEIRow : OIEI,
         IDraftKeyColumn
@@ -71,12 +69,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<string> _cKSDMSPRINTGUID;
 
         [Column(
-            columnName: OIEI.DocEntry,
-            isPrimaryKey: true,
-            isNullable: false,
-            isIdentity: false,
+            name: OIEI.DocEntry,
+            isPrimary: true,
+            canBeNull: false,
+            readOnly: false,
             type: OdbcType.Int,
-            columnDescription: "Internal Number")]
+            description: "Internal Number")]
         public ValueColumn<int> DocEntry
         {
             get => _docEntry;
@@ -84,11 +82,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.DraftKey,
-            isNullable: true,
+            name: OIEI.DraftKey,
+            canBeNull: true,
             type: OdbcType.Int,
             defaultValue: "-1",
-            columnDescription: "Document Draft Internal ID")]
+            description: "Document Draft Internal ID")]
         public ValueColumn<int> DraftKey
         {
             get => _draftKey;
@@ -96,12 +94,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.QUALARO_AdcSearch1,
-            isNullable: true,
+            name: OIEI.QUALARO_AdcSearch1,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 254,
-            columnDescription: "Adc Search Field 1",
-            valueNullMask: "0;0;254")]
+            description: "Adc Search Field 1",
+            b1MetaData: "0;0;254")]
         public ValueColumn<string> QUALARO_AdcSearch1
         {
             get => _qualaRo_AdcSearch1;
@@ -109,12 +107,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.QUALARO_AdcSearch2,
-            isNullable: true,
+            name: OIEI.QUALARO_AdcSearch2,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 254,
-            columnDescription: "Adc Search Field 2",
-            valueNullMask: "0;0;254")]
+            description: "Adc Search Field 2",
+            b1MetaData: "0;0;254")]
         public ValueColumn<string> QUALARO_AdcSearch2
         {
             get => _qualaRo_AdcSearch2;
@@ -122,12 +120,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.QUALARO_AdrDocRef,
-            isNullable: true,
+            name: OIEI.QUALARO_AdrDocRef,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 100,
-            columnDescription: "QUALARO.DMS Adr Reference",
-            valueNullMask: "0;0;100")]
+            description: "QUALARO.DMS Adr Reference",
+            b1MetaData: "0;0;100")]
         public ValueColumn<string> QUALARO_AdrDocRef
         {
             get => _qualaRo_AdrDocRef;
@@ -135,12 +133,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.QUALARO_BarcodeID,
-            isNullable: true,
+            name: OIEI.QUALARO_BarcodeID,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 50,
-            columnDescription: "QUALARO.DMS Barcode Id",
-            valueNullMask: "0;0;50")]
+            description: "QUALARO.DMS Barcode Id",
+            b1MetaData: "0;0;50")]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
@@ -148,33 +146,33 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [ValidValue(
-            validValue: "B",
-            validDescription: "BP Default",
+            dbValue: "B",
+            description: "BP Default",
             QUALARO_Send_eINVs.BPDefault)]
         [ValidValue(
-            validValue: "G",
-            validDescription: "Yes - Generate new",
+            dbValue: "G",
+            description: "Yes - Generate new",
             QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue(
-            validValue: "N",
-            validDescription: "No",
+            dbValue: "N",
+            description: "No",
             QUALARO_Send_eINVs.No)]
         [ValidValue(
-            validValue: "S",
-            validDescription: "No - Sent",
+            dbValue: "S",
+            description: "No - Sent",
             QUALARO_Send_eINVs.No_Sent)]
         [ValidValue(
-            validValue: "Y",
-            validDescription: "Yes",
+            dbValue: "Y",
+            description: "Yes",
             QUALARO_Send_eINVs.Yes)]
         [Column(
-            columnName: OIEI.QUALARO_Send_eINV,
-            isNullable: false,
+            name: OIEI.QUALARO_Send_eINV,
+            canBeNull: false,
             type: OdbcType.NVarChar,
             size: 1,
             defaultValue: "B",
-            columnDescription: "QUALARO.DMS Send eINVOICE",
-            valueNullMask: "0;0;1")]
+            description: "QUALARO.DMS Send eINVOICE",
+            b1MetaData: "0;0;1")]
         public ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
         {
             get => _qualaRo_Send_eINV;
@@ -182,11 +180,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.CKSDMSFILEID,
-            isNullable: true,
+            name: OIEI.CKSDMSFILEID,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "QUALARO.DMS File Id",
-            valueNullMask: "2;0;11")]
+            description: "QUALARO.DMS File Id",
+            b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
@@ -194,11 +192,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.CKSDMSID,
-            isNullable: true,
+            name: OIEI.CKSDMSID,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "QUALARO.DMS Id",
-            valueNullMask: "2;0;11")]
+            description: "QUALARO.DMS Id",
+            b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
@@ -206,12 +204,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIEI.CKSDMSPRINTGUID,
-            isNullable: true,
+            name: OIEI.CKSDMSPRINTGUID,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 36,
-            columnDescription: "QUALARO.DMS Print GUID",
-            valueNullMask: "0;0;36")]
+            description: "QUALARO.DMS Print GUID",
+            b1MetaData: "0;0;36")]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;
@@ -247,7 +245,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _cKSDMSPRINTGUID, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column columnDefinition, object value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var columnCollection = new Dictionary<string, (Column columnDefinition, object value)>();
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
-using QUALARO.DBMS.Link.Objects.DI;
 using QUALARO.Globals.Utility;
-using Table = QUALARO.DBMS.Link.Objects.DI.Table;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -58,12 +56,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
     }
 
     [Table(
-        tableName: TableName,
-        tableDescription: "Warenausgang (Lager) / Goods Issue (Warehouse) (oInventoryGenExit)",
-        expansion: true,
-        expansionDocument: true,
-        addNewPermission: true,
-        searchForTableRow: false,
+        name: TableName,
+        description: "Warenausgang (Lager) / Goods Issue (Warehouse) (oInventoryGenExit)",
+        canInsert: true,
+        canSelect: true,
+        canUpdate: true,
+        canDelete: false,
         modificationPermission: Table.ModificationPermission.ColumnsOnly)]
     public class OIGERow : OIGE,
         IContactColumn,
@@ -97,11 +95,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<decimal> _vatSum;
 
         [Column(
-            columnName: OIGE.CardCode,
-            isNullable: true,
+            name: OIGE.CardCode,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 15,
-            columnDescription: "Expense Account")]
+            description: "Expense Account")]
         public ValueColumn<string> CardCode
         {
             get => _cardCode;
@@ -109,10 +107,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.CntctCode,
-            isNullable: true,
+            name: OIGE.CntctCode,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "Contact Person")]
+            description: "Contact Person")]
         public ValueColumn<int> CntctCode
         {
             get => _cntctCode;
@@ -120,10 +118,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.DocDate,
-            isNullable: true,
+            name: OIGE.DocDate,
+            canBeNull: true,
             type: OdbcType.DateTime,
-            columnDescription: "Posting Date")]
+            description: "Posting Date")]
         public ValueColumn<DateTime> DocDate
         {
             get => _docDate;
@@ -131,12 +129,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.DocEntry,
-            isPrimaryKey: true,
-            isNullable: false,
-            isIdentity: false,
+            name: OIGE.DocEntry,
+            isPrimary: true,
+            canBeNull: false,
+            readOnly: false,
             type: OdbcType.Int,
-            columnDescription: "Numerator")]
+            description: "Numerator")]
         public ValueColumn<int> DocEntry
         {
             get => _docEntry;
@@ -144,11 +142,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.DocNum,
-            isNullable: false,
-            isIdentity: true,
+            name: OIGE.DocNum,
+            canBeNull: false,
+            readOnly: true,
             type: OdbcType.Int,
-            columnDescription: "Document Number")]
+            description: "Document Number")]
         public ValueColumn<int> DocNum
         {
             get => _docNum;
@@ -156,11 +154,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.DraftKey,
-            isNullable: true,
+            name: OIGE.DraftKey,
+            canBeNull: true,
             type: OdbcType.Int,
             defaultValue: "-1",
-            columnDescription: "Document Draft Internal ID")]
+            description: "Document Draft Internal ID")]
         public ValueColumn<int> DraftKey
         {
             get => _draftKey;
@@ -168,11 +166,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.NumAtCard,
-            isNullable: true,
+            name: OIGE.NumAtCard,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 100,
-            columnDescription: "Customer/Vendor Ref. No.")]
+            description: "Customer/Vendor Ref. No.")]
         public ValueColumn<string> NumAtCard
         {
             get => _numAtCard;
@@ -180,11 +178,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.Project,
-            isNullable: true,
+            name: OIGE.Project,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 20,
-            columnDescription: "Project Code")]
+            description: "Project Code")]
         public ValueColumn<string> Project
         {
             get => _project;
@@ -192,12 +190,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.QUALARO_AdcSearch1,
-            isNullable: true,
+            name: OIGE.QUALARO_AdcSearch1,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 254,
-            columnDescription: "Adc Search Field 1",
-            valueNullMask: "0;0;254")]
+            description: "Adc Search Field 1",
+            b1MetaData: "0;0;254")]
         public ValueColumn<string> QUALARO_AdcSearch1
         {
             get => _qualaRo_AdcSearch1;
@@ -205,12 +203,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.QUALARO_AdcSearch2,
-            isNullable: true,
+            name: OIGE.QUALARO_AdcSearch2,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 254,
-            columnDescription: "Adc Search Field 2",
-            valueNullMask: "0;0;254")]
+            description: "Adc Search Field 2",
+            b1MetaData: "0;0;254")]
         public ValueColumn<string> QUALARO_AdcSearch2
         {
             get => _qualaRo_AdcSearch2;
@@ -218,12 +216,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.QUALARO_AdrDocRef,
-            isNullable: true,
+            name: OIGE.QUALARO_AdrDocRef,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 100,
-            columnDescription: "QUALARO.DMS Adr Reference",
-            valueNullMask: "0;0;100")]
+            description: "QUALARO.DMS Adr Reference",
+            b1MetaData: "0;0;100")]
         public ValueColumn<string> QUALARO_AdrDocRef
         {
             get => _qualaRo_AdrDocRef;
@@ -231,12 +229,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.QUALARO_BarcodeID,
-            isNullable: true,
+            name: OIGE.QUALARO_BarcodeID,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 50,
-            columnDescription: "QUALARO.DMS Barcode Id",
-            valueNullMask: "0;0;50")]
+            description: "QUALARO.DMS Barcode Id",
+            b1MetaData: "0;0;50")]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
@@ -244,33 +242,33 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [ValidValue(
-            validValue: "B",
-            validDescription: "BP Default",
+            dbValue: "B",
+            description: "BP Default",
             QUALARO_Send_eINVs.BPDefault)]
         [ValidValue(
-            validValue: "G",
-            validDescription: "Yes - Generate new",
+            dbValue: "G",
+            description: "Yes - Generate new",
             QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue(
-            validValue: "N",
-            validDescription: "No",
+            dbValue: "N",
+            description: "No",
             QUALARO_Send_eINVs.No)]
         [ValidValue(
-            validValue: "S",
-            validDescription: "No - Sent",
+            dbValue: "S",
+            description: "No - Sent",
             QUALARO_Send_eINVs.No_Sent)]
         [ValidValue(
-            validValue: "Y",
-            validDescription: "Yes",
+            dbValue: "Y",
+            description: "Yes",
             QUALARO_Send_eINVs.Yes)]
         [Column(
-            columnName: OIGE.QUALARO_Send_eINV,
-            isNullable: false,
+            name: OIGE.QUALARO_Send_eINV,
+            canBeNull: false,
             type: OdbcType.NVarChar,
             size: 1,
             defaultValue: "B",
-            columnDescription: "QUALARO.DMS Send eINVOICE",
-            valueNullMask: "0;0;1")]
+            description: "QUALARO.DMS Send eINVOICE",
+            b1MetaData: "0;0;1")]
         public ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
         {
             get => _qualaRo_Send_eINV;
@@ -278,11 +276,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.CKSDMSFILEID,
-            isNullable: true,
+            name: OIGE.CKSDMSFILEID,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "QUALARO.DMS File Id",
-            valueNullMask: "2;0;11")]
+            description: "QUALARO.DMS File Id",
+            b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
@@ -290,11 +288,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.CKSDMSID,
-            isNullable: true,
+            name: OIGE.CKSDMSID,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "QUALARO.DMS Id",
-            valueNullMask: "2;0;11")]
+            description: "QUALARO.DMS Id",
+            b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
@@ -302,12 +300,12 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.CKSDMSPRINTGUID,
-            isNullable: true,
+            name: OIGE.CKSDMSPRINTGUID,
+            canBeNull: true,
             type: OdbcType.NVarChar,
             size: 36,
-            columnDescription: "QUALARO.DMS Print GUID",
-            valueNullMask: "0;0;36")]
+            description: "QUALARO.DMS Print GUID",
+            b1MetaData: "0;0;36")]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;
@@ -315,10 +313,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.UpdateDate,
-            isNullable: true,
+            name: OIGE.UpdateDate,
+            canBeNull: true,
             type: OdbcType.DateTime,
-            columnDescription: "Date of Update")]
+            description: "Date of Update")]
         public ValueColumn<DateTime> UpdateDate
         {
             get => _updateDate;
@@ -326,10 +324,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.UpdateTS,
-            isNullable: true,
+            name: OIGE.UpdateTS,
+            canBeNull: true,
             type: OdbcType.Int,
-            columnDescription: "Update Full Time")]
+            description: "Update Full Time")]
         public ValueColumn<int> UpdateTS
         {
             get => _updateTS;
@@ -337,11 +335,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
 
         [Column(
-            columnName: OIGE.VatSum,
-            isNullable: true,
+            name: OIGE.VatSum,
+            canBeNull: true,
             type: OdbcType.Decimal,
             size: 21,
-            columnDescription: "Total Tax")]
+            description: "Total Tax")]
         public ValueColumn<decimal> VatSum
         {
             get => _vatSum;
@@ -395,7 +393,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _vatSum, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column columnDefinition, object value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var columnCollection = new Dictionary<string, (Column columnDefinition, object value)>();
 

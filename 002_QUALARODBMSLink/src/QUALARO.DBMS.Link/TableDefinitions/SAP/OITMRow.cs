@@ -1,5 +1,3 @@
-using QUALARO.DBMS.Database.Attributes;
-using QUALARO.DBMS.Database.TableDefinitions;
 using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
@@ -459,7 +457,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref this._updateDate, values, valuesAreDbValues);
             UpdateColumnFromValues(ref this._updateTS, values, valuesAreDbValues);
         }
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var r = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref this._cardCode, r, valuesAreDbValues);

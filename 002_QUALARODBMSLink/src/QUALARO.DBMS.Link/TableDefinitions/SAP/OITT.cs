@@ -1,5 +1,3 @@
-using QUALARO.DBMS.Database.Attributes;
-using QUALARO.DBMS.Database.TableDefinitions;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP

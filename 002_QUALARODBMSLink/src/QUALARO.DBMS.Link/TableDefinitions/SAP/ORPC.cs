@@ -5,7 +5,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	/// <summary>
 	/// Defines column names and values for the ORPC table
 	/// </summary>
-	public abstract class ORPC : Database.TableDefinitionBase
+	public abstract class ORPC : TableDefinitionBase
 	{
 		#region TableDef
 

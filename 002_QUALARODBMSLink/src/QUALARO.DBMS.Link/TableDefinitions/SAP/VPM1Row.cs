@@ -1,11 +1,10 @@
 using QUALARO.DBMS;
-using QUALARO.Globals.Validation;
 using QUALARO.Globals.Utility;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	[Table(VPM1.TableName, "Outgoing Payments - Check Rows", hasDefaultForm: false, orderColumns: true, useCache: true, isSystemTable: true)]
+	[Table(VPM1.TableName, "Outgoing Payments - Check Rows", canInsert: false, canSelect: true, canUpdate: true, canDelete: true)]
 	public class VPM1Row: VPM1 {
 
 		private ValueColumn<int> _docNum;

@@ -1,6 +1,6 @@
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	public abstract class WDD1: QUALARO.DBMS.TableDefinitionBase {
+	public abstract class WDD1: QUALARO.DBMS.Link.TableDefinitionBase {
 		
 		public const string TableName = "WDD1";
 		public const string CreateDate = nameof(CreateDate);

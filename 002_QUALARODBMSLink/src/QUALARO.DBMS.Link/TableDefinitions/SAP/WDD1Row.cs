@@ -1,12 +1,11 @@
 using QUALARO.DBMS;
-using QUALARO.Globals.Validation;
 using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	[Table(WDD1.TableName, "Documents for Approval - Authorizers", hasDefaultForm: false, orderColumns: true, useCache: true, isSystemTable: true)]
+	[Table(WDD1.TableName, "Documents for Approval - Authorizers", canInsert: false, canSelect: true, canUpdate: true, canDelete: true)]
 	public class WDD1Row: WDD1 {
 
 		private ValueColumn<DateTime> _createDate;

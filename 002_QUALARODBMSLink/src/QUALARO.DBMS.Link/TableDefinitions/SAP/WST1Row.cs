@@ -1,11 +1,10 @@
 using QUALARO.DBMS;
-using QUALARO.Globals.Validation;
 using QUALARO.Globals.Utility;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	[Table(WST1.TableName, "Confirmation Level - Rows", hasDefaultForm: false, orderColumns: true, useCache: true, isSystemTable: true)]
+	[Table(WST1.TableName, "Confirmation Level - Rows", canInsert: false, canSelect: true, canUpdate: true, canDelete: true)]
 	public class WST1Row: WST1 {
 
 		private ValueColumn<int> _userID;

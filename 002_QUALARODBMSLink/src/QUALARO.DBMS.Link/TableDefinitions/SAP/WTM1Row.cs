@@ -1,11 +1,10 @@
 using QUALARO.DBMS;
-using QUALARO.Globals.Validation;
 using QUALARO.Globals.Utility;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	[Table(WTM1.TableName, "Approval Templates - Producers", hasDefaultForm: false, orderColumns: true, useCache: true, isSystemTable: true)]
+	[Table(WTM1.TableName, "Approval Templates - Producers", canInsert: false, canSelect: true, canUpdate: true, canDelete: true)]
 	public class WTM1Row: WTM1 {
 
 		private ValueColumn<int> _userID;

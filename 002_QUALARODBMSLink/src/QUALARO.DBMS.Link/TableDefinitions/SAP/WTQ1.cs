@@ -1,6 +1,6 @@
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	public abstract class WTQ1: QUALARO.DBMS.TableDefinitionBase {
+	public abstract class WTQ1: QUALARO.DBMS.Link.TableDefinitionBase {
 		
 		public const string TableName = "WTQ1";
 		public const string DocEntry = nameof(DocEntry);

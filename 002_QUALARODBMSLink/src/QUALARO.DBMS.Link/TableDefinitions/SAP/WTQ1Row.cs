@@ -1,11 +1,10 @@
 using QUALARO.DBMS;
-using QUALARO.Globals.Validation;
 using QUALARO.Globals.Utility;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP {
 
-	[Table(WTQ1.TableName, "Inventory Transfer Request - Rows", hasDefaultForm: false, orderColumns: true, useCache: true, isSystemTable: true)]
+	[Table(WTQ1.TableName, "Inventory Transfer Request - Rows", canInsert: false, canSelect: true, canUpdate: true, canDelete: true)]
 	public class WTQ1Row: WTQ1 {
 
 		private ValueColumn<int> _docEntry;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.Interfaces;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using QUALARO.DBMS.Link.TableSpecs.QUALAROArchive;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive

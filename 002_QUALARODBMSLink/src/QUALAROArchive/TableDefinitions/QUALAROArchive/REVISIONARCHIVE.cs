@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Link.TableSpecs.QUALAROArchive;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive

@@ -163,7 +163,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _vatSum, values, valuesAreDbValues);
         }
 
-        internal override System.Collections.Generic.Dictionary<string, (Column ColumnDefinition, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new System.Collections.Generic.Dictionary<string, (Column ColumnDefinition, object Value)>();
             AddColumnToDictionary(ref _cardCode, result, valuesAreDbValues);
@@ -195,7 +195,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 return Result.Fail("Invalid set of keys");
             try
             {
-                UpdateColumn(ref _docEntry, keys[0], fromApplication: false);
+                UpdateColumn(ref _docEntry, keys[0], valueIsDbValue: false);
             }
             catch (System.Exception systemException)
             {
@@ -222,7 +222,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetContact(int contact)
         {
-            UpdateColumn(ref _cntctCode, contact, fromApplication: false);
+            UpdateColumn(ref _cntctCode, contact, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetCustomer(string customer)
         {
-            UpdateColumn(ref _cardCode, customer, fromApplication: false);
+            UpdateColumn(ref _cardCode, customer, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetDate(DateTime date)
         {
-            UpdateColumn(ref _taxDate, date, fromApplication: false);
+            UpdateColumn(ref _taxDate, date, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetDocNum(string docNum)
         {
-            UpdateColumn(ref _docNum, docNum, fromApplication: false);
+            UpdateColumn(ref _docNum, docNum, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetDraftKey(int draftKey)
         {
-            UpdateColumn(ref _draftKey, draftKey, fromApplication: false);
+            UpdateColumn(ref _draftKey, draftKey, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetReference(string reference)
         {
-            UpdateColumn(ref _counterRef, reference, fromApplication: false);
+            UpdateColumn(ref _counterRef, reference, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetUpdateDate(DateTime updateDate)
         {
-            UpdateColumn(ref _updateDate, updateDate, fromApplication: false);
+            UpdateColumn(ref _updateDate, updateDate, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetUpdateTime(int updateTime)
         {
-            UpdateColumn(ref _updateTS, updateTime, fromApplication: false);
+            UpdateColumn(ref _updateTS, updateTime, valueIsDbValue: false);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         /// </summary>
         public void SetVat(decimal vat)
         {
-            UpdateColumn(ref _vatSum, vat, fromApplication: false);
+            UpdateColumn(ref _vatSum, vat, valueIsDbValue: false);
         }
         #endregion Interface implementations
     }

@@ -67,7 +67,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _qualaRo_HasBasePrice, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var values = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref _docEntry, values, valuesAreDbValues);

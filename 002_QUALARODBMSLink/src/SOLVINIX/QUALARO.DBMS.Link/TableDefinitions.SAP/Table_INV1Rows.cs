@@ -219,7 +219,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _vendorNum, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var values = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref _baseLine, values, valuesAreDbValues);

@@ -176,8 +176,8 @@ namespace QUALARO.DBMS.Link
 
         /// <inheritdoc cref="Column"/>
         public ColumnAttribute(
-            string name, bool isPrimary, bool canBeNull, OdbcType type, int size, bool readOnly,
-            string defaultValue, string description, string b1MetaData, int weight, bool unique)
+            string name, bool isPrimary = false, bool canBeNull = true, OdbcType type = OdbcType.NVarChar, int size = 0, bool readOnly = false,
+            string defaultValue = null, string description = null, string b1MetaData = null, int weight = 0, bool unique = false)
         {
             _column = new Column(name, isPrimary, canBeNull, type, size, readOnly, defaultValue, description, b1MetaData, weight, unique, null);
         }

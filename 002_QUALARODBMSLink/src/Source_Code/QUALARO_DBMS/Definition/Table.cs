@@ -193,7 +193,7 @@ namespace QUALARO.DBMS.Link
         /// <param name="canDelete">An indicator regarding whether rows can be deleted from the database table</param>
         /// <param name="modificationPermission">How the database tables structure can be modified</param>
         public TableAttribute(string name, string description, bool canInsert, bool canSelect, bool canUpdate, bool canDelete,
-            bool autoGeneratePrimaryKeys, Table.ModificationPermission modificationPermission)
+            bool autoGeneratePrimaryKeys = true, Table.ModificationPermission modificationPermission = Table.ModificationPermission.None)
         {
             _table = new Table(name, description, Array.Empty<Column>(), canInsert, canSelect, canUpdate, canDelete, autoGeneratePrimaryKeys, modificationPermission);
         }
@@ -426,7 +426,7 @@ namespace QUALARO.DBMS.Link
         /// <typeparam name="T">CLR Field storage type</typeparam>
         /// <param name="field">Field to update</param>
         /// <param name="value">Value to write to the field</param>
-        private protected void UpdateColumn<T>(ref ValueColumn<T> field, object value, bool valueIsDbValue)
+        private protected void UpdateColumn<T>(ref ValueColumn<T> field, object value, bool valueIsDbValue = false)
         {
             ValueColumn<T> dbCol;
             try

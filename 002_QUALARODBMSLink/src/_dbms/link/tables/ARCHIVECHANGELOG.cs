@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Database.TableManager;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Collections.ObjectModel;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Database.TableManager;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
@@ -95,7 +94,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 			UpdateColumnFromValues(ref _version, values, valuesAreDbValues);
 		}
 
-		internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
 			Dictionary<string, (Column Column, object Value)> dictionary = new Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _s_Code, dictionary, valuesAreDbValues);

@@ -1,6 +1,3 @@
-using QUALARO.DBMS.Link.TableDefinitions.ValidValueAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.ColumnInfoAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.TableInfoAttributes;
 using QUALARO.Globals.Utility;
 using System;
 using System.Data.Odbc;
@@ -11,14 +8,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     //class representing the SAP table OADM
     [Table(
-DBTableName: "OADM", 
-Description: "Administration", 
-ReadOnly: false, 
-DoesNotCorrespondToDatabase: true, 
-Insertable: true, 
-IsOwnerOfTransaction: false, 
-IsOwnerOfTables: true, 
-ModificationPermission: Table.ModificationPermission.ColumnsOnly
+name: "OADM", 
+description: "Administration", 
+canInsert: false, 
+canSelect: true, 
+canUpdate: true, 
+canDelete: false, 
+autoGeneratePrimaryKeys: true, 
+modificationPermission: Table.ModificationPermission.ColumnsOnly
 )]
     public class OADMRow :
 #pragma warning disable CS0436 // Type conflicts with imported type
@@ -41,101 +38,101 @@ ModificationPermission: Table.ModificationPermission.ColumnsOnly
 
 
         [Column(
-ColumnName: "Code",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly: true,
-Default: "1", Description: "Code", UUID: null, TemplateNo: 269, IsUpgradeToColumn: false)]
+name: "Code",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.Int,
+size: 4,
+readOnly: true,
+defaultValue: "1", description: "Code", b1MetaData: null, weight: 269, unique: false)]
         public ValueColumn<int> Code
         {
             get { return _code; }
             set { this.UpdateColumn(ref this._code, value); }
         }
         [Column(
-ColumnName: "CompnyName",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:100,
-ReadOnly: true,
- Description: "Company Name", UUID: null, TemplateNo: 0, IsUpgradeToColumn: false)]
+name: "CompnyName",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 100,
+readOnly: true,
+ description: "Company Name", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<string> CompnyName
         {
             get { return _compnyName; }
             set { this.UpdateColumn(ref this._compnyName, value); }
         }
         [Column(
-ColumnName: "DateFormat",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "0", Description: "Date Template", UUID: null, TemplateNo: 111, IsUpgradeToColumn: false)]
-        [ValidValue(Value: "0", Description: "DD/MM/YY", AssociatedValue: OADM.DateFormats.DDMMYY)]
-        [ValidValue(Value: "1", Description: "DD/MM/CCYY", AssociatedValue: OADM.DateFormats.DDMMCCYY)]
-        [ValidValue(Value: "2", Description: "MM/DD/YY", AssociatedValue: OADM.DateFormats.MMDDYY)]
-        [ValidValue(Value: "3", Description: "MM/DD/CCYY", AssociatedValue: OADM.DateFormats.MMDDCCYY)]
-        [ValidValue(Value: "4", Description: "CCYY/MM/DD", AssociatedValue: OADM.DateFormats.CCYYMMDD)]
-        [ValidValue(Value: "5", Description: "DD/Month/YYYY", AssociatedValue: OADM.DateFormats.DDMonthYYYY)]
-        [ValidValue(Value: "6", Description: "YY/MM/DD", AssociatedValue: OADM.DateFormats.YYMMDD)]
+name: "DateFormat",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "0", description: "Date Template", b1MetaData: null, weight: 111, unique: false)]
+        [ValidValue(dbValue: "0", description: "DD/MM/YY", value: OADM.DateFormats.DDMMYY)]
+        [ValidValue(dbValue: "1", description: "DD/MM/CCYY", value: OADM.DateFormats.DDMMCCYY)]
+        [ValidValue(dbValue: "2", description: "MM/DD/YY", value: OADM.DateFormats.MMDDYY)]
+        [ValidValue(dbValue: "3", description: "MM/DD/CCYY", value: OADM.DateFormats.MMDDCCYY)]
+        [ValidValue(dbValue: "4", description: "CCYY/MM/DD", value: OADM.DateFormats.CCYYMMDD)]
+        [ValidValue(dbValue: "5", description: "DD/Month/YYYY", value: OADM.DateFormats.DDMonthYYYY)]
+        [ValidValue(dbValue: "6", description: "YY/MM/DD", value: OADM.DateFormats.YYMMDD)]
         public ValueColumn<OADM.DateFormats> DateFormat
         {
             get { return _dateFormat; }
             set { this.UpdateColumn(ref this._dateFormat, value); }
         }
         [Column(
-ColumnName: "DateSep",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "/", Description: "Date Separator", UUID: null, TemplateNo: 112, IsUpgradeToColumn: false)]
+name: "DateSep",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "/", description: "Date Separator", b1MetaData: null, weight: 112, unique: false)]
         public ValueColumn<string> DateSep
         {
             get { return _dateSep; }
             set { this.UpdateColumn(ref this._dateSep, value); }
         }
         [Column(
-ColumnName: "DoMngMth",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:11,
-ReadOnly: true,
-Default: "D", Description: "Data Ownership Management Method", UUID: null, TemplateNo: 459, IsUpgradeToColumn: false)]
-        [ValidValue(Value: "A", Description: "Business Partner and Document", AssociatedValue: OADM.DoMngMths.BusinessPartnerAndDocument)]
-        [ValidValue(Value: "B", Description: "Business Partner Only", AssociatedValue: OADM.DoMngMths.BusinessPartnerOnly)]
-        [ValidValue(Value: "D", Description: "Document Only", AssociatedValue: OADM.DoMngMths.DocumentOnly)]
+name: "DoMngMth",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 11,
+readOnly: true,
+defaultValue: "D", description: "Data Ownership Management Method", b1MetaData: null, weight: 459, unique: false)]
+        [ValidValue(dbValue: "A", description: "Business Partner and Document", value: OADM.DoMngMths.BusinessPartnerAndDocument)]
+        [ValidValue(dbValue: "B", description: "Business Partner Only", value: OADM.DoMngMths.BusinessPartnerOnly)]
+        [ValidValue(dbValue: "D", description: "Document Only", value: OADM.DoMngMths.DocumentOnly)]
         public ValueColumn<OADM.DoMngMths> DoMngMth
         {
             get { return _doMngMth; }
             set { this.UpdateColumn(ref this._doMngMth, value); }
         }
         [Column(
-ColumnName: "E_Mail",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:100,
-ReadOnly: true,
- Description: "E-Mail", UUID: null, TemplateNo: 7, IsUpgradeToColumn: false)]
+name: "E_Mail",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 100,
+readOnly: true,
+ description: "E-Mail", b1MetaData: null, weight: 7, unique: false)]
         public ValueColumn<string> E_Mail
         {
             get { return _e_Mail; }
             set { this.UpdateColumn(ref this._e_Mail, value); }
         }
         [Column(
-ColumnName: "MltpBrnchs",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Enable Multiple Branches", UUID: null, TemplateNo: 143, IsUpgradeToColumn: false)]
+name: "MltpBrnchs",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Enable Multiple Branches", b1MetaData: null, weight: 143, unique: false)]
         
         [YesNo]
         
@@ -145,13 +142,13 @@ Default: "N", Description: "Enable Multiple Branches", UUID: null, TemplateNo: 1
             set { this.UpdateColumn(ref this._mltpBrnchs, value); }
         }
         [Column(
-ColumnName: "PrjMngmnt",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Enable Project Management", UUID: null, TemplateNo: 456, IsUpgradeToColumn: false)]
+name: "PrjMngmnt",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Enable Project Management", b1MetaData: null, weight: 456, unique: false)]
         
         [YesNo]
         
@@ -161,54 +158,54 @@ Default: "N", Description: "Enable Project Management", UUID: null, TemplateNo: 
             set { this.UpdateColumn(ref this._prjMngmnt, value); }
         }
         [Column(
-ColumnName: "TaxIdNum",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:32,
-ReadOnly: true,
- Description: "Federal Tax ID", UUID: null, TemplateNo: 20, IsUpgradeToColumn: false)]
+name: "TaxIdNum",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 32,
+readOnly: true,
+ description: "Federal Tax ID", b1MetaData: null, weight: 20, unique: false)]
         public ValueColumn<string> TaxIdNum
         {
             get { return _taxIdNum; }
             set { this.UpdateColumn(ref this._taxIdNum, value); }
         }
         [Column(
-ColumnName: "TaxIdNum2",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:32,
-ReadOnly: true,
- Description: "Federal Tax ID 2", UUID: null, TemplateNo: 161, IsUpgradeToColumn: false)]
+name: "TaxIdNum2",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 32,
+readOnly: true,
+ description: "Federal Tax ID 2", b1MetaData: null, weight: 161, unique: false)]
         public ValueColumn<string> TaxIdNum2
         {
             get { return _taxIdNum2; }
             set { this.UpdateColumn(ref this._taxIdNum2, value); }
         }
         [Column(
-ColumnName: "TaxIdNum3",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:32,
-ReadOnly: true,
- Description: "Federal Tax ID 3", UUID: null, TemplateNo: 162, IsUpgradeToColumn: false)]
+name: "TaxIdNum3",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 32,
+readOnly: true,
+ description: "Federal Tax ID 3", b1MetaData: null, weight: 162, unique: false)]
         public ValueColumn<string> TaxIdNum3
         {
             get { return _taxIdNum3; }
             set { this.UpdateColumn(ref this._taxIdNum3, value); }
         }
         [Column(
-ColumnName: "TimeFormat",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "0", Description: "Time Template", UUID: null, TemplateNo: 109, IsUpgradeToColumn: false)]
-        [ValidValue(Value: "0", Description: "24H", AssociatedValue: OADM.TimeFormats._24H)]
-        [ValidValue(Value: "1", Description: "12H", AssociatedValue: OADM.TimeFormats._12H)]
+name: "TimeFormat",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "0", description: "Time Template", b1MetaData: null, weight: 109, unique: false)]
+        [ValidValue(dbValue: "0", description: "24H", value: OADM.TimeFormats._24H)]
+        [ValidValue(dbValue: "1", description: "12H", value: OADM.TimeFormats._12H)]
         public ValueColumn<OADM.TimeFormats> TimeFormat
         {
             get { return _timeFormat; }

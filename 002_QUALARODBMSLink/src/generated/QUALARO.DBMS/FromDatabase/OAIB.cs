@@ -1,6 +1,3 @@
-using QUALARO.DBMS.Link.TableDefinitions.ValidValueAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.ColumnInfoAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.TableInfoAttributes;
 using QUALARO.Globals.Utility;
 using System;
 using System.Data.Odbc;
@@ -25,14 +22,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     //class representing the SAP table OAIB
     [Table(
-DBTableName: "OAIB", 
-Description: "Received Alerts", 
-ReadOnly: false, 
-DoesNotCorrespondToDatabase: true, 
-Insertable: true, 
-IsOwnerOfTransaction: false, 
-IsOwnerOfTables: true, 
-ModificationPermission: Table.ModificationPermission.ColumnsOnly
+name: "OAIB", 
+description: "Received Alerts", 
+canInsert: false, 
+canSelect: true, 
+canUpdate: true, 
+canDelete: false, 
+autoGeneratePrimaryKeys: true, 
+modificationPermission: Table.ModificationPermission.ColumnsOnly
 )]
     public class OAIBRow :
 #pragma warning disable CS0436 // Type conflicts with imported type
@@ -51,26 +48,26 @@ ModificationPermission: Table.ModificationPermission.ColumnsOnly
 
 
         [Column(
-ColumnName: "AlertCode",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly: true,
- Description: "Alert Code", UUID: null, TemplateNo: 0, IsUpgradeToColumn: false)]
+name: "AlertCode",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.Int,
+size: 4,
+readOnly: true,
+ description: "Alert Code", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<int> AlertCode
         {
             get { return _alertCode; }
             set { this.UpdateColumn(ref this._alertCode, value); }
         }
         [Column(
-ColumnName: "Deleted",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Deleted", UUID: null, TemplateNo: 6, IsUpgradeToColumn: false)]
+name: "Deleted",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Deleted", b1MetaData: null, weight: 6, unique: false)]
         
         [YesNo]
         
@@ -80,13 +77,13 @@ Default: "N", Description: "Deleted", UUID: null, TemplateNo: 6, IsUpgradeToColu
             set { this.UpdateColumn(ref this._deleted, value); }
         }
         [Column(
-ColumnName: "Failed",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Failed", UUID: null, TemplateNo: 7, IsUpgradeToColumn: false)]
+name: "Failed",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Failed", b1MetaData: null, weight: 7, unique: false)]
         
         [YesNo]
         
@@ -96,13 +93,13 @@ Default: "N", Description: "Failed", UUID: null, TemplateNo: 7, IsUpgradeToColum
             set { this.UpdateColumn(ref this._failed, value); }
         }
         [Column(
-ColumnName: "Opened",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Opened", UUID: null, TemplateNo: 2, IsUpgradeToColumn: false)]
+name: "Opened",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Opened", b1MetaData: null, weight: 2, unique: false)]
         
         [YesNo]
         
@@ -112,52 +109,52 @@ Default: "N", Description: "Opened", UUID: null, TemplateNo: 2, IsUpgradeToColum
             set { this.UpdateColumn(ref this._opened, value); }
         }
         [Column(
-ColumnName: "RecDate",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.DateTime,
-Length:16,
-ReadOnly: true,
- Description: "Receipt Date", UUID: null, TemplateNo: 3, IsUpgradeToColumn: false)]
+name: "RecDate",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.DateTime,
+size: 16,
+readOnly: true,
+ description: "Receipt Date", b1MetaData: null, weight: 3, unique: false)]
         public ValueColumn<System.DateTime> RecDate
         {
             get { return _recDate; }
             set { this.UpdateColumn(ref this._recDate, value); }
         }
         [Column(
-ColumnName: "RecTime",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.SmallInt,
-Length:2,
-ReadOnly: true,
- Description: "Time Received", UUID: null, TemplateNo: 4, IsUpgradeToColumn: false)]
+name: "RecTime",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.SmallInt,
+size: 2,
+readOnly: true,
+ description: "Time Received", b1MetaData: null, weight: 4, unique: false)]
         public ValueColumn<short> RecTime
         {
             get { return _recTime; }
             set { this.UpdateColumn(ref this._recTime, value); }
         }
         [Column(
-ColumnName: "UserSign",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.SmallInt,
-Length:2,
-ReadOnly: true,
- Description: "User Signature", UUID: null, TemplateNo: 1, IsUpgradeToColumn: false)]
+name: "UserSign",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.SmallInt,
+size: 2,
+readOnly: true,
+ description: "User Signature", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<short> UserSign
         {
             get { return _userSign; }
             set { this.UpdateColumn(ref this._userSign, value); }
         }
         [Column(
-ColumnName: "WasRead",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Read", UUID: null, TemplateNo: 5, IsUpgradeToColumn: false)]
+name: "WasRead",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Read", b1MetaData: null, weight: 5, unique: false)]
         
         [YesNo]
         

@@ -1,6 +1,3 @@
-using QUALARO.DBMS.Link.TableDefinitions.ValidValueAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.ColumnInfoAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.TableInfoAttributes;
 using QUALARO.Globals.Utility;
 using System;
 using System.Data.Odbc;
@@ -22,14 +19,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     //class representing the SAP table OAOB
     [Table(
-DBTableName: "OAOB", 
-Description: "Message Sent", 
-ReadOnly: false, 
-DoesNotCorrespondToDatabase: true, 
-Insertable: true, 
-IsOwnerOfTransaction: false, 
-IsOwnerOfTables: true, 
-ModificationPermission: Table.ModificationPermission.ColumnsOnly
+name: "OAOB", 
+description: "Message Sent", 
+canInsert: false, 
+canSelect: true, 
+canUpdate: true, 
+canDelete: false, 
+autoGeneratePrimaryKeys: true, 
+modificationPermission: Table.ModificationPermission.ColumnsOnly
 )]
     public class OAOBRow :
 #pragma warning disable CS0436 // Type conflicts with imported type
@@ -45,65 +42,65 @@ ModificationPermission: Table.ModificationPermission.ColumnsOnly
 
 
         [Column(
-ColumnName: "AlertCode",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly: true,
- Description: "Alert Code", UUID: null, TemplateNo: 0, IsUpgradeToColumn: false)]
+name: "AlertCode",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.Int,
+size: 4,
+readOnly: true,
+ description: "Alert Code", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<int> AlertCode
         {
             get { return _alertCode; }
             set { this.UpdateColumn(ref this._alertCode, value); }
         }
         [Column(
-ColumnName: "SendDate",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.DateTime,
-Length:16,
-ReadOnly: true,
- Description: "Date", UUID: null, TemplateNo: 1, IsUpgradeToColumn: false)]
+name: "SendDate",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.DateTime,
+size: 16,
+readOnly: true,
+ description: "Date", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<System.DateTime> SendDate
         {
             get { return _sendDate; }
             set { this.UpdateColumn(ref this._sendDate, value); }
         }
         [Column(
-ColumnName: "SendTime",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.SmallInt,
-Length:2,
-ReadOnly: true,
- Description: "Time", UUID: null, TemplateNo: 2, IsUpgradeToColumn: false)]
+name: "SendTime",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.SmallInt,
+size: 2,
+readOnly: true,
+ description: "Time", b1MetaData: null, weight: 2, unique: false)]
         public ValueColumn<short> SendTime
         {
             get { return _sendTime; }
             set { this.UpdateColumn(ref this._sendTime, value); }
         }
         [Column(
-ColumnName: "UserSign",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.SmallInt,
-Length:2,
-ReadOnly: true,
- Description: "User Signature", UUID: null, TemplateNo: 4, IsUpgradeToColumn: false)]
+name: "UserSign",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.SmallInt,
+size: 2,
+readOnly: true,
+ description: "User Signature", b1MetaData: null, weight: 4, unique: false)]
         public ValueColumn<short> UserSign
         {
             get { return _userSign; }
             set { this.UpdateColumn(ref this._userSign, value); }
         }
         [Column(
-ColumnName: "WasSent",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:1,
-ReadOnly: true,
-Default: "N", Description: "Sent", UUID: null, TemplateNo: 3, IsUpgradeToColumn: false)]
+name: "WasSent",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 1,
+readOnly: true,
+defaultValue: "N", description: "Sent", b1MetaData: null, weight: 3, unique: false)]
         
         [YesNo]
         

@@ -1,6 +1,3 @@
-using QUALARO.DBMS.Link.TableDefinitions.ValidValueAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.ColumnInfoAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.TableInfoAttributes;
 using QUALARO.Globals.Utility;
 using System;
 using System.Data.Odbc;
@@ -22,14 +19,14 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     //class representing the SAP table OBNH
     [Table(
-DBTableName: "OBNH", 
-Description: "Bank Statement Header", 
-ReadOnly: false, 
-DoesNotCorrespondToDatabase: true, 
-Insertable: true, 
-IsOwnerOfTransaction: false, 
-IsOwnerOfTables: true, 
-ModificationPermission: Table.ModificationPermission.ColumnsOnly
+name: "OBNH", 
+description: "Bank Statement Header", 
+canInsert: false, 
+canSelect: true, 
+canUpdate: true, 
+canDelete: false, 
+autoGeneratePrimaryKeys: true, 
+modificationPermission: Table.ModificationPermission.ColumnsOnly
 )]
     public class OBNHRow :
 #pragma warning disable CS0436 // Type conflicts with imported type
@@ -47,65 +44,65 @@ ModificationPermission: Table.ModificationPermission.ColumnsOnly
 
 
         [Column(
-ColumnName: "BSNum",
-PrimaryKey:false,
-Required:false,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly: true,
- Description: "Statement Internal Number", UUID: null, TemplateNo: 2, IsUpgradeToColumn: true)]
+name: "BSNum",
+isPrimary: false,
+canBeNull: false,
+type: OdbcType.Int,
+size: 4,
+readOnly: true,
+ description: "Statement Internal Number", b1MetaData: null, weight: 2, unique: true)]
         public ValueColumn<int> BSNum
         {
             get { return _bSNum; }
             set { this.UpdateColumn(ref this._bSNum, value); }
         }
         [Column(
-ColumnName: "IdNumber",
-PrimaryKey:true,
-Required:false,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly: true,
- Description: "Internal Number", UUID: null, TemplateNo: 0, IsUpgradeToColumn: false)]
+name: "IdNumber",
+isPrimary: true,
+canBeNull: false,
+type: OdbcType.Int,
+size: 4,
+readOnly: true,
+ description: "Internal Number", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<int> IdNumber
         {
             get { return _idNumber; }
             set { this.UpdateColumn(ref this._idNumber, value); }
         }
         [Column(
-ColumnName: "U_CKSDMSFILEID",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly:false,
- Description: "QUALARO.DMS File Id", UUID: "2;0;11", TemplateNo: 17, IsUpgradeToColumn: false)]
+name: "U_CKSDMSFILEID",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.Int,
+size: 4,
+readOnly: false,
+ description: "QUALARO.DMS File Id", b1MetaData: "2;0;11", weight: 17, unique: false)]
         public ValueColumn<int> CKSDMSFILEID
         {
             get { return _cKSDMSFILEID; }
             set { this.UpdateColumn(ref this._cKSDMSFILEID, value); }
         }
         [Column(
-ColumnName: "U_CKSDMSID",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.Int,
-Length:4,
-ReadOnly:false,
- Description: "QUALARO.DMS Id", UUID: "2;0;11", TemplateNo: 16, IsUpgradeToColumn: false)]
+name: "U_CKSDMSID",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.Int,
+size: 4,
+readOnly: false,
+ description: "QUALARO.DMS Id", b1MetaData: "2;0;11", weight: 16, unique: false)]
         public ValueColumn<int> CKSDMSID
         {
             get { return _cKSDMSID; }
             set { this.UpdateColumn(ref this._cKSDMSID, value); }
         }
         [Column(
-ColumnName: "U_CKSDMSPRINTGUID",
-PrimaryKey:false,
-Required:true,
-ColumnType:OdbcType.NVarChar,
-Length:36,
-ReadOnly:false,
- Description: "QUALARO.DMS Print GUID", UUID: "0;0;36", TemplateNo: 18, IsUpgradeToColumn: false)]
+name: "U_CKSDMSPRINTGUID",
+isPrimary: false,
+canBeNull: true,
+type: OdbcType.NVarChar,
+size: 36,
+readOnly: false,
+ description: "QUALARO.DMS Print GUID", b1MetaData: "0;0;36", weight: 18, unique: false)]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get { return _cKSDMSPRINTGUID; }

@@ -1,6 +1,3 @@
-using QUALARO.DBMS.Link.TableDefinitions.ValidValueAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.ColumnInfoAttributes;
-using QUALARO.DBMS.Link.TableDefinitions.TableInfoAttributes;
 using QUALARO.Globals.Utility;
 using System.Data.Odbc;
 

@@ -2,14 +2,12 @@
 
 using System;
 using System.Data.Odbc;
-using QUALARO.DBMS.Extensions.Table;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.TableColumn;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
-	[Table("ORRR", "Retourenanfrage / Return Request (oReturnRequest)", isSap: false, canArchive: true, hasDocNum: true, userTable: false, hasTimeStamp: true, Table.ModificationPermission.ColumnsOnly)]
+	[Table("ORRR", "Retourenanfrage / Return Request (oReturnRequest)", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, autoGeneratePrimaryKeys: true, Table.ModificationPermission.ColumnsOnly)]
 	public class ORRRRow:ORRR, IContactColumn, ICustomerColumn, IDateColumn, IDocNumColumn, IDraftKeyColumn, IReferenceColumn, IUpdateDateColumn, IUpdateTimeColumn, IVatColumn
 	{
 		#pragma warning disable IDE1006 // Naming Styles
@@ -42,49 +40,49 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		#pragma warning restore IDE1006 // Naming Styles
 		#pragma warning restore IDE0054 // Use compound assignment
 
-		[Column(ORRR.CardCode, not_null: false, primaryKey: true, OdbcType.NVarChar, 15, auto: true, comment: "Customer/Vendor Code", order: 12, isUdf: false)]
+		[Column(ORRR.CardCode, isPrimary: false, canBeNull: true, OdbcType.NVarChar, 15, readOnly: true, description: "Customer/Vendor Code", weight: 12, unique: false)]
 		public ValueColumn<string> CardCode { get => _cardCode; set => UpdateColumn(ref _cardCode, value); }
 
-		[Column(ORRR.CntctCode, not_null: false, primaryKey: true, OdbcType.Int, 4, auto: true, comment: "Contact Person", order: 51, isUdf: false)]
+		[Column(ORRR.CntctCode, isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: true, description: "Contact Person", weight: 51, unique: false)]
 		public ValueColumn<int> CntctCode { get => _cntctCode; set => UpdateColumn(ref _cntctCode, value); }
 
-		[Column(ORRR.DocCur, not_null: false, primaryKey: false, OdbcType.NVarChar, 3, auto: false, comment: "Document Currency", order: 22, isUdf: false)]
+		[Column(ORRR.DocCur, isPrimary: false, canBeNull: false, OdbcType.NVarChar, 3, readOnly: false, description: "Document Currency", weight: 22, unique: false)]
 		public ValueColumn<string> DocCur { get => _docCur; set => UpdateColumn(ref _docCur, value); }
 
-		[Column(ORRR.DocDate, not_null: false, primaryKey: true, OdbcType.DateTime, 16, auto: true, comment: "Posting Date", order: 10, isUdf: false)]
+		[Column(ORRR.DocDate, isPrimary: false, canBeNull: true, OdbcType.DateTime, 16, readOnly: true, description: "Posting Date", weight: 10, unique: false)]
 		public ValueColumn<DateTime> DocDate { get => _docDate; set => UpdateColumn(ref _docDate, value); }
 
-		[Column(ORRR.DocEntry, not_null: true, primaryKey: false, OdbcType.Int, 4, auto: true, comment: "Internal Number", order: 0, isUdf: false)]
+		[Column(ORRR.DocEntry, isPrimary: true, canBeNull: false, OdbcType.Int, 4, readOnly: true, description: "Internal Number", weight: 0, unique: false)]
 		public ValueColumn<int> DocEntry { get => _docEntry; set => UpdateColumn(ref _docEntry, value); }
 
-		[Column(ORRR.DocNum, not_null: false, primaryKey: false, OdbcType.Int, 4, auto: true, comment: "Document Number", order: 1, isUdf: false)]
+		[Column(ORRR.DocNum, isPrimary: false, canBeNull: false, OdbcType.Int, 4, readOnly: true, description: "Document Number", weight: 1, unique: false)]
 		public ValueColumn<int> DocNum { get => _docNum; set => UpdateColumn(ref _docNum, value); }
 
-		[Column(ORRR.DocRate, not_null: false, primaryKey: false, OdbcType.Decimal, 21, auto: false, comment: "Document Rate", order: 23, isUdf: false)]
+		[Column(ORRR.DocRate, isPrimary: false, canBeNull: false, OdbcType.Decimal, 21, readOnly: false, description: "Document Rate", weight: 23, unique: false)]
 		public ValueColumn<decimal> DocRate { get => _docRate; set => UpdateColumn(ref _docRate, value); }
 
-		[Column(ORRR.DocTotal, not_null: false, primaryKey: false, OdbcType.Decimal, 21, auto: false, comment: "Document Total", order: 24, isUdf: false)]
+		[Column(ORRR.DocTotal, isPrimary: false, canBeNull: false, OdbcType.Decimal, 21, readOnly: false, description: "Document Total", weight: 24, unique: false)]
 		public ValueColumn<decimal> DocTotal { get => _docTotal; set => UpdateColumn(ref _docTotal, value); }
 
-		[Column(name: "draftKey", not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, defaultValue: "-1", comment: "Document Draft Internal ID", order: 83, isUdf: false)]
+		[Column(name: "draftKey", isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, defaultValue: "-1", description: "Document Draft Internal ID", weight: 83, unique: false)]
 		public ValueColumn<int> DraftKey { get => _draftKey; set => UpdateColumn(ref _draftKey, value); }
 
-		[Column(ORRR.NumAtCard, not_null: false, primaryKey: true, OdbcType.NVarChar, 100, auto: true, comment: "BP Reference No.", order: 15, isUdf: false)]
+		[Column(ORRR.NumAtCard, isPrimary: false, canBeNull: true, OdbcType.NVarChar, 100, readOnly: true, description: "BP Reference No.", weight: 15, unique: false)]
 		public ValueColumn<string> NumAtCard { get => _numAtCard; set => UpdateColumn(ref _numAtCard, value); }
 
-		[Column(ORRR.OwnerCode, not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, comment: "Document Owner", order: 211, isUdf: false)]
+		[Column(ORRR.OwnerCode, isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, description: "Document Owner", weight: 211, unique: false)]
 		public ValueColumn<int> OwnerCode { get => _ownerCode; set => UpdateColumn(ref _ownerCode, value); }
 
-		[Column(name: "U_QUALARO_AdcSearch1", not_null: false, primaryKey: true, OdbcType.NVarChar, 254, auto: false, comment: "Adc Search Field 1", validate: "0;0;254", order: 430, isUdf: false)]
+		[Column(name: "U_QUALARO_AdcSearch1", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 254, readOnly: false, description: "Adc Search Field 1", b1MetaData: "0;0;254", weight: 430, unique: false)]
 		public ValueColumn<string> QUALARO_AdcSearch1 { get => _qualaRo_AdcSearch1; set => UpdateColumn(ref _qualaRo_AdcSearch1, value); }
 
-		[Column(name: "U_QUALARO_AdcSearch2", not_null: false, primaryKey: true, OdbcType.NVarChar, 254, auto: false, comment: "Adc Search Field 2", validate: "0;0;254", order: 431, isUdf: false)]
+		[Column(name: "U_QUALARO_AdcSearch2", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 254, readOnly: false, description: "Adc Search Field 2", b1MetaData: "0;0;254", weight: 431, unique: false)]
 		public ValueColumn<string> QUALARO_AdcSearch2 { get => _qualaRo_AdcSearch2; set => UpdateColumn(ref _qualaRo_AdcSearch2, value); }
 
-		[Column(name: "U_QUALARO_AdrDocRef", not_null: false, primaryKey: true, OdbcType.NVarChar, 100, auto: false, comment: "QUALARO.DMS Adr Reference", validate: "0;0;100", order: 412, isUdf: false)]
+		[Column(name: "U_QUALARO_AdrDocRef", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 100, readOnly: false, description: "QUALARO.DMS Adr Reference", b1MetaData: "0;0;100", weight: 412, unique: false)]
 		public ValueColumn<string> QUALARO_AdrDocRef { get => _qualaRo_AdrDocRef; set => UpdateColumn(ref _qualaRo_AdrDocRef, value); }
 
-		[Column(name: "U_QUALARO_BarcodeID", not_null: false, primaryKey: true, OdbcType.NVarChar, 50, auto: false, comment: "QUALARO.DMS Barcode Id", validate: "0;0;50", order: 413, isUdf: false)]
+		[Column(name: "U_QUALARO_BarcodeID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 50, readOnly: false, description: "QUALARO.DMS Barcode Id", b1MetaData: "0;0;50", weight: 413, unique: false)]
 		public ValueColumn<string> QUALARO_BarcodeID { get => _qualaRo_BarcodeID; set => UpdateColumn(ref _qualaRo_BarcodeID, value); }
 
 		[ValidValue("B", "BP Default", ORRR.QUALARO_Send_eINVs.BPDefault)]
@@ -92,25 +90,25 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		[ValidValue("N", "No", ORRR.QUALARO_Send_eINVs.No)]
 		[ValidValue("S", "No - Sent", ORRR.QUALARO_Send_eINVs.No_Sent)]
 		[ValidValue("Y", "Yes", ORRR.QUALARO_Send_eINVs.Yes)]
-		[Column(name: "U_QUALARO_Send_eINV", not_null: false, primaryKey: false, OdbcType.NVarChar, 1, auto: false, defaultValue: "B", comment: "QUALARO.DMS Send eINVOICE", validate: "0;0;1", order: 432, isUdf: false)]
+		[Column(name: "U_QUALARO_Send_eINV", isPrimary: false, canBeNull: false, OdbcType.NVarChar, 1, readOnly: false, defaultValue: "B", description: "QUALARO.DMS Send eINVOICE", b1MetaData: "0;0;1", weight: 432, unique: false)]
 		public ValueColumn<ORRR.QUALARO_Send_eINVs> QUALARO_Send_eINV { get => _qualaRo_Send_eINV; set => UpdateColumn(ref _qualaRo_Send_eINV, value); }
 
-		[Column(name: "U_CKSDMSFILEID", not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, comment: "QUALARO.DMS File Id", validate: "2;0;11", order: 410, isUdf: false)]
+		[Column(name: "U_CKSDMSFILEID", isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, description: "QUALARO.DMS File Id", b1MetaData: "2;0;11", weight: 410, unique: false)]
 		public ValueColumn<int> CKSDMSFILEID { get => _cKSDMSFILEID; set => UpdateColumn(ref _cKSDMSFILEID, value); }
 
-		[Column(name: "U_CKSDMSID", not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, comment: "QUALARO.DMS Id", validate: "2;0;11", order: 409, isUdf: false)]
+		[Column(name: "U_CKSDMSID", isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, description: "QUALARO.DMS Id", b1MetaData: "2;0;11", weight: 409, unique: false)]
 		public ValueColumn<int> CKSDMSID { get => _cKSDMSID; set => UpdateColumn(ref _cKSDMSID, value); }
 
-		[Column(name: "U_CKSDMSPRINTGUID", not_null: false, primaryKey: true, OdbcType.NVarChar, 36, auto: false, comment: "QUALARO.DMS Print GUID", validate: "0;0;36", order: 411, isUdf: false)]
+		[Column(name: "U_CKSDMSPRINTGUID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 36, readOnly: false, description: "QUALARO.DMS Print GUID", b1MetaData: "0;0;36", weight: 411, unique: false)]
 		public ValueColumn<string> CKSDMSPRINTGUID { get => _cKSDMSPRINTGUID; set => UpdateColumn(ref _cKSDMSPRINTGUID, value); }
 
-		[Column(ORRR.UpdateDate, not_null: false, primaryKey: true, OdbcType.DateTime, 16, auto: true, comment: "Date of Update", order: 62, isUdf: false)]
+		[Column(ORRR.UpdateDate, isPrimary: false, canBeNull: true, OdbcType.DateTime, 16, readOnly: true, description: "Date of Update", weight: 62, unique: false)]
 		public ValueColumn<DateTime> UpdateDate { get => _updateDate; set => UpdateColumn(ref _updateDate, value); }
 
-		[Column(ORRR.UpdateTS, not_null: false, primaryKey: true, OdbcType.Int, 4, auto: true, comment: "Update Full Time", order: 321, isUdf: false)]
+		[Column(ORRR.UpdateTS, isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: true, description: "Update Full Time", weight: 321, unique: false)]
 		public ValueColumn<int> UpdateTS { get => _updateTS; set => UpdateColumn(ref _updateTS, value); }
 
-		[Column(ORRR.VatSum, not_null: false, primaryKey: true, OdbcType.Decimal, 21, auto: true, comment: "Total Tax", order: 17, isUdf: false)]
+		[Column(ORRR.VatSum, isPrimary: false, canBeNull: true, OdbcType.Decimal, 21, readOnly: true, description: "Total Tax", weight: 17, unique: false)]
 		public ValueColumn<decimal> VatSum { get => _vatSum; set => UpdateColumn(ref _vatSum, value); }
 
 
@@ -171,9 +169,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		#endregion
 
 		#region GetColumnValues implementation
-		internal override System.Collections.Generic.Dictionary<string, (global::QUALARO.DBMS.Database.TableColumn.Column Column, object? Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
-			var result = new System.Collections.Generic.Dictionary<string, (global::QUALARO.DBMS.Database.TableColumn.Column Column, object? Value)>();
+			var result = new System.Collections.Generic.Dictionary<string, (Column Column, object? Value)>();
 
 			AddColumnToDictionary(ref _cardCode, result, valuesAreDbValues);
 			AddColumnToDictionary(ref _cntctCode, result, valuesAreDbValues);

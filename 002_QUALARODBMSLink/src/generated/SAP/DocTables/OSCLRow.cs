@@ -2,14 +2,12 @@
 
 using System;
 using System.Data.Odbc;
-using QUALARO.DBMS.Extensions.Table;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Database.TableColumn;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
-	[Table("OSCL", "Serviceabruf / Service Call (oServiceCalls)", isSap: false, canArchive: true, hasDocNum: true, userTable: false, hasTimeStamp: true, Table.ModificationPermission.ColumnsOnly)]
+	[Table("OSCL", "Serviceabruf / Service Call (oServiceCalls)", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, autoGeneratePrimaryKeys: true, Table.ModificationPermission.ColumnsOnly)]
 	public class OSCLRow:OSCL, ICustomerColumn, IDateColumn, IDocNumColumn, IReferenceColumn
 	{
 		#pragma warning disable IDE1006 // Naming Styles
@@ -29,31 +27,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		#pragma warning restore IDE1006 // Naming Styles
 		#pragma warning restore IDE0054 // Use compound assignment
 
-		[Column(OSCL.CallID, not_null: true, primaryKey: false, OdbcType.Int, 4, auto: true, comment: "Call ID", order: 0, isUdf: false)]
+		[Column(OSCL.CallID, isPrimary: true, canBeNull: false, OdbcType.Int, 4, readOnly: true, description: "Call ID", weight: 0, unique: false)]
 		public ValueColumn<int> CallID { get => _callID; set => UpdateColumn(ref _callID, value); }
 
-		[Column(OSCL.CreateDate, not_null: false, primaryKey: true, OdbcType.DateTime, 16, auto: true, comment: "Creation Date", order: 26, isUdf: false)]
+		[Column(OSCL.CreateDate, isPrimary: false, canBeNull: true, OdbcType.DateTime, 16, readOnly: true, description: "Creation Date", weight: 26, unique: false)]
 		public ValueColumn<DateTime> CreateDate { get => _createDate; set => UpdateColumn(ref _createDate, value); }
 
-		[Column(OSCL.Customer, not_null: false, primaryKey: true, OdbcType.NVarChar, 15, auto: true, comment: "Business Partner Code", order: 2, isUdf: false)]
+		[Column(OSCL.Customer, isPrimary: false, canBeNull: true, OdbcType.NVarChar, 15, readOnly: true, description: "Business Partner Code", weight: 2, unique: false)]
 		public ValueColumn<string> Customer { get => _customer; set => UpdateColumn(ref _customer, value); }
 
-		[Column(OSCL.DocNum, not_null: false, primaryKey: false, OdbcType.Int, 4, auto: true, comment: "Document Number", order: 58, isUdf: true)]
+		[Column(OSCL.DocNum, isPrimary: false, canBeNull: false, OdbcType.Int, 4, readOnly: true, description: "Document Number", weight: 58, unique: true)]
 		public ValueColumn<int> DocNum { get => _docNum; set => UpdateColumn(ref _docNum, value); }
 
-		[Column(OSCL.Subject, not_null: false, primaryKey: true, OdbcType.NVarChar, 254, auto: true, comment: "Subject", order: 1, isUdf: false)]
+		[Column(OSCL.Subject, isPrimary: false, canBeNull: true, OdbcType.NVarChar, 254, readOnly: true, description: "Subject", weight: 1, unique: false)]
 		public ValueColumn<string> Subject { get => _subject; set => UpdateColumn(ref _subject, value); }
 
-		[Column(name: "U_QUALARO_BarcodeID", not_null: false, primaryKey: true, OdbcType.NVarChar, 50, auto: false, comment: "QUALARO.DMS Barcode Id", validate: "0;0;50", order: 106, isUdf: false)]
+		[Column(name: "U_QUALARO_BarcodeID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 50, readOnly: false, description: "QUALARO.DMS Barcode Id", b1MetaData: "0;0;50", weight: 106, unique: false)]
 		public ValueColumn<string> QUALARO_BarcodeID { get => _qualaRo_BarcodeID; set => UpdateColumn(ref _qualaRo_BarcodeID, value); }
 
-		[Column(name: "U_CKSDMSFILEID", not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, comment: "QUALARO.DMS File Id", validate: "2;0;11", order: 104, isUdf: false)]
+		[Column(name: "U_CKSDMSFILEID", isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, description: "QUALARO.DMS File Id", b1MetaData: "2;0;11", weight: 104, unique: false)]
 		public ValueColumn<int> CKSDMSFILEID { get => _cKSDMSFILEID; set => UpdateColumn(ref _cKSDMSFILEID, value); }
 
-		[Column(name: "U_CKSDMSID", not_null: false, primaryKey: true, OdbcType.Int, 4, auto: false, comment: "QUALARO.DMS Id", validate: "2;0;11", order: 103, isUdf: false)]
+		[Column(name: "U_CKSDMSID", isPrimary: false, canBeNull: true, OdbcType.Int, 4, readOnly: false, description: "QUALARO.DMS Id", b1MetaData: "2;0;11", weight: 103, unique: false)]
 		public ValueColumn<int> CKSDMSID { get => _cKSDMSID; set => UpdateColumn(ref _cKSDMSID, value); }
 
-		[Column(name: "U_CKSDMSPRINTGUID", not_null: false, primaryKey: true, OdbcType.NVarChar, 36, auto: false, comment: "QUALARO.DMS Print GUID", validate: "0;0;36", order: 105, isUdf: false)]
+		[Column(name: "U_CKSDMSPRINTGUID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, 36, readOnly: false, description: "QUALARO.DMS Print GUID", b1MetaData: "0;0;36", weight: 105, unique: false)]
 		public ValueColumn<string> CKSDMSPRINTGUID { get => _cKSDMSPRINTGUID; set => UpdateColumn(ref _cKSDMSPRINTGUID, value); }
 
 
@@ -88,9 +86,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		#endregion
 
 		#region GetColumnValues implementation
-		internal override System.Collections.Generic.Dictionary<string, (global::QUALARO.DBMS.Database.TableColumn.Column Column, object? Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
-			var result = new System.Collections.Generic.Dictionary<string, (global::QUALARO.DBMS.Database.TableColumn.Column Column, object? Value)>();
+			var result = new System.Collections.Generic.Dictionary<string, (Column Column, object? Value)>();
 
 			AddColumnToDictionary(ref _callID, result, valuesAreDbValues);
 			AddColumnToDictionary(ref _createDate, result, valuesAreDbValues);

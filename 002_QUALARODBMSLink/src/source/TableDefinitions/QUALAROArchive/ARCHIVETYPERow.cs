@@ -6,9 +6,9 @@ using System.Data.Odbc;
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
     [TableAttribute(
-        tableName: "@QUALARO_ARCHIVETYPE",
-        tableDescription: "QUALARO.DMS ArchiveType",
-        masterdata: true,
+        name: "@QUALARO_ARCHIVETYPE",
+        description: "QUALARO.DMS ArchiveType",
+        canInsert: true,
         true,
         false,
         false,
@@ -40,16 +40,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         private ValueColumn<Int32> _s_UserSign;
 
         [ColumnAttribute(
-        columnName: "Canceled",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "Canceled",
-        dataInterchangeable: null,
-        columnIndex: 6,
-        isOverloadColumn: false)]
+        name: "Canceled",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "Canceled",
+        b1MetaData: null,
+        weight: 6,
+        unique: false)]
         public ValueColumn<string> S_Canceled
         {
             get => _s_Canceled;
@@ -57,16 +57,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "CreateDate",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.DateTime,
-        columnLength: 16,
-        canBeSearched: false,
-        columnDescription: "CreateDate",
-        dataInterchangeable: null,
-        columnIndex: 12,
-        isOverloadColumn: false)]
+        name: "CreateDate",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.DateTime,
+        size: 16,
+        readOnly: false,
+        description: "CreateDate",
+        b1MetaData: null,
+        weight: 12,
+        unique: false)]
         public ValueColumn<DateTime> S_CreateDate
         {
             get => _s_CreateDate;
@@ -74,16 +74,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "CreateTime",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.SmallInt,
-        columnLength: 2,
-        canBeSearched: false,
-        columnDescription: "CreateTime",
-        dataInterchangeable: null,
-        columnIndex: 13,
-        isOverloadColumn: false)]
+        name: "CreateTime",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.SmallInt,
+        size: 2,
+        readOnly: false,
+        description: "CreateTime",
+        b1MetaData: null,
+        weight: 13,
+        unique: false)]
         public ValueColumn<short> S_CreateTime
         {
             get => _s_CreateTime;
@@ -91,16 +91,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Creator",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 8,
-        canBeSearched: false,
-        columnDescription: "Creator",
-        dataInterchangeable: null,
-        columnIndex: 18,
-        isOverloadColumn: false)]
+        name: "Creator",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 8,
+        readOnly: false,
+        description: "Creator",
+        b1MetaData: null,
+        weight: 18,
+        unique: false)]
         public ValueColumn<string> S_Creator
         {
             get => _s_Creator;
@@ -108,16 +108,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "DataSource",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "DataSource",
-        dataInterchangeable: null,
-        columnIndex: 16,
-        isOverloadColumn: false)]
+        name: "DataSource",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "DataSource",
+        b1MetaData: null,
+        weight: 16,
+        unique: false)]
         public ValueColumn<string> S_DataSource
         {
             get => _s_DataSource;
@@ -125,16 +125,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "DocEntry",
-        isPrimaryKey: true,
-        canBeUpdated: false,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "DocEntry",
-        dataInterchangeable: null,
-        columnIndex: 0,
-        isOverloadColumn: false)]
+        name: "DocEntry",
+        isPrimary: true,
+        canBeNull: false,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "DocEntry",
+        b1MetaData: null,
+        weight: 0,
+        unique: false)]
         public ValueColumn<Int32> S_DocEntry
         {
             get => _s_DocEntry;
@@ -142,16 +142,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "DocNum",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "DocNum",
-        dataInterchangeable: null,
-        columnIndex: 1,
-        isOverloadColumn: false)]
+        name: "DocNum",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "DocNum",
+        b1MetaData: null,
+        weight: 1,
+        unique: false)]
         public ValueColumn<Int32> S_DocNum
         {
             get => _s_DocNum;
@@ -159,16 +159,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Handwrtten",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "Handwrtten",
-        dataInterchangeable: null,
-        columnIndex: 5,
-        isOverloadColumn: false)]
+        name: "Handwrtten",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "Handwrtten",
+        b1MetaData: null,
+        weight: 5,
+        unique: false)]
         public ValueColumn<string> S_Handwrtten
         {
             get => _s_Handwrtten;
@@ -176,16 +176,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Instance",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.SmallInt,
-        columnLength: 2,
-        canBeSearched: false,
-        columnDescription: "Instance",
-        dataInterchangeable: null,
-        columnIndex: 3,
-        isOverloadColumn: false)]
+        name: "Instance",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.SmallInt,
+        size: 2,
+        readOnly: false,
+        description: "Instance",
+        b1MetaData: null,
+        weight: 3,
+        unique: false)]
         public ValueColumn<short> S_Instance
         {
             get => _s_Instance;
@@ -193,16 +193,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "LogInst",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "LogInst",
-        dataInterchangeable: null,
-        columnIndex: 8,
-        isOverloadColumn: false)]
+        name: "LogInst",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "LogInst",
+        b1MetaData: null,
+        weight: 8,
+        unique: false)]
         public ValueColumn<Int32> S_LogInst
         {
             get => _s_LogInst;
@@ -210,16 +210,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Object",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 20,
-        canBeSearched: false,
-        columnDescription: "Object",
-        dataInterchangeable: null,
-        columnIndex: 7,
-        isOverloadColumn: false)]
+        name: "Object",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 20,
+        readOnly: false,
+        description: "Object",
+        b1MetaData: null,
+        weight: 7,
+        unique: false)]
         public ValueColumn<string> S_Object
         {
             get => _s_Object;
@@ -227,16 +227,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Period",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "Period",
-        dataInterchangeable: null,
-        columnIndex: 2,
-        isOverloadColumn: false)]
+        name: "Period",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "Period",
+        b1MetaData: null,
+        weight: 2,
+        unique: false)]
         public ValueColumn<Int32> S_Period
         {
             get => _s_Period;
@@ -244,16 +244,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Remark",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NText,
-        columnLength: 1073741823,
-        canBeSearched: false,
-        columnDescription: "Remark",
-        dataInterchangeable: null,
-        columnIndex: 19,
-        isOverloadColumn: false)]
+        name: "Remark",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NText,
+        size: 1073741823,
+        readOnly: false,
+        description: "Remark",
+        b1MetaData: null,
+        weight: 19,
+        unique: false)]
         public ValueColumn<string> S_Remark
         {
             get => _s_Remark;
@@ -261,16 +261,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "RequestStatus",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "RequestStatus",
-        dataInterchangeable: null,
-        columnIndex: 17,
-        isOverloadColumn: false)]
+        name: "RequestStatus",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "RequestStatus",
+        b1MetaData: null,
+        weight: 17,
+        unique: false)]
         public ValueColumn<string> S_RequestStatus
         {
             get => _s_RequestStatus;
@@ -278,16 +278,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Series",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "Series",
-        dataInterchangeable: null,
-        columnIndex: 4,
-        isOverloadColumn: false)]
+        name: "Series",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "Series",
+        b1MetaData: null,
+        weight: 4,
+        unique: false)]
         public ValueColumn<Int32> S_Series
         {
             get => _s_Series;
@@ -295,16 +295,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Status",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "Status",
-        dataInterchangeable: null,
-        columnIndex: 11,
-        isOverloadColumn: false)]
+        name: "Status",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "Status",
+        b1MetaData: null,
+        weight: 11,
+        unique: false)]
         public ValueColumn<string> S_Status
         {
             get => _s_Status;
@@ -312,16 +312,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "Transfered",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 1,
-        canBeSearched: false,
-        columnDescription: "Transfered",
-        dataInterchangeable: null,
-        columnIndex: 10,
-        isOverloadColumn: false)]
+        name: "Transfered",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 1,
+        readOnly: false,
+        description: "Transfered",
+        b1MetaData: null,
+        weight: 10,
+        unique: false)]
         public ValueColumn<string> S_Transfered
         {
             get => _s_Transfered;
@@ -329,16 +329,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "U_ArchiveTypeName",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.NVarChar,
-        columnLength: 100,
-        canBeSearched: false,
-        columnDescription: "ArchiveTypeName",
-        dataInterchangeable: "0;0;100",
-        columnIndex: 20,
-        isOverloadColumn: false)]
+        name: "U_ArchiveTypeName",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.NVarChar,
+        size: 100,
+        readOnly: false,
+        description: "ArchiveTypeName",
+        b1MetaData: "0;0;100",
+        weight: 20,
+        unique: false)]
         public ValueColumn<string> ArchiveTypeName
         {
             get => _archiveTypeName;
@@ -346,16 +346,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "UpdateDate",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.DateTime,
-        columnLength: 16,
-        canBeSearched: false,
-        columnDescription: "UpdateDate",
-        dataInterchangeable: null,
-        columnIndex: 14,
-        isOverloadColumn: false)]
+        name: "UpdateDate",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.DateTime,
+        size: 16,
+        readOnly: false,
+        description: "UpdateDate",
+        b1MetaData: null,
+        weight: 14,
+        unique: false)]
         public ValueColumn<DateTime> S_UpdateDate
         {
             get => _s_UpdateDate;
@@ -363,16 +363,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "UpdateTime",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.SmallInt,
-        columnLength: 2,
-        canBeSearched: false,
-        columnDescription: "UpdateTime",
-        dataInterchangeable: null,
-        columnIndex: 15,
-        isOverloadColumn: false)]
+        name: "UpdateTime",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.SmallInt,
+        size: 2,
+        readOnly: false,
+        description: "UpdateTime",
+        b1MetaData: null,
+        weight: 15,
+        unique: false)]
         public ValueColumn<short> S_UpdateTime
         {
             get => _s_UpdateTime;
@@ -380,16 +380,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         }
 
         [ColumnAttribute(
-        columnName: "UserSign",
-        isPrimaryKey: false,
-        canBeUpdated: true,
-        columnType: OdbcType.Int,
-        columnLength: 4,
-        canBeSearched: false,
-        columnDescription: "UserSign",
-        dataInterchangeable: null,
-        columnIndex: 9,
-        isOverloadColumn: false)]
+        name: "UserSign",
+        isPrimary: false,
+        canBeNull: true,
+        type: OdbcType.Int,
+        size: 4,
+        readOnly: false,
+        description: "UserSign",
+        b1MetaData: null,
+        weight: 9,
+        unique: false)]
         public ValueColumn<Int32> S_UserSign
         {
             get => _s_UserSign;

@@ -1,13 +1,11 @@
-using QUALARO.DBMS.Link.SAP;
 using System;
 using System.Collections.Generic;
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Table;
+using static QUALARO.DBMS.Link.Table;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
 using System.Data.SqlTypes;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Criteria;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -188,7 +186,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         }
 
-        internal override Dictionary<string, (Column Column, object ColumnValue)> GetColumnValues(bool valuesAreDbValues = false)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues = false)
         {
             Dictionary<string, (Column, object)> dict = new();
 

@@ -1,13 +1,11 @@
-using QUALARO.DBMS.Link.SAP;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     using System;
     using System.Collections.Generic;
     using QUALARO.Globals.Utility;
-    using static QUALARO.DBMS.Table;
+    using static QUALARO.DBMS.Link.Table;
     using System.Collections.ObjectModel;
-    using QUALARO.DBMS.Criteria;
     using System.Data.Odbc;
     using static QUALARO.DBMS.Link.TableDefinitions.SAP.JDT1;
 
@@ -131,7 +129,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         }
 
-        internal override Dictionary<string, (Column Column, object ColumnValue)> GetColumnValues(bool valuesAreDbValues = false)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues = false)
         {
             Dictionary<string, (Column, object)> dict = new();
 

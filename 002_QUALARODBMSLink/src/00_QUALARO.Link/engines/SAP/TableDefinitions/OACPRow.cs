@@ -1,13 +1,11 @@
-using QUALARO.DBMS.Link.SAP;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     using System;
     using System.Collections.Generic;
     using QUALARO.Globals.Utility;
-    using static QUALARO.DBMS.Table;
+    using static QUALARO.DBMS.Link.Table;
     using System.Collections.ObjectModel;
-    using QUALARO.DBMS.Criteria;
     using System.Data.Odbc;
 
     [Table("OACP", "Periods Category", false, true, true, false, true, ModificationPermission.ColumnsOnly)]
@@ -67,7 +65,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         }
 
-        internal override Dictionary<string, (Column Column, object ColumnValue)> GetColumnValues(bool valuesAreDbValues = false)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues = false)
         {
             Dictionary<string, (Column, object)> dict = new();
 

@@ -1,5 +1,5 @@
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Table;
+using static QUALARO.DBMS.Link.Table;
 using System.Data.Odbc;
 using System.Data.SqlTypes;
 using QUALARO.DBMS.Link;

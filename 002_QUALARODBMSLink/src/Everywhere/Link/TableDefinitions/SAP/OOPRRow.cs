@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Odbc = System.Data.Odbc;
-using QUALARO.DBMS.Link.Database;
 using QUALARO.Globals.Utility;
 using Utility = QUALARO.Globals.Utility;
 

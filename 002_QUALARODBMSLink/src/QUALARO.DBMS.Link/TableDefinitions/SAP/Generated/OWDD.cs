@@ -245,7 +245,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _wtmCode, values, valuesAreDbValues);
       }
 
-      internal override System.Collections.Generic.Dictionary<string, (QUALARO.DBMS.Link.TableDefinitions.Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+      internal override System.Collections.Generic.Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
       {
          System.Collections.Generic.Dictionary<string, (Column, object)> values = new System.Collections.Generic.Dictionary<string, (Column, object)>();
             AddColumnToDictionary(ref _createDate, values, valuesAreDbValues);

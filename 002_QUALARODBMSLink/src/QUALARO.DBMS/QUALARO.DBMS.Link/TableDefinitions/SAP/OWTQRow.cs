@@ -6,7 +6,7 @@ using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
-    [Table(TableName, "Inventory Transfer Request", _AllowSave: false, _AllowQuery: true, _hasPrimaryKey: true, _userTable: false, _locked: true, _modificationPermission: Table.ModificationPermission.ColumnsOnly)]
+    [Table(TableName, "Inventory Transfer Request", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, autoGeneratePrimaryKeys: true, modificationPermission: Table.ModificationPermission.ColumnsOnly)]
     public class OWTQRow : OWTQ, IDraftKeyColumn
     {
         private ValueColumn<int> _docEntry;
@@ -20,49 +20,49 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<int> _cKSDMSID;
         private ValueColumn<string> _cKSDMSPRINTGUID;
 
-        [ColumnAttribute("DocEntry", _isPrimaryKey: true, _nullable: false, OdbcType.Int, _length: 4, _required: true, _title: "Internal Number")]
+        [ColumnAttribute("DocEntry", isPrimary: true, canBeNull: false, OdbcType.Int, size: 4, readOnly: true, description: "Internal Number")]
         public ValueColumn<int> DocEntry
         {
             get => _docEntry;
             set => UpdateColumn(ref _docEntry, value);
         }
 
-        [ColumnAttribute("draftKey", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: true, _defaultValue: "-1", _title: "Document Draft Internal ID", _position: 83)]
+        [ColumnAttribute("draftKey", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: true, defaultValue: "-1", description: "Document Draft Internal ID", weight: 83)]
         public ValueColumn<int> DraftKey
         {
             get => _draftKey;
             set => UpdateColumn(ref _draftKey, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdcSearch1", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 254, _required: false, _defaultValue: null, _title: "Adc Search Field 1", "0;0;254", _position: 430)]
+        [ColumnAttribute("U_QUALARO_AdcSearch1", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 1", "0;0;254", weight: 430)]
         public ValueColumn<string> QUALARO_AdcSearch1
         {
             get => _qualaRo_AdcSearch1;
             set => UpdateColumn(ref _qualaRo_AdcSearch1, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdcSearch2", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 254, _required: false, _defaultValue: null, _title: "Adc Search Field 2", "0;0;254", _position: 431)]
+        [ColumnAttribute("U_QUALARO_AdcSearch2", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 2", "0;0;254", weight: 431)]
         public ValueColumn<string> QUALARO_AdcSearch2
         {
             get => _qualaRo_AdcSearch2;
             set => UpdateColumn(ref _qualaRo_AdcSearch2, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdrDocRef", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 100, _required: false, _defaultValue: null, _title: "QUALARO.DMS Adr Reference", "0;0;100", _position: 412)]
+        [ColumnAttribute("U_QUALARO_AdrDocRef", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 100, readOnly: false, defaultValue: null, description: "QUALARO.DMS Adr Reference", "0;0;100", weight: 412)]
         public ValueColumn<string> QUALARO_AdrDocRef
         {
             get => _qualaRo_AdrDocRef;
             set => UpdateColumn(ref _qualaRo_AdrDocRef, value);
         }
 
-        [ColumnAttribute("U_QUALARO_BarcodeID", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 50, _required: false, _defaultValue: null, _title: "QUALARO.DMS Barcode Id", "0;0;50", _position: 433)]
+        [ColumnAttribute("U_QUALARO_BarcodeID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 50, readOnly: false, defaultValue: null, description: "QUALARO.DMS Barcode Id", "0;0;50", weight: 433)]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
             set => UpdateColumn(ref _qualaRo_BarcodeID, value);
         }
 
-        [ColumnAttribute("U_QUALARO_Send_eINV", _isPrimaryKey: false, _nullable: false, OdbcType.NVarChar, _length: 1, _required: false, _defaultValue: "B", _title: "QUALARO.DMS Send eINVOICE", "0;0;1", _position: 432)]
+        [ColumnAttribute("U_QUALARO_Send_eINV", isPrimary: false, canBeNull: false, OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: "B", description: "QUALARO.DMS Send eINVOICE", "0;0;1", weight: 432)]
         [ValidValue("B", "BP Default", QUALARO_Send_eINVs.BPDefault)]
         [ValidValue("G", "Yes - Generate new", QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue("N", "No", QUALARO_Send_eINVs.No)]
@@ -74,21 +74,21 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             set => UpdateColumn(ref _qualaRo_Send_eINV, value);
         }
 
-        [ColumnAttribute("U_CKSDMSFILEID", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: false, _defaultValue: null, _title: "QUALARO.DMS File Id", "2;0;11", _position: 410)]
+        [ColumnAttribute("U_CKSDMSFILEID", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS File Id", "2;0;11", weight: 410)]
         public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
             set => UpdateColumn(ref _cKSDMSFILEID, value);
         }
 
-        [ColumnAttribute("U_CKSDMSID", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: false, _defaultValue: null, _title: "QUALARO.DMS Id", "2;0;11", _position: 409)]
+        [ColumnAttribute("U_CKSDMSID", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS Id", "2;0;11", weight: 409)]
         public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
             set => UpdateColumn(ref _cKSDMSID, value);
         }
 
-        [ColumnAttribute("U_CKSDMSPRINTGUID", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 36, _required: false, _defaultValue: null, _title: "QUALARO.DMS Print GUID", "0;0;36", _position: 411)]
+        [ColumnAttribute("U_CKSDMSPRINTGUID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 36, readOnly: false, defaultValue: null, description: "QUALARO.DMS Print GUID", "0;0;36", weight: 411)]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;

@@ -1,4 +1,3 @@
-using static QUALARO.DBMS.TableDefinition;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -6,7 +6,7 @@ using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
-    [Table(TableName, "Bestandsumlagerung / Inventory Transfer (oStockTransfer)", _AllowSave: false, _AllowQuery: true, _hasPrimaryKey: true, _userTable: false, _locked: true, _modificationPermission: Table.ModificationPermission.ColumnsOnly)]
+    [Table(TableName, "Bestandsumlagerung / Inventory Transfer (oStockTransfer)", canInsert: false, canSelect: true, canUpdate: true, canDelete: false, autoGeneratePrimaryKeys: true, modificationPermission: Table.ModificationPermission.ColumnsOnly)]
     public class OWTRRow : OWTR, ICustomerColumn, IDateColumn, IDocNumColumn, IDraftKeyColumn, IReferenceColumn, IUpdateDateColumn, IUpdateTimeColumn
     {
         private ValueColumn<string> _cardCode;
@@ -26,77 +26,77 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<DateTime> _updateDate;
         private ValueColumn<int> _updateTS;
 
-        [ColumnAttribute("CardCode", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 15, _required: true, _title: "Customer/Vendor Code", _position: 12)]
+        [ColumnAttribute("CardCode", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 15, readOnly: true, description: "Customer/Vendor Code", weight: 12)]
         public ValueColumn<string> CardCode
         {
             get => _cardCode;
             set => UpdateColumn(ref _cardCode, value);
         }
 
-        [ColumnAttribute("DocDate", _isPrimaryKey: false, _nullable: true, OdbcType.DateTime, _length: 16, _required: true, _title: "Posting Date", _position: 10)]
+        [ColumnAttribute("DocDate", isPrimary: false, canBeNull: true, OdbcType.DateTime, size: 16, readOnly: true, description: "Posting Date", weight: 10)]
         public ValueColumn<DateTime> DocDate
         {
             get => _docDate;
             set => UpdateColumn(ref _docDate, value);
         }
 
-        [ColumnAttribute("DocEntry", _isPrimaryKey: true, _nullable: false, OdbcType.Int, _length: 4, _required: true, _title: "Internal Number")]
+        [ColumnAttribute("DocEntry", isPrimary: true, canBeNull: false, OdbcType.Int, size: 4, readOnly: true, description: "Internal Number")]
         public ValueColumn<int> DocEntry
         {
             get => _docEntry;
             set => UpdateColumn(ref _docEntry, value);
         }
 
-        [ColumnAttribute("DocNum", _isPrimaryKey: false, _nullable: false, OdbcType.Int, _length: 4, _required: true, _title: "Document Number", _position: 1, _readOnly: true)]
+        [ColumnAttribute("DocNum", isPrimary: false, canBeNull: false, OdbcType.Int, size: 4, readOnly: true, description: "Document Number", weight: 1, unique: true)]
         public ValueColumn<int> DocNum
         {
             get => _docNum;
             set => UpdateColumn(ref _docNum, value);
         }
 
-        [ColumnAttribute("draftKey", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: false, _defaultValue: "-1", _title: "Document Draft Internal ID", _position: 83)]
+        [ColumnAttribute("draftKey", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: false, defaultValue: "-1", description: "Document Draft Internal ID", weight: 83)]
         public ValueColumn<int> DraftKey
         {
             get => _draftKey;
             set => UpdateColumn(ref _draftKey, value);
         }
 
-        [ColumnAttribute("NumAtCard", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 100, _required: true, _title: "BP Reference No.", _position: 15)]
+        [ColumnAttribute("NumAtCard", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 100, readOnly: true, description: "BP Reference No.", weight: 15)]
         public ValueColumn<string> NumAtCard
         {
             get => _numAtCard;
             set => UpdateColumn(ref _numAtCard, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdcSearch1", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 254, _required: false, _defaultValue: null, _title: "Adc Search Field 1", "0;0;254", _position: 430)]
+        [ColumnAttribute("U_QUALARO_AdcSearch1", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 1", "0;0;254", weight: 430)]
         public ValueColumn<string> QUALARO_AdcSearch1
         {
             get => _qualaRo_AdcSearch1;
             set => UpdateColumn(ref _qualaRo_AdcSearch1, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdcSearch2", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 254, _required: false, _defaultValue: null, _title: "Adc Search Field 2", "0;0;254", _position: 431)]
+        [ColumnAttribute("U_QUALARO_AdcSearch2", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 2", "0;0;254", weight: 431)]
         public ValueColumn<string> QUALARO_AdcSearch2
         {
             get => _qualaRo_AdcSearch2;
             set => UpdateColumn(ref _qualaRo_AdcSearch2, value);
         }
 
-        [ColumnAttribute("U_QUALARO_AdrDocRef", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 100, _required: false, _defaultValue: null, _title: "QUALARO.DMS Adr Reference", "0;0;100", _position: 412)]
+        [ColumnAttribute("U_QUALARO_AdrDocRef", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 100, readOnly: false, defaultValue: null, description: "QUALARO.DMS Adr Reference", "0;0;100", weight: 412)]
         public ValueColumn<string> QUALARO_AdrDocRef
         {
             get => _qualaRo_AdrDocRef;
             set => UpdateColumn(ref _qualaRo_AdrDocRef, value);
         }
 
-        [ColumnAttribute("U_QUALARO_BarcodeID", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 50, _required: false, _defaultValue: null, _title: "QUALARO.DMS Barcode Id", "0;0;50", _position: 413)]
+        [ColumnAttribute("U_QUALARO_BarcodeID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 50, readOnly: false, defaultValue: null, description: "QUALARO.DMS Barcode Id", "0;0;50", weight: 413)]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
             set => UpdateColumn(ref _qualaRo_BarcodeID, value);
         }
 
-        [ColumnAttribute("U_QUALARO_Send_eINV", _isPrimaryKey: false, _nullable: false, OdbcType.NVarChar, _length: 1, _required: false, _defaultValue: "B", _title: "QUALARO.DMS Send eINVOICE", "0;0;1", _position: 432)]
+        [ColumnAttribute("U_QUALARO_Send_eINV", isPrimary: false, canBeNull: false, OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: "B", description: "QUALARO.DMS Send eINVOICE", "0;0;1", weight: 432)]
         [ValidValue("B", "BP Default", QUALARO_Send_eINVs.BPDefault)]
         [ValidValue("G", "Yes - Generate new", QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue("N", "No", QUALARO_Send_eINVs.No)]
@@ -108,35 +108,35 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             set => UpdateColumn(ref _qualaRo_Send_eINV, value);
         }
 
-        [ColumnAttribute("U_CKSDMSFILEID", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: false, _defaultValue: null, _title: "QUALARO.DMS File Id", "2;0;11", _position: 410)]
+        [ColumnAttribute("U_CKSDMSFILEID", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS File Id", "2;0;11", weight: 410)]
         public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
             set => UpdateColumn(ref _cKSDMSFILEID, value);
         }
 
-        [ColumnAttribute("U_CKSDMSID", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: false, _defaultValue: null, _title: "QUALARO.DMS Id", "2;0;11", _position: 409)]
+        [ColumnAttribute("U_CKSDMSID", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS Id", "2;0;11", weight: 409)]
         public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
             set => UpdateColumn(ref _cKSDMSID, value);
         }
 
-        [ColumnAttribute("U_CKSDMSPRINTGUID", _isPrimaryKey: false, _nullable: true, OdbcType.NVarChar, _length: 36, _required: false, _defaultValue: null, _title: "QUALARO.DMS Print GUID", "0;0;36", _position: 411)]
+        [ColumnAttribute("U_CKSDMSPRINTGUID", isPrimary: false, canBeNull: true, OdbcType.NVarChar, size: 36, readOnly: false, defaultValue: null, description: "QUALARO.DMS Print GUID", "0;0;36", weight: 411)]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;
             set => UpdateColumn(ref _cKSDMSPRINTGUID, value);
         }
 
-        [ColumnAttribute("UpdateDate", _isPrimaryKey: false, _nullable: true, OdbcType.DateTime, _length: 16, _required: true, _title: "Date of Update", _position: 62)]
+        [ColumnAttribute("UpdateDate", isPrimary: false, canBeNull: true, OdbcType.DateTime, size: 16, readOnly: true, description: "Date of Update", weight: 62)]
         public ValueColumn<DateTime> UpdateDate
         {
             get => _updateDate;
             set => UpdateColumn(ref _updateDate, value);
         }
 
-        [ColumnAttribute("UpdateTS", _isPrimaryKey: false, _nullable: true, OdbcType.Int, _length: 4, _required: true, _title: "Update Full Time", _position: 321)]
+        [ColumnAttribute("UpdateTS", isPrimary: false, canBeNull: true, OdbcType.Int, size: 4, readOnly: true, description: "Update Full Time", weight: 321)]
         public ValueColumn<int> UpdateTS
         {
             get => _updateTS;

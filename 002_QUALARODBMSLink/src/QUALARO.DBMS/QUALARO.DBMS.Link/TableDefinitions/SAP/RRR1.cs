@@ -295,7 +295,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         public RRR1Row() : base()
         {
-            ReadOnlyDictionary<string, QUALARO.DBMS.Link.TableDefinitions.Column> propertyColumns = base.GetPropertyColumns();
+            ReadOnlyDictionary<string, Column> propertyColumns = base.GetPropertyColumns();
             SetColumn<int>(ref this._baseLine, propertyColumns[RRR1.BaseLine]);
             SetColumn<decimal>(ref this._baseQty, propertyColumns[RRR1.BaseQty]);
             SetColumn<string>(ref this._currency, propertyColumns[RRR1.Currency]);

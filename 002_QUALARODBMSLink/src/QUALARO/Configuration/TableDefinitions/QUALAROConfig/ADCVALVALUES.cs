@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Link.Validators;
 using static QUALARO.Globals.Utility.ResultExtensions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
-    [Table("@QUALARO_ADCVALVALUES", "QUALARO ADC Validation Values", true, isMasterData: true, supportsUserFields: true, isVanilla: true)]
+    [Table("@QUALARO_ADCVALVALUES", "QUALARO ADC Validation Values", true, canSelect: true, canUpdate: true, canDelete: true)]
     public class ADCVALVALUESRow : ADCVALVALUES, IMasterData
     {
         #region Base columns
@@ -69,43 +68,43 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         #region User fields
 
         private ValueColumn<Int32> _color;
-        [Column("U_Color", false, false, OdbcType.Int, 10, description: "Color Code", editOptions: "2;0;10", queryPriority: 21)]
+        [Column("U_Color", false, false, OdbcType.Int, 10, description: "Color Code", b1MetaData: "2;0;10", weight: 21)]
         public ValueColumn<Int32> Color { get { return _color; } set { UpdateColumn(ref _color, value); } }
 
         private ValueColumn<string> _columnUid;
-        [Column("U_ColumnUid", false, false, OdbcType.NVarChar, 20, description: "Unique Id of Column", editOptions: "0;0;20", queryPriority: 21)]
+        [Column("U_ColumnUid", false, false, OdbcType.NVarChar, 20, description: "Unique Id of Column", b1MetaData: "0;0;20", weight: 21)]
         public ValueColumn<string> ColumnUid { get { return _columnUid; } set { UpdateColumn(ref _columnUid, value); } }
 
         private ValueColumn<string> _displayCode;
-        [Column("U_DisplayCode", false, true, OdbcType.NVarChar, 50, description: "Display Code", editOptions: "0;0;50", queryPriority: 22)]
+        [Column("U_DisplayCode", false, true, OdbcType.NVarChar, 50, description: "Display Code", b1MetaData: "0;0;50", weight: 22)]
         public ValueColumn<string> DisplayCode { get { return _displayCode; } set { UpdateColumn(ref _displayCode, value); } }
 
         private ValueColumn<string> _fieldUid;
-        [Column("U_FieldUid", false, false, OdbcType.NVarChar, 20, description: "Unique Id of UI item", editOptions: "0;0;20", queryPriority: 21)]
+        [Column("U_FieldUid", false, false, OdbcType.NVarChar, 20, description: "Unique Id of UI item", b1MetaData: "0;0;20", weight: 21)]
         public ValueColumn<string> FieldUid { get { return _fieldUid; } set { UpdateColumn(ref _fieldUid, value); } }
 
         private ValueColumn<bool> _isActive;
-        [Column("U_IsActive", false, false, OdbcType.NVarChar, 1, @default: "Y", description: "Is Active", editOptions: "0;0;1", queryPriority: 14), YesNo]
+        [Column("U_IsActive", false, false, OdbcType.NVarChar, 1, defaultValue: "Y", description: "Is Active", b1MetaData: "0;0;1", weight: 14), YesNo]
         public ValueColumn<bool> IsActive { get { return _isActive; } set { UpdateColumn(ref _isActive, value); } }
 
         private ValueColumn<bool> _isPreset;
-        [Column("U_IsPreset", false, false, OdbcType.NVarChar, 1, @default: "N", description: "Is a Query from QUALARO", editOptions: "0;0;1", queryPriority: 14), YesNo]
+        [Column("U_IsPreset", false, false, OdbcType.NVarChar, 1, defaultValue: "N", description: "Is a Query from QUALARO", b1MetaData: "0;0;1", weight: 14), YesNo]
         public ValueColumn<bool> IsPreset { get { return _isPreset; } set { UpdateColumn(ref _isPreset, value); } }
 
         private ValueColumn<Int32> _priority;
-        [Column("U_Priority", false, false, OdbcType.Int, 10, description: "Priority", editOptions: "2;0;10", queryPriority: 14)]
+        [Column("U_Priority", false, false, OdbcType.Int, 10, description: "Priority", b1MetaData: "2;0;10", weight: 14)]
         public ValueColumn<Int32> Priority { get { return _priority; } set { UpdateColumn(ref _priority, value); } }
 
         private ValueColumn<string> _query;
-        [Column("U_Query", false, false, OdbcType.NText, 1073741823, description: "Query string", editOptions: "1;0;0", queryPriority: 14)]
+        [Column("U_Query", false, false, OdbcType.NText, 1073741823, description: "Query string", b1MetaData: "1;0;0", weight: 14)]
         public ValueColumn<string> Query { get { return _query; } set { UpdateColumn(ref _query, value); } }
 
         private ValueColumn<string> _remark;
-        [Column("U_Remark", false, true, OdbcType.NVarChar, 100, description: "Comment", editOptions: "0;0;100", queryPriority: 14)]
+        [Column("U_Remark", false, true, OdbcType.NVarChar, 100, description: "Comment", b1MetaData: "0;0;100", weight: 14)]
         public ValueColumn<string> Remark { get { return _remark; } set { UpdateColumn(ref _remark, value); } }
 
         private ValueColumn<string> _version;
-        [Column("U_Version", false, false, OdbcType.NVarChar, 254, @default: "1.0.0.0", description: "Version of Query", editOptions: "0;0;254", queryPriority: 14)]
+        [Column("U_Version", false, false, OdbcType.NVarChar, 254, defaultValue: "1.0.0.0", description: "Version of Query", b1MetaData: "0;0;254", weight: 14)]
         public ValueColumn<string> Version { get { return _version; } set { UpdateColumn(ref _version, value); } }
         #endregion
 

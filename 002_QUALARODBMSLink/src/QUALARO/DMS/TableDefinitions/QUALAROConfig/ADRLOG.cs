@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Link.Validators;
 using static QUALARO.Globals.Utility.ResultExtensions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
@@ -44,7 +43,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         #endregion Constructors
     }
 
-    [Table("@QUALARO_ADRLOG", "QUALARO.DMS ADR Invoice Logs", true, isMasterData: true, supportsUserFields: true, isVanilla: true)]
+    [Table("@QUALARO_ADRLOG", "QUALARO.DMS ADR Invoice Logs", true, canSelect: true, canUpdate: true, canDelete: true)]
     public class ADRLOGRow : ADRLOG, INoObject
     {
 
@@ -62,31 +61,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         #region User fields
 
         private ValueColumn<int> _archiveId;
-        [Column("U_ArchiveId", false, true, OdbcType.Int, 4, description: "ArchiveId", editOptions: "2;0;11", queryPriority: 4)]
+        [Column("U_ArchiveId", false, true, OdbcType.Int, 4, description: "ArchiveId", b1MetaData: "2;0;11", weight: 4)]
         public ValueColumn<int> ArchiveId { get { return _archiveId; } set { UpdateColumn(ref _archiveId, value); } }
 
         private ValueColumn<DateTime> _date;
-        [Column("U_Date", false, true, OdbcType.DateTime, 16, description: "Date", editOptions: "3;0;8", queryPriority: 2)]
+        [Column("U_Date", false, true, OdbcType.DateTime, 16, description: "Date", b1MetaData: "3;0;8", weight: 2)]
         public ValueColumn<DateTime> Date { get { return _date; } set { UpdateColumn(ref _date, value); } }
 
         private ValueColumn<string> _errorlog;
-        [Column("U_Errorlog", false, true, OdbcType.NText, 1073741823, description: "Errorlog", editOptions: "1;0;0", queryPriority: 7)]
+        [Column("U_Errorlog", false, true, OdbcType.NText, 1073741823, description: "Errorlog", b1MetaData: "1;0;0", weight: 7)]
         public ValueColumn<string> Errorlog { get { return _errorlog; } set { UpdateColumn(ref _errorlog, value); } }
 
         private ValueColumn<int> _fileId;
-        [Column("U_FileId", false, true, OdbcType.Int, 4, description: "FileId", editOptions: "2;0;11", queryPriority: 8)]
+        [Column("U_FileId", false, true, OdbcType.Int, 4, description: "FileId", b1MetaData: "2;0;11", weight: 8)]
         public ValueColumn<int> FileId { get { return _fileId; } set { UpdateColumn(ref _fileId, value); } }
 
         private ValueColumn<string> _log;
-        [Column("U_Log", false, true, OdbcType.NText, 1073741823, description: "Log", editOptions: "1;0;0", queryPriority: 5)]
+        [Column("U_Log", false, true, OdbcType.NText, 1073741823, description: "Log", b1MetaData: "1;0;0", weight: 5)]
         public ValueColumn<string> Log { get { return _log; } set { UpdateColumn(ref _log, value); } }
 
         private ValueColumn<Int16> _time;
-        [Column("U_Time", false, true, OdbcType.SmallInt, 2, description: "Time", editOptions: "3;84;6", queryPriority: 3)]
+        [Column("U_Time", false, true, OdbcType.SmallInt, 2, description: "Time", b1MetaData: "3;84;6", weight: 3)]
         public ValueColumn<Int16> Time { get { return _time; } set { UpdateColumn(ref _time, value); } }
 
         private ValueColumn<string> _warninglog;
-        [Column("U_Warninglog", false, true, OdbcType.NText, 1073741823, description: "Warninglog", editOptions: "1;0;0", queryPriority: 6)]
+        [Column("U_Warninglog", false, true, OdbcType.NText, 1073741823, description: "Warninglog", b1MetaData: "1;0;0", weight: 6)]
         public ValueColumn<string> Warninglog { get { return _warninglog; } set { UpdateColumn(ref _warninglog, value); } }
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
-using QUALARO.DBMS.Link.Validators;
 using static QUALARO.Globals.Utility.ResultExtensions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig

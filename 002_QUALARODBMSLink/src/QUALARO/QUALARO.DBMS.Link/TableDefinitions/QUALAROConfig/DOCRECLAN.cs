@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
-using QUALARO.DBMS.Link.DataTables;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig

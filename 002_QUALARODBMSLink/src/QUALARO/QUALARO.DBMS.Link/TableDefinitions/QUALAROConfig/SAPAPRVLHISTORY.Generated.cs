@@ -1,7 +1,4 @@
-using QUALARO.DBMS.Link.Attributes;
 using System.Linq;
-using Column = QUALARO.DBMS.Link.TableDefinition.Column;
-using static QUALARO.DBMS.Link.Util;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {

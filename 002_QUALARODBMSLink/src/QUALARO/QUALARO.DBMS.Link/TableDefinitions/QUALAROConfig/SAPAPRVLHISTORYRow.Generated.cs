@@ -1,9 +1,6 @@
-using QUALARO.DBMS.Link.Attributes;
 using System;
 using System.Collections.Generic;
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Link.Util;
-using Column = QUALARO.DBMS.Link.TableDefinition.Column;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {

@@ -1,8 +1,5 @@
-using QUALARO.DBMS.Link.Attributes;
 using System;
 using System.Linq;
-using Column = QUALARO.DBMS.Link.TableDefinition.Column;
-using static QUALARO.DBMS.Link.Util;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {

@@ -2,16 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using QUALARO.DBMS.Database.Attributes;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     [Table("OQUT",
-            columnOrder: Table.ColumnOrder.PropertyDeclaration,
             description: "Angebot / Sales Quotation (oQuotations)",
-            hasVersionHistory: true,
-            modifiable: true,
+            canInsert: false, canSelect: true,
+            canUpdate: true, canDelete: false,
             modificationPermission: Table.ModificationPermission.ColumnsOnly)]
     public class OQUTRow : OQUT,
                            IContactColumn,
@@ -24,41 +22,41 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                            IUpdateTimeColumn,
                            IVatColumn
     {
-        private ValueColumn<string>? _cardCode;
-        private ValueColumn<int>? _cntctCode;
-        private ValueColumn<string>? _docCur;
-        private ValueColumn<DateTime>? _docDate;
-        private ValueColumn<int>? _docEntry;
-        private ValueColumn<int>? _docNum;
-        private ValueColumn<decimal>? _docRate;
-        private ValueColumn<decimal>? _docTotal;
-        private ValueColumn<int>? _draftKey;
-        private ValueColumn<string>? _numAtCard;
-        private ValueColumn<int>? _ownerCode;
-        private ValueColumn<string>? _project;
-        private ValueColumn<string>? _qualaRo_AdcSearch1;
-        private ValueColumn<string>? _qualaRo_AdcSearch2;
-        private ValueColumn<string>? _qualaRo_AdrDocRef;
-        private ValueColumn<string>? _qualaRo_BarcodeID;
-        private ValueColumn<OQUT.QUALARO_Send_eINVs>? _qualaRo_Send_eINV;
-        private ValueColumn<int>? _cKSDMSFILEID;
-        private ValueColumn<int>? _cKSDMSID;
-        private ValueColumn<string>? _cKSDMSPRINTGUID;
-        private ValueColumn<DateTime>? _updateDate;
-        private ValueColumn<int>? _updateTS;
-        private ValueColumn<decimal>? _vatSum;
+        private ValueColumn<string> _cardCode;
+        private ValueColumn<int> _cntctCode;
+        private ValueColumn<string> _docCur;
+        private ValueColumn<DateTime> _docDate;
+        private ValueColumn<int> _docEntry;
+        private ValueColumn<int> _docNum;
+        private ValueColumn<decimal> _docRate;
+        private ValueColumn<decimal> _docTotal;
+        private ValueColumn<int> _draftKey;
+        private ValueColumn<string> _numAtCard;
+        private ValueColumn<int> _ownerCode;
+        private ValueColumn<string> _project;
+        private ValueColumn<string> _qualaRo_AdcSearch1;
+        private ValueColumn<string> _qualaRo_AdcSearch2;
+        private ValueColumn<string> _qualaRo_AdrDocRef;
+        private ValueColumn<string> _qualaRo_BarcodeID;
+        private ValueColumn<OQUT.QUALARO_Send_eINVs> _qualaRo_Send_eINV;
+        private ValueColumn<int> _cKSDMSFILEID;
+        private ValueColumn<int> _cKSDMSID;
+        private ValueColumn<string> _cKSDMSPRINTGUID;
+        private ValueColumn<DateTime> _updateDate;
+        private ValueColumn<int> _updateTS;
+        private ValueColumn<decimal> _vatSum;
 
         [Column(nameof(CardCode),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 15,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 15,
+                readOnly: true,
+                defaultValue: null,
                 description: "Customer/Vendor Code",
-                characterType: null,
+                b1MetaData: null,
                 12)]
-        public ValueColumn<string>? CardCode
+        public ValueColumn<string> CardCode
         {
             get => _cardCode;
             set => UpdateColumn(ref _cardCode, value);
@@ -66,15 +64,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(CntctCode),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: true,
+                defaultValue: null,
                 description: "Contact Person",
-                characterType: null,
+                b1MetaData: null,
                 51)]
-        public ValueColumn<int>? CntctCode
+        public ValueColumn<int> CntctCode
         {
             get => _cntctCode;
             set => UpdateColumn(ref _cntctCode, value);
@@ -82,15 +80,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocCur),
                 isPrimary: false,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 3,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 3,
+                readOnly: false,
+                defaultValue: null,
                 description: "Document Currency",
-                characterType: null,
+                b1MetaData: null,
                 22)]
-        public ValueColumn<string>? DocCur
+        public ValueColumn<string> DocCur
         {
             get => _docCur;
             set => UpdateColumn(ref _docCur, value);
@@ -98,15 +96,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocDate),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.DateTime,
-                columnDataLength: 16,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.DateTime,
+                size: 16,
+                readOnly: true,
+                defaultValue: null,
                 description: "Posting Date",
-                characterType: null,
+                b1MetaData: null,
                 10)]
-        public ValueColumn<DateTime>? DocDate
+        public ValueColumn<DateTime> DocDate
         {
             get => _docDate;
             set => UpdateColumn(ref _docDate, value);
@@ -114,15 +112,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocEntry),
                 isPrimary: true,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: true,
+                defaultValue: null,
                 description: "Internal Number",
-                characterType: null,
+                b1MetaData: null,
                 0)]
-        public ValueColumn<int>? DocEntry
+        public ValueColumn<int> DocEntry
         {
             get => _docEntry;
             set => UpdateColumn(ref _docEntry, value);
@@ -130,16 +128,16 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocNum),
                 isPrimary: false,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: true,
+                defaultValue: null,
                 description: "Document Number",
-                characterType: null,
+                b1MetaData: null,
                 1,
-                useNextId: true)]
-        public ValueColumn<int>? DocNum
+                unique: true)]
+        public ValueColumn<int> DocNum
         {
             get => _docNum;
             set => UpdateColumn(ref _docNum, value);
@@ -147,15 +145,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocRate),
                 isPrimary: false,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.Decimal,
-                columnDataLength: 21,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.Decimal,
+                size: 21,
+                readOnly: false,
+                defaultValue: null,
                 description: "Document Rate",
-                characterType: null,
+                b1MetaData: null,
                 23)]
-        public ValueColumn<decimal>? DocRate
+        public ValueColumn<decimal> DocRate
         {
             get => _docRate;
             set => UpdateColumn(ref _docRate, value);
@@ -163,15 +161,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(DocTotal),
                 isPrimary: false,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.Decimal,
-                columnDataLength: 21,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.Decimal,
+                size: 21,
+                readOnly: false,
+                defaultValue: null,
                 description: "Document Total",
-                characterType: null,
+                b1MetaData: null,
                 24)]
-        public ValueColumn<decimal>? DocTotal
+        public ValueColumn<decimal> DocTotal
         {
             get => _docTotal;
             set => UpdateColumn(ref _docTotal, value);
@@ -179,15 +177,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("draftKey",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: false,
-                columnDefault: "-1",
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: false,
+                defaultValue: "-1",
                 description: "Document Draft Internal ID",
-                characterType: null,
+                b1MetaData: null,
                 83)]
-        public ValueColumn<int>? DraftKey
+        public ValueColumn<int> DraftKey
         {
             get => _draftKey;
             set => UpdateColumn(ref _draftKey, value);
@@ -195,15 +193,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(NumAtCard),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 100,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 100,
+                readOnly: true,
+                defaultValue: null,
                 description: "BP Reference No.",
-                characterType: null,
+                b1MetaData: null,
                 15)]
-        public ValueColumn<string>? NumAtCard
+        public ValueColumn<string> NumAtCard
         {
             get => _numAtCard;
             set => UpdateColumn(ref _numAtCard, value);
@@ -211,15 +209,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(OwnerCode),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: false,
+                defaultValue: null,
                 description: "Document Owner",
-                characterType: null,
+                b1MetaData: null,
                 211)]
-        public ValueColumn<int>? OwnerCode
+        public ValueColumn<int> OwnerCode
         {
             get => _ownerCode;
             set => UpdateColumn(ref _ownerCode, value);
@@ -227,15 +225,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(Project),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 20,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 20,
+                readOnly: true,
+                defaultValue: null,
                 description: "Project Code",
-                characterType: null,
+                b1MetaData: null,
                 135)]
-        public ValueColumn<string>? Project
+        public ValueColumn<string> Project
         {
             get => _project;
             set => UpdateColumn(ref _project, value);
@@ -243,15 +241,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_QUALARO_AdcSearch1",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 254,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 254,
+                readOnly: false,
+                defaultValue: null,
                 description: "Adc Search Field 1",
-                characterType: "0;0;254",
+                b1MetaData: "0;0;254",
                 430)]
-        public ValueColumn<string>? QUALARO_AdcSearch1
+        public ValueColumn<string> QUALARO_AdcSearch1
         {
             get => _qualaRo_AdcSearch1;
             set => UpdateColumn(ref _qualaRo_AdcSearch1, value);
@@ -259,15 +257,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_QUALARO_AdcSearch2",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 254,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 254,
+                readOnly: false,
+                defaultValue: null,
                 description: "Adc Search Field 2",
-                characterType: "0;0;254",
+                b1MetaData: "0;0;254",
                 431)]
-        public ValueColumn<string>? QUALARO_AdcSearch2
+        public ValueColumn<string> QUALARO_AdcSearch2
         {
             get => _qualaRo_AdcSearch2;
             set => UpdateColumn(ref _qualaRo_AdcSearch2, value);
@@ -275,15 +273,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_QUALARO_AdrDocRef",
                isPrimary: false,
-               updatable: true,
-               columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-               columnDataLength: 100,
-               columnIsRequired: false,
-               columnDefault: null,
+               canBeNull: true,
+               type: System.Data.Odbc.OdbcType.NVarChar,
+               size: 100,
+               readOnly: false,
+               defaultValue: null,
                description: "QUALARO.DMS Adr Reference",
-               characterType: "0;0;100",
+               b1MetaData: "0;0;100",
                412)]
-        public ValueColumn<string>? QUALARO_AdrDocRef
+        public ValueColumn<string> QUALARO_AdrDocRef
         {
             get => _qualaRo_AdrDocRef;
             set => UpdateColumn(ref _qualaRo_AdrDocRef, value);
@@ -291,15 +289,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_QUALARO_BarcodeID",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 50,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 50,
+                readOnly: false,
+                defaultValue: null,
                 description: "QUALARO.DMS Barcode Id",
-                characterType: "0;0;50",
+                b1MetaData: "0;0;50",
                 413)]
-        public ValueColumn<string>? QUALARO_BarcodeID
+        public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
             set => UpdateColumn(ref _qualaRo_BarcodeID, value);
@@ -307,20 +305,20 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_QUALARO_Send_eINV",
                 isPrimary: false,
-                updatable: false,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 1,
-                columnIsRequired: false,
-                columnDefault: "B",
+                canBeNull: false,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 1,
+                readOnly: false,
+                defaultValue: "B",
                 description: "QUALARO.DMS Send eINVOICE",
-                characterType: "0;0;1",
+                b1MetaData: "0;0;1",
                 432)]
         [ValidValue("B", "BP Default", QUALARO_Send_eINVs.BPDefault)]
         [ValidValue("G", "Yes - Generate new", QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue("N", "No", QUALARO_Send_eINVs.No)]
         [ValidValue("S", "No - Sent", QUALARO_Send_eINVs.No_Sent)]
         [ValidValue("Y", "Yes", QUALARO_Send_eINVs.Yes)]
-        public ValueColumn<QUALARO_Send_eINVs>? QUALARO_Send_eINV
+        public ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
         {
             get => _qualaRo_Send_eINV;
             set => UpdateColumn(ref _qualaRo_Send_eINV, value);
@@ -328,15 +326,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_CKSDMSFILEID",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: false,
+                defaultValue: null,
                 description: "QUALARO.DMS File Id",
-                characterType: "2;0;11",
+                b1MetaData: "2;0;11",
                 410)]
-        public ValueColumn<int>? CKSDMSFILEID
+        public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
             set => UpdateColumn(ref _cKSDMSFILEID, value);
@@ -344,15 +342,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_CKSDMSID",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: false,
+                defaultValue: null,
                 description: "QUALARO.DMS Id",
-                characterType: "2;0;11",
+                b1MetaData: "2;0;11",
                 409)]
-        public ValueColumn<int>? CKSDMSID
+        public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
             set => UpdateColumn(ref _cKSDMSID, value);
@@ -360,15 +358,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column("U_CKSDMSPRINTGUID",
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.NVarChar,
-                columnDataLength: 36,
-                columnIsRequired: false,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.NVarChar,
+                size: 36,
+                readOnly: false,
+                defaultValue: null,
                 description: "QUALARO.DMS Print GUID",
-                characterType: "0;0;36",
+                b1MetaData: "0;0;36",
                 411)]
-        public ValueColumn<string>? CKSDMSPRINTGUID
+        public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;
             set => UpdateColumn(ref _cKSDMSPRINTGUID, value);
@@ -376,15 +374,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(UpdateDate),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.DateTime,
-                columnDataLength: 16,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.DateTime,
+                size: 16,
+                readOnly: true,
+                defaultValue: null,
                 description: "Date of Update",
-                characterType: null,
+                b1MetaData: null,
                 62)]
-        public ValueColumn<DateTime>? UpdateDate
+        public ValueColumn<DateTime> UpdateDate
         {
             get => _updateDate;
             set => UpdateColumn(ref _updateDate, value);
@@ -392,15 +390,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(UpdateTS),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Int,
-                columnDataLength: 4,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Int,
+                size: 4,
+                readOnly: true,
+                defaultValue: null,
                 description: "Update Full Time",
-                characterType: null,
+                b1MetaData: null,
                 321)]
-        public ValueColumn<int>? UpdateTS
+        public ValueColumn<int> UpdateTS
         {
             get => _updateTS;
             set => UpdateColumn(ref _updateTS, value);
@@ -408,15 +406,15 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
         [Column(nameof(VatSum),
                 isPrimary: false,
-                updatable: true,
-                columnOdbcType: System.Data.Odbc.OdbcType.Decimal,
-                columnDataLength: 21,
-                columnIsRequired: true,
-                columnDefault: null,
+                canBeNull: true,
+                type: System.Data.Odbc.OdbcType.Decimal,
+                size: 21,
+                readOnly: true,
+                defaultValue: null,
                 description: "Total Tax",
-                characterType: null,
+                b1MetaData: null,
                 17)]
-        public ValueColumn<decimal>? VatSum
+        public ValueColumn<decimal> VatSum
         {
             get => _vatSum;
             set => UpdateColumn(ref _vatSum, value);

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Database.Attributes;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP

@@ -90,7 +90,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _cKSDMSPRINTGUID, values, valuesAreDbValues);
 		}
 
-		internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
 			var dictionary = new Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _docEntry, dictionary, valuesAreDbValues);

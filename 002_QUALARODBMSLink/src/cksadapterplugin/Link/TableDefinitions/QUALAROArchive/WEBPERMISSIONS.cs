@@ -408,7 +408,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             UpdateColumnFromValues(ref this._s_UserSign, values, valuesAreDbValues);
         }
         
-        internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Column Column, object Value)> columnValues = new Dictionary<string, (Column Column, object Value)>();
             AddColumnToDictionary(ref this._s_Canceled, columnValues, valuesAreDbValues);

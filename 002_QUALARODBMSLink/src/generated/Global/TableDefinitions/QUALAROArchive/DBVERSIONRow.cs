@@ -1,9 +1,7 @@
 using System;
 using System.Data.Odbc;
 using System.Collections.Generic;
-using QUALARO.DBMS.Globals.Database;
 using QUALARO.Globals.Utility;
-using Column = QUALARO.DBMS.Globals.Database.Column;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data.Odbc;
-using QUALARO.DBMS.Globals.Database;
 using QUALARO.Globals.Utility;
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {

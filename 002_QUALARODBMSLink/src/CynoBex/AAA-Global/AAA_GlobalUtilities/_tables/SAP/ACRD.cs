@@ -3,10 +3,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     using System;
     using System.Collections.Generic;
-    using QUALARO.DBMS.Link.Annotations;
-    using QUALARO.DBMS.Link.Collections;
+    using QUALARO.Globals.Utility;
 
-    [Table(ACRD.TableName, "Business Partners - History", writeable: false, hidden: true, audited: true , staticFields: false, dataMaskAllowed: true, Table.ModificationPermission.ColumnsOnly )]
+    [Table(ACRD.TableName, "Business Partners - History", canInsert: false, canSelect: true, canUpdate: true , canDelete: false, autoGeneratePrimaryKeys: true, Table.ModificationPermission.ColumnsOnly )]
 
     public class ACRDRow : ACRD
     {
@@ -22,7 +21,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
        private ValueColumn<int> _cKSDMSFILEID;
        private ValueColumn<int> _cKSDMSID;
        private ValueColumn<string> _cKSDMSPRINTGUID;
-        [Column(ACRD.CardCode, true, false, System.Data.Odbc.OdbcType.NVarChar, 15, true, null, "BP Code", null, 0, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.CardCode, true, false, System.Data.Odbc.OdbcType.NVarChar, 15, true, null, "BP Code", null, 0, unique: false)]
         public ValueColumn<string> CardCode
         {
             get
@@ -35,7 +34,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _cardCode, value);
             }
         }
-        [Column(ACRD.LogInstanc, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 168, appID: true, writeable: true, hidden:false )]
+        [Column(ACRD.LogInstanc, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 168, unique: true)]
         public ValueColumn<int> LogInstanc
         {
             get
@@ -48,7 +47,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _logInstanc, value);
             }
         }
-        [Column(ACRD.QUALARO_BarcodeID, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 362, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.QUALARO_BarcodeID, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 362, unique: false)]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get
@@ -61,7 +60,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_BarcodeID, value);
             }
         }
-        [Column(ACRD.QUALARO_LeitwegId, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Leitweg-ID XRechnung", "0;0;50", 357, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.QUALARO_LeitwegId, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Leitweg-ID XRechnung", "0;0;50", 357, unique: false)]
         public ValueColumn<string> QUALARO_LeitwegId
         {
             get
@@ -74,7 +73,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_LeitwegId, value);
             }
         }
-        [Column(ACRD.QUALARO_MailDocAllow, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS Mail Documents Allowed", "0;0;1", 354, appID: false, writeable: true, hidden:false ), YesNo]
+        [Column(ACRD.QUALARO_MailDocAllow, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS Mail Documents Allowed", "0;0;1", 354, unique: false), YesNo]
         public ValueColumn<bool> QUALARO_MailDocAllow
         {
             get
@@ -87,7 +86,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_MailDocAllow, value);
             }
         }
-        [Column(ACRD.QUALARO_MailOrPrint, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "M", "QUALARO.DMS Mail or Print Document", "0;0;1", 355, appID: false, writeable: true, hidden:false ),ValidValue("B", "E-Mail and Print", QUALARO_MailOrPrints.E_MailAndPrint),ValidValue("M", "E-Mail", QUALARO_MailOrPrints.E_Mail),ValidValue("P", "Print", QUALARO_MailOrPrints.Print)]
+        [Column(ACRD.QUALARO_MailOrPrint, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "M", "QUALARO.DMS Mail or Print Document", "0;0;1", 355, unique: false),ValidValue("B", "E-Mail and Print", QUALARO_MailOrPrints.E_MailAndPrint),ValidValue("M", "E-Mail", QUALARO_MailOrPrints.E_Mail),ValidValue("P", "Print", QUALARO_MailOrPrints.Print)]
         public ValueColumn<QUALARO_MailOrPrints> QUALARO_MailOrPrint
         {
             get
@@ -100,7 +99,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_MailOrPrint, value);
             }
         }
-        [Column(ACRD.QUALARO_Send_eINV, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS Send eINVOICE", "0;0;1", 358, appID: false, writeable: true, hidden:false ), YesNo]
+        [Column(ACRD.QUALARO_Send_eINV, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS Send eINVOICE", "0;0;1", 358, unique: false), YesNo]
         public ValueColumn<bool> QUALARO_Send_eINV
         {
             get
@@ -113,7 +112,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_Send_eINV, value);
             }
         }
-        [Column(ACRD.QUALARO_ZUGFeTestInd, false, true, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS ZUGFeRD Test run", "0;0;1", 353, appID: false, writeable: true, hidden:false ), YesNo]
+        [Column(ACRD.QUALARO_ZUGFeTestInd, false, true, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO.DMS ZUGFeRD Test run", "0;0;1", 353, unique: false), YesNo]
         public ValueColumn<bool> QUALARO_ZUGFeTestInd
         {
             get
@@ -126,7 +125,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_ZUGFeTestInd, value);
             }
         }
-        [Column(ACRD.QUALARO_ZUGFeVersn, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "2", "QUALARO.DMS ZUGFeRD Version", "0;0;1", 356, appID: false, writeable: true, hidden:false ),ValidValue("1", "ZUGFeRD 1.0", QUALARO_ZUGFeVersns.ZUGFeRD10),ValidValue("2", "ZUGFeRD 2.0", QUALARO_ZUGFeVersns.ZUGFeRD20),ValidValue("3", "ZUGFeRD 2.1.1 Factur-X", QUALARO_ZUGFeVersns.ZUGFeRD211Factur_X),ValidValue("4", "ZUGFeRD 2.1.1 XRechnung 1.2.2", QUALARO_ZUGFeVersns.ZUGFeRD211XRechnung122),ValidValue("5", "XRechnung 1.2.2", QUALARO_ZUGFeVersns.XRechnung122),ValidValue("6", "XRechnung 2.0", QUALARO_ZUGFeVersns.XRechnung20),ValidValue("7", "XRechnung 2.1", QUALARO_ZUGFeVersns.XRechnung21),ValidValue("8", "XRechnung 2.2", QUALARO_ZUGFeVersns.XRechnung22)]
+        [Column(ACRD.QUALARO_ZUGFeVersn, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "2", "QUALARO.DMS ZUGFeRD Version", "0;0;1", 356, unique: false),ValidValue("1", "ZUGFeRD 1.0", QUALARO_ZUGFeVersns.ZUGFeRD10),ValidValue("2", "ZUGFeRD 2.0", QUALARO_ZUGFeVersns.ZUGFeRD20),ValidValue("3", "ZUGFeRD 2.1.1 Factur-X", QUALARO_ZUGFeVersns.ZUGFeRD211Factur_X),ValidValue("4", "ZUGFeRD 2.1.1 XRechnung 1.2.2", QUALARO_ZUGFeVersns.ZUGFeRD211XRechnung122),ValidValue("5", "XRechnung 1.2.2", QUALARO_ZUGFeVersns.XRechnung122),ValidValue("6", "XRechnung 2.0", QUALARO_ZUGFeVersns.XRechnung20),ValidValue("7", "XRechnung 2.1", QUALARO_ZUGFeVersns.XRechnung21),ValidValue("8", "XRechnung 2.2", QUALARO_ZUGFeVersns.XRechnung22)]
         public ValueColumn<QUALARO_ZUGFeVersns> QUALARO_ZUGFeVersn
         {
             get
@@ -139,7 +138,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_ZUGFeVersn, value);
             }
         }
-        [Column(ACRD.CKSDMSFILEID, false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 360, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.CKSDMSFILEID, false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 360, unique: false)]
         public ValueColumn<int> CKSDMSFILEID
         {
             get
@@ -152,7 +151,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _cKSDMSFILEID, value);
             }
         }
-        [Column(ACRD.CKSDMSID, false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 359, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.CKSDMSID, false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 359, unique: false)]
         public ValueColumn<int> CKSDMSID
         {
             get
@@ -165,7 +164,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _cKSDMSID, value);
             }
         }
-        [Column(ACRD.CKSDMSPRINTGUID, false, true, System.Data.Odbc.OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 361, appID: false, writeable: true, hidden:false )]
+        [Column(ACRD.CKSDMSPRINTGUID, false, true, System.Data.Odbc.OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 361, unique: false)]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get
@@ -209,9 +208,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _cKSDMSID,values,valuesAreDbValues);
             UpdateColumnFromValues(ref _cKSDMSPRINTGUID,values,valuesAreDbValues);
         }
-        internal override System.Collections.Generic.Dictionary< string, (Column Column, object NewValue)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary< string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
-            var retVal = new Dictionary<string,(Column Column, object NewValue)>();
+            var retVal = new Dictionary<string,(Column column, object value)>();
             AddColumnToDictionary(ref _cardCode, retVal, valuesAreDbValues);
             AddColumnToDictionary(ref _logInstanc, retVal, valuesAreDbValues);
             AddColumnToDictionary(ref _qualaRo_BarcodeID, retVal, valuesAreDbValues);
@@ -277,7 +276,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         {
         }
     }
-    [Table(ADO1.TableName, "A/R Invoice (Rows) - History", writeable: false, hidden: true, audited: true , staticFields: false, dataMaskAllowed: true, Table.ModificationPermission.ColumnsOnly )]
+    [Table(ADO1.TableName, "A/R Invoice (Rows) - History", canInsert: false, canSelect: true, canUpdate: true , canDelete: false, autoGeneratePrimaryKeys: true, Table.ModificationPermission.ColumnsOnly )]
 
     public class ADO1Row : ADO1
     {
@@ -288,7 +287,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
        private ValueColumn<decimal> _qualaRo_BasePrice;
        private ValueColumn<decimal> _qualaRo_BaseQuantity;
        private ValueColumn<bool> _qualaRo_HasBasePrice;
-        [Column(ADO1.DocEntry, true, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Document Internal ID", null, 0, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.DocEntry, true, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Document Internal ID", null, 0, unique: false)]
         public ValueColumn<int> DocEntry
         {
             get
@@ -301,7 +300,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _docEntry, value);
             }
         }
-        [Column(ADO1.LineNum, true, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Row Number", null, 1, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.LineNum, true, false, System.Data.Odbc.OdbcType.Int, 4, true, null, "Row Number", null, 1, unique: false)]
         public ValueColumn<int> LineNum
         {
             get
@@ -314,7 +313,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _lineNum, value);
             }
         }
-        [Column(ADO1.LogInstanc, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 79, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.LogInstanc, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 79, unique: false)]
         public ValueColumn<int> LogInstanc
         {
             get
@@ -327,7 +326,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _logInstanc, value);
             }
         }
-        [Column(ADO1.ObjType, true, false, System.Data.Odbc.OdbcType.NVarChar, 20, true, null, "Object Type", null, 78, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.ObjType, true, false, System.Data.Odbc.OdbcType.NVarChar, 20, true, null, "Object Type", null, 78, unique: false)]
         public ValueColumn<string> ObjType
         {
             get
@@ -340,7 +339,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _objType, value);
             }
         }
-        [Column(ADO1.QUALARO_BasePrice, false, true, System.Data.Odbc.OdbcType.Decimal, 21, false, null, "Preis Basisbeleg", "4;80;16", 275, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.QUALARO_BasePrice, false, true, System.Data.Odbc.OdbcType.Decimal, 21, false, null, "Preis Basisbeleg", "4;80;16", 275, unique: false)]
         public ValueColumn<decimal> QUALARO_BasePrice
         {
             get
@@ -353,7 +352,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_BasePrice, value);
             }
         }
-        [Column(ADO1.QUALARO_BaseQuantity, false, true, System.Data.Odbc.OdbcType.Numeric, 21, false, null, "ADC Base Quantity", "4;81;16", 289, appID: false, writeable: true, hidden:false )]
+        [Column(ADO1.QUALARO_BaseQuantity, false, true, System.Data.Odbc.OdbcType.Numeric, 21, false, null, "ADC Base Quantity", "4;81;16", 289, unique: false)]
         public ValueColumn<decimal> QUALARO_BaseQuantity
         {
             get
@@ -366,7 +365,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _qualaRo_BaseQuantity, value);
             }
         }
-        [Column(ADO1.QUALARO_HasBasePrice, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO_HasBasePrice", "0;0;1", 276, appID: false, writeable: true, hidden:false ), YesNo]
+        [Column(ADO1.QUALARO_HasBasePrice, false, false, System.Data.Odbc.OdbcType.NVarChar, 1, false, "N", "QUALARO_HasBasePrice", "0;0;1", 276, unique: false), YesNo]
         public ValueColumn<bool> QUALARO_HasBasePrice
         {
             get
@@ -400,9 +399,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _qualaRo_BaseQuantity,values,valuesAreDbValues);
             UpdateColumnFromValues(ref _qualaRo_HasBasePrice,values,valuesAreDbValues);
         }
-        internal override System.Collections.Generic.Dictionary< string, (Column Column, object NewValue)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary< string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
-            var retVal = new Dictionary<string,(Column Column, object NewValue)>();
+            var retVal = new Dictionary<string,(Column column, object value)>();
             AddColumnToDictionary(ref _docEntry, retVal, valuesAreDbValues);
             AddColumnToDictionary(ref _lineNum, retVal, valuesAreDbValues);
             AddColumnToDictionary(ref _logInstanc, retVal, valuesAreDbValues);

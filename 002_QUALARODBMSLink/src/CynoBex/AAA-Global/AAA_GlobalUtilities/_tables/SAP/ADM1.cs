@@ -3,8 +3,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
     using System;
     using System.Collections.Generic;
-    using QUALARO.DBMS.Link.Annotations;
-    using QUALARO.DBMS.Link.Collections;
+    using QUALARO.Globals.Utility;
 
  
     public abstract class ADM1 : TableDefinitionBase
@@ -17,13 +16,13 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         {
         }
     }
-   [Table(ADM1.TableName, "Administration Extension", writeable: false, hidden: true, audited: true , staticFields: false, dataMaskAllowed: true, Table.ModificationPermission.ColumnsOnly )]
+   [Table(ADM1.TableName, "Administration Extension", canInsert: false, canSelect: true, canUpdate: true , canDelete: false, autoGeneratePrimaryKeys: true, Table.ModificationPermission.ColumnsOnly )]
 
     public class ADM1Row : ADM1
     {
        private ValueColumn<int> _code;
        private ValueColumn<string> _street;
-        [Column(ADM1.Code, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "1", "Code", null, 14, appID: false, writeable: true, hidden:false )]
+        [Column(ADM1.Code, true, false, System.Data.Odbc.OdbcType.Int, 4, true, "1", "Code", null, 14, unique: false)]
         public ValueColumn<int> Code
         {
             get
@@ -36,7 +35,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
                 UpdateColumn(ref _code, value);
             }
         }
-        [Column(ADM1.Street, false, true, System.Data.Odbc.OdbcType.NVarChar, 100, true, null, "Street", null, 1, appID: false, writeable: true, hidden:false )]
+        [Column(ADM1.Street, false, true, System.Data.Odbc.OdbcType.NVarChar, 100, true, null, "Street", null, 1, unique: false)]
         public ValueColumn<string> Street
         {
             get
@@ -60,9 +59,9 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _code,values,valuesAreDbValues);
             UpdateColumnFromValues(ref _street,values,valuesAreDbValues);
         }
-        internal override System.Collections.Generic.Dictionary< string, (Column Column, object NewValue)> GetColumnValues(bool valuesAreDbValues)
+        internal override System.Collections.Generic.Dictionary< string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
-            var retVal = new Dictionary<string,(Column Column, object NewValue)>();
+            var retVal = new Dictionary<string,(Column column, object value)>();
             AddColumnToDictionary(ref _code, retVal, valuesAreDbValues);
             AddColumnToDictionary(ref _street, retVal, valuesAreDbValues);
             return retVal;

@@ -1,7 +1,5 @@
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
-    using QUALARO.DBMS.Link.Annotations;
-    using QUALARO.DBMS.Link.Collections;
 
  
     public abstract class ADOC : TableDefinitionBase

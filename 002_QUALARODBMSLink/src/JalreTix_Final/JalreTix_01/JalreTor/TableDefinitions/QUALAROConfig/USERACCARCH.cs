@@ -24,39 +24,39 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         public const string User = "U_User";
     }
 
-    [Table(USERACCARCH.TableName, "QUALARO.DMS User.Acc.Arch", true, true, true, true, true, Table.ModificationPermission.Full, IsSystemLog = true, IsSystemTable = true)]
+    [Table(USERACCARCH.TableName, "QUALARO.DMS User.Acc.Arch", true, true, true, true, true, Table.ModificationPermission.Full)]
     public class USERACCARCHRow : USERACCARCH, INoObject
     {
         ValueColumn<string> _s_Code;
-        [Column(USERACCARCH.S_Code, true, false, OdbcType.NVarChar, 50, false, null, Alias = "Code", Order = 0, IsLocalized = false)]
+        [Column(USERACCARCH.S_Code, true, false, OdbcType.NVarChar, 50, false, null, description: "Code", weight: 0, unique: false)]
         public ValueColumn<string> S_Code { get => _s_Code; set { UpdateColumn(ref _s_Code, value); UpdateColumn(ref _s_Name, value); } }
 
         ValueColumn<string> _s_Name;
-        [Column(USERACCARCH.S_Name, false, false, OdbcType.NVarChar, 100, false, null, Alias = "Name", Order = 1, IsLocalized = true)]
+        [Column(USERACCARCH.S_Name, false, false, OdbcType.NVarChar, 100, false, null, description: "Name", weight: 1, unique: true)]
         public ValueColumn<string> S_Name { get => _s_Name; set => throw new InvalidOperationException("Cannot set explicit value for column \"Name\", it must be identical to \"Code\""); }
 
         ValueColumn<int> _archivId;
-        [Column(USERACCARCH.ArchivId, false, true, OdbcType.Int, 4, false, null, Alias = "ArchivId", Order = 5, IsLocalized = false)]
+        [Column(USERACCARCH.ArchivId, false, true, OdbcType.Int, 4, false, null, description: "ArchivId", weight: 5, unique: false)]
         public ValueColumn<int> ArchivId { get => _archivId; set => UpdateColumn(ref _archivId, value); }
 
         ValueColumn<DateTime> _date;
-        [Column(USERACCARCH.Date, false, true, OdbcType.DateTime, 16, false, null, Alias = "Date", Order = 2, IsLocalized = false)]
+        [Column(USERACCARCH.Date, false, true, OdbcType.DateTime, 16, false, null, description: "Date", weight: 2, unique: false)]
         public ValueColumn<DateTime> Date { get => _date; set => UpdateColumn(ref _date, value); }
 
         ValueColumn<string> _tenantId;
-        [Column(USERACCARCH.TenantId, false, true, OdbcType.NVarChar, 254, false, null, Alias = "TenantId", Order = 7)]
+        [Column(USERACCARCH.TenantId, false, true, OdbcType.NVarChar, 254, false, null, description: "TenantId", weight: 7)]
         public ValueColumn<string> TenantId { get => _tenantId; set => UpdateColumn(ref _tenantId, value); }
 
         ValueColumn<short> _time;
-        [Column(USERACCARCH.Time, false, true, OdbcType.SmallInt, 2, false, null, Alias = "Time", Order = 3, IsLocalized = false)]
+        [Column(USERACCARCH.Time, false, true, OdbcType.SmallInt, 2, false, null, description: "Time", weight: 3, unique: false)]
         public ValueColumn<short> Time { get => _time; set => UpdateColumn(ref _time, value); }
 
         ValueColumn<int> _type;
-        [Column(USERACCARCH.Type, false, true, OdbcType.Int, 4, false, null, Alias = "Type", Order = 6, IsLocalized = false)]
+        [Column(USERACCARCH.Type, false, true, OdbcType.Int, 4, false, null, description: "Type", weight: 6, unique: false)]
         public ValueColumn<int> Type { get => _type; set => UpdateColumn(ref _type, value); }
 
         ValueColumn<string> _user;
-        [Column(USERACCARCH.User, false, true, OdbcType.NVarChar, 25, false, null, Alias = "User", Order = 4)]
+        [Column(USERACCARCH.User, false, true, OdbcType.NVarChar, 25, false, null, description: "User", weight: 4)]
         public ValueColumn<string> User { get => _user; set => UpdateColumn(ref _user, value); }
 
 

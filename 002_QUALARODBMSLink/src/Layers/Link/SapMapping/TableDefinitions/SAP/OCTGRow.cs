@@ -1,9 +1,8 @@
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Attributes;
-using QUALARO.Globals.Utility.DataTypes;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Tables = QUALARO.DBMS.Link;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -16,31 +15,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<short> _groupNum;
         private ValueColumn<string> _pymntGroup;
 
-        [Column(OCTG.DiscCode, false, true, System.Data.Odbc.OdbcType.NVarChar, 20, obfuscated: true, defaultValue: null, description: "Discount Code", size: 17)]
+        [Column(OCTG.DiscCode, false, true, System.Data.Odbc.OdbcType.NVarChar, 20, readOnly: true, defaultValue: null, description: "Discount Code", weight: 17)]
         public ValueColumn<string> DiscCode
         {
             get => _discCode;
             set => UpdateColumn(ref _discCode, value);
         }
-        [Column(OCTG.ExtraDays, false, true, System.Data.Odbc.OdbcType.SmallInt, 2, obfuscated: true, defaultValue: "0", description: "Number of Additional Days", size: 4)]
+        [Column(OCTG.ExtraDays, false, true, System.Data.Odbc.OdbcType.SmallInt, 2, readOnly: true, defaultValue: "0", description: "Number of Additional Days", weight: 4)]
         public ValueColumn<short> ExtraDays
         {
             get => _extraDays;
             set => UpdateColumn(ref _extraDays, value);
         }
-        [Column(OCTG.ExtraMonth, false, true, System.Data.Odbc.OdbcType.SmallInt, 2, obfuscated: true, defaultValue: "0", description: "Number of Additional Months", size: 3)]
+        [Column(OCTG.ExtraMonth, false, true, System.Data.Odbc.OdbcType.SmallInt, 2, readOnly: true, defaultValue: "0", description: "Number of Additional Months", weight: 3)]
         public ValueColumn<short> ExtraMonth
         {
             get => _extraMonth;
             set => UpdateColumn(ref _extraMonth, value);
         }
-        [Column(OCTG.GroupNum, true, false, System.Data.Odbc.OdbcType.SmallInt, 2, obfuscated: true, defaultValue: null, description: "Group Number", size: 0)]
+        [Column(OCTG.GroupNum, true, false, System.Data.Odbc.OdbcType.SmallInt, 2, readOnly: true, defaultValue: null, description: "Group Number", weight: 0)]
         public ValueColumn<short> GroupNum
         {
             get => _groupNum;
             set => UpdateColumn(ref _groupNum, value);
         }
-        [Column(OCTG.PymntGroup, false, false, System.Data.Odbc.OdbcType.NVarChar, 100, obfuscated: true, defaultValue: null, description: "Payment Terms Group Name", size: 1, isReferenceColumn: true)]
+        [Column(OCTG.PymntGroup, false, false, System.Data.Odbc.OdbcType.NVarChar, 100, readOnly: true, defaultValue: null, description: "Payment Terms Group Name", weight: 1, unique: true)]
         public ValueColumn<string> PymntGroup
         {
             get => _pymntGroup;
@@ -66,7 +65,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _pymntGroup, values, valuesAreDbValues);
 
         }
-        internal override Dictionary<string, (Tables.Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Tables.Column, object)> values = new Dictionary<string, (Tables.Column, object)>();
 

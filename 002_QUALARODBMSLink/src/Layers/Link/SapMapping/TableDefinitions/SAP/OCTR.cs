@@ -1,5 +1,3 @@
-using QUALARO.Globals.Utility.Attributes;
-using QUALARO.Globals.Utility.DataTypes;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,9 +1,8 @@
 using QUALARO.Globals.Utility;
-using QUALARO.Globals.Utility.Attributes;
-using QUALARO.Globals.Utility.DataTypes;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Tables = QUALARO.DBMS.Link;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -19,49 +18,49 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         private ValueColumn<int> _cKSDMSID;
         private ValueColumn<string> _cKSDMSPRINTGUID;
 
-        [Column(OCTR.ContractID, true, false, System.Data.Odbc.OdbcType.Int, 4, obfuscated: true, defaultValue: null, description: "Contract No.", size: 0)]
+        [Column(OCTR.ContractID, true, false, System.Data.Odbc.OdbcType.Int, 4, readOnly: true, defaultValue: null, description: "Contract No.", weight: 0)]
         public ValueColumn<int> ContractID
         {
             get => _contractID;
             set => UpdateColumn(ref _contractID, value);
         }
-        [Column(OCTR.CstmrCode, false, true, System.Data.Odbc.OdbcType.NVarChar, 15, obfuscated: true, defaultValue: null, description: "Business Partner Code", size: 1)]
+        [Column(OCTR.CstmrCode, false, true, System.Data.Odbc.OdbcType.NVarChar, 15, readOnly: true, defaultValue: null, description: "Business Partner Code", weight: 1)]
         public ValueColumn<string> CstmrCode
         {
             get => _cstmrCode;
             set => UpdateColumn(ref _cstmrCode, value);
         }
-        [Column(OCTR.Descriptio, false, true, System.Data.Odbc.OdbcType.NVarChar, 254, obfuscated: true, defaultValue: null, description: "Description", size: 16)]
+        [Column(OCTR.Descriptio, false, true, System.Data.Odbc.OdbcType.NVarChar, 254, readOnly: true, defaultValue: null, description: "Description", weight: 16)]
         public ValueColumn<string> Descriptio
         {
             get => _descriptio;
             set => UpdateColumn(ref _descriptio, value);
         }
-        [Column(OCTR.StartDate, false, true, System.Data.Odbc.OdbcType.DateTime, 16, obfuscated: true, defaultValue: null, description: "Start Date", size: 12)]
+        [Column(OCTR.StartDate, false, true, System.Data.Odbc.OdbcType.DateTime, 16, readOnly: true, defaultValue: null, description: "Start Date", weight: 12)]
         public ValueColumn<DateTime> StartDate
         {
             get => _startDate;
             set => UpdateColumn(ref _startDate, value);
         }
-        [Column(OCTR.QUALARO_BarcodeID, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, obfuscated: false, defaultValue: null, description: "QUALARO.DMS Barcode Id", size: 65, format: "0;0;50")]
+        [Column(OCTR.QUALARO_BarcodeID, false, true, System.Data.Odbc.OdbcType.NVarChar, 50, readOnly: false, defaultValue: null, description: "QUALARO.DMS Barcode Id", weight: 65, b1MetaData: "0;0;50")]
         public ValueColumn<string> QUALARO_BarcodeID
         {
             get => _qualaRo_BarcodeID;
             set => UpdateColumn(ref _qualaRo_BarcodeID, value);
         }
-        [Column(OCTR.CKSDMSFILEID, false, true, System.Data.Odbc.OdbcType.Int, 4, obfuscated: false, defaultValue: null, description: "QUALARO.DMS File Id", size: 63, format: "2;0;11")]
+        [Column(OCTR.CKSDMSFILEID, false, true, System.Data.Odbc.OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS File Id", weight: 63, b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSFILEID
         {
             get => _cKSDMSFILEID;
             set => UpdateColumn(ref _cKSDMSFILEID, value);
         }
-        [Column(OCTR.CKSDMSID, false, true, System.Data.Odbc.OdbcType.Int, 4, obfuscated: false, defaultValue: null, description: "QUALARO.DMS Id", size: 62, format: "2;0;11")]
+        [Column(OCTR.CKSDMSID, false, true, System.Data.Odbc.OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS Id", weight: 62, b1MetaData: "2;0;11")]
         public ValueColumn<int> CKSDMSID
         {
             get => _cKSDMSID;
             set => UpdateColumn(ref _cKSDMSID, value);
         }
-        [Column(OCTR.CKSDMSPRINTGUID, false, true, System.Data.Odbc.OdbcType.NVarChar, 36, obfuscated: false, defaultValue: null, description: "QUALARO.DMS Print GUID", size: 64, format: "0;0;36")]
+        [Column(OCTR.CKSDMSPRINTGUID, false, true, System.Data.Odbc.OdbcType.NVarChar, 36, readOnly: false, defaultValue: null, description: "QUALARO.DMS Print GUID", weight: 64, b1MetaData: "0;0;36")]
         public ValueColumn<string> CKSDMSPRINTGUID
         {
             get => _cKSDMSPRINTGUID;
@@ -93,7 +92,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _cKSDMSPRINTGUID, values, valuesAreDbValues);
 
         }
-        internal override Dictionary<string, (Tables.Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             Dictionary<string, (Tables.Column, object)> values = new Dictionary<string, (Tables.Column, object)>();
 

@@ -5,14 +5,11 @@ using System.Collections.ObjectModel;
 using System.Data.Odbc;
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
-using QUALARO.DBMS.Interfaces;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.Attributes;
-using QUALARO.DBMS.Link.Definitions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 {
-	[Table( "@QUALARO_MAILSETTINGS", "QUALARO.DMS Mail Settings", true, true, true, true, true, TableDefinitionBase.Table.ModificationPermission.Full )]
+	[Table( "@QUALARO_MAILSETTINGS", "QUALARO.DMS Mail Settings", true, true, true, true, true, Table.ModificationPermission.Full )]
 	public class MAILSETTINGSRow : MAILSETTINGS, INoObject
 	{
 #pragma warning disable 1591 // disables warnings that basic properties are not documented.

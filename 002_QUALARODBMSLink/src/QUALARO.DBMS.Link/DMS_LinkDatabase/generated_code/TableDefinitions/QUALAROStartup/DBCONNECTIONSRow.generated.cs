@@ -68,7 +68,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROStartup
             UpdateColumnFromValues(ref _sapDbConStr, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (DataColumn Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new Dictionary<string, (Column, object)>();
             AddColumnToDictionary(ref _s_Code, result, valuesAreDbValues);

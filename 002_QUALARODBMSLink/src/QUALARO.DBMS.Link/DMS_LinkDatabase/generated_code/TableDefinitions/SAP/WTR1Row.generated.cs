@@ -75,7 +75,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             UpdateColumnFromValues(ref _qualaRo_HasBasePrice, values, valuesAreDbValues);
         }
 
-        internal override Dictionary<string, (DataColumn Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+        internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
             var result = new Dictionary<string, (Column, object)>();
             AddColumnToDictionary(ref _docEntry, result, valuesAreDbValues);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Odbc;
 
-using QUALARO.DBMS.Link.Attributes;
 using QUALARO.Globals.Utility;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP

@@ -53,7 +53,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Canceled in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Canceled, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "Canceled", tags: null, 6, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Canceled, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "Canceled", b1MetaData: null, 6, unique: false)]
         public ValueColumn<string> S_Canceled
         {
             get => _s_Canceled;
@@ -63,7 +63,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column CreateDate in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_CreateDate, false, true, OdbcType.DateTime, 16, valid: false, defaultValue: null, description: "CreateDate", tags: null, 12, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_CreateDate, false, true, OdbcType.DateTime, 16, readOnly: false, defaultValue: null, description: "CreateDate", b1MetaData: null, 12, unique: false)]
         public ValueColumn<DateTime> S_CreateDate
         {
             get => _s_CreateDate;
@@ -73,7 +73,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column CreateTime in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_CreateTime, false, true, OdbcType.SmallInt, 2, valid: false, defaultValue: null, description: "CreateTime", tags: null, 13, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_CreateTime, false, true, OdbcType.SmallInt, 2, readOnly: false, defaultValue: null, description: "CreateTime", b1MetaData: null, 13, unique: false)]
         public ValueColumn<short> S_CreateTime
         {
             get => _s_CreateTime;
@@ -83,7 +83,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Creator in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Creator, false, true, OdbcType.NVarChar, 8, valid: false, defaultValue: null, description: "Creator", tags: null, 18, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Creator, false, true, OdbcType.NVarChar, 8, readOnly: false, defaultValue: null, description: "Creator", b1MetaData: null, 18, unique: false)]
         public ValueColumn<string> S_Creator
         {
             get => _s_Creator;
@@ -93,7 +93,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column DataSource in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_DataSource, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "DataSource", tags: null, 16, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_DataSource, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "DataSource", b1MetaData: null, 16, unique: false)]
         public ValueColumn<string> S_DataSource
         {
             get => _s_DataSource;
@@ -103,7 +103,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column DocEntry in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_DocEntry, true, false, OdbcType.Int, 4, valid: false, defaultValue: null, description: "DocEntry", tags: null, 0, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_DocEntry, true, false, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "DocEntry", b1MetaData: null, 0, unique: false)]
         public ValueColumn<int> S_DocEntry
         {
             get => _s_DocEntry;
@@ -113,7 +113,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column DocNum in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_DocNum, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "DocNum", tags: null, 1, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_DocNum, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "DocNum", b1MetaData: null, 1, unique: false)]
         public ValueColumn<int> S_DocNum
         {
             get => _s_DocNum;
@@ -123,7 +123,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Handwrtten in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Handwrtten, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "Handwrtten", tags: null, 5, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Handwrtten, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "Handwrtten", b1MetaData: null, 5, unique: false)]
         public ValueColumn<string> S_Handwrtten
         {
             get => _s_Handwrtten;
@@ -133,7 +133,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Instance in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Instance, false, true, OdbcType.SmallInt, 2, valid: false, defaultValue: null, description: "Instance", tags: null, 3, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Instance, false, true, OdbcType.SmallInt, 2, readOnly: false, defaultValue: null, description: "Instance", b1MetaData: null, 3, unique: false)]
         public ValueColumn<short> S_Instance
         {
             get => _s_Instance;
@@ -143,7 +143,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column LogInst in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_LogInst, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "LogInst", tags: null, 8, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_LogInst, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "LogInst", b1MetaData: null, 8, unique: false)]
         public ValueColumn<int> S_LogInst
         {
             get => _s_LogInst;
@@ -153,7 +153,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Object in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Object, false, true, OdbcType.NVarChar, 20, valid: false, defaultValue: null, description: "Object", tags: null, 7, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Object, false, true, OdbcType.NVarChar, 20, readOnly: false, defaultValue: null, description: "Object", b1MetaData: null, 7, unique: false)]
         public ValueColumn<string> S_Object
         {
             get => _s_Object;
@@ -163,7 +163,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Period in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Period, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "Period", tags: null, 2, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Period, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "Period", b1MetaData: null, 2, unique: false)]
         public ValueColumn<int> S_Period
         {
             get => _s_Period;
@@ -173,7 +173,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Remark in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Remark, false, true, OdbcType.NText, 1073741823, valid: false, defaultValue: null, description: "Remark", tags: null, 19, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Remark, false, true, OdbcType.NText, 1073741823, readOnly: false, defaultValue: null, description: "Remark", b1MetaData: null, 19, unique: false)]
         public ValueColumn<string> S_Remark
         {
             get => _s_Remark;
@@ -183,7 +183,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column RequestStatus in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_RequestStatus, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "RequestStatus", tags: null, 17, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_RequestStatus, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "RequestStatus", b1MetaData: null, 17, unique: false)]
         public ValueColumn<string> S_RequestStatus
         {
             get => _s_RequestStatus;
@@ -193,7 +193,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Series in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Series, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "Series", tags: null, 4, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Series, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "Series", b1MetaData: null, 4, unique: false)]
         public ValueColumn<int> S_Series
         {
             get => _s_Series;
@@ -203,7 +203,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Status in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Status, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "Status", tags: null, 11, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Status, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "Status", b1MetaData: null, 11, unique: false)]
         public ValueColumn<string> S_Status
         {
             get => _s_Status;
@@ -213,7 +213,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column Transfered in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_Transfered, false, true, OdbcType.NVarChar, 1, valid: false, defaultValue: null, description: "Transfered", tags: null, 10, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_Transfered, false, true, OdbcType.NVarChar, 1, readOnly: false, defaultValue: null, description: "Transfered", b1MetaData: null, 10, unique: false)]
         public ValueColumn<string> S_Transfered
         {
             get => _s_Transfered;
@@ -225,7 +225,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_B1ToArchiveId in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.B1ToArchiveId, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, "B1ToArchiveId", "2;0;10", order: 20, dummy: false)]
+        [Column(ARCHIVELINKINGS.B1ToArchiveId, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, "B1ToArchiveId", "2;0;10", weight: 20, unique: false)]
         public ValueColumn<int> B1ToArchiveId
         {
             get => _b1ToArchiveId;
@@ -235,7 +235,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_ObjType in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.ObjType, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, "ObjType", "2;0;10", order: 21, dummy: false)]
+        [Column(ARCHIVELINKINGS.ObjType, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, "ObjType", "2;0;10", weight: 21, unique: false)]
         public ValueColumn<int> ObjType
         {
             get => _objType;
@@ -245,7 +245,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_PrimaryKey1 in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.PrimaryKey1, false, false, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "PrimaryKey1", "0;0;254", order: 22, dummy: false)]
+        [Column(ARCHIVELINKINGS.PrimaryKey1, false, false, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "PrimaryKey1", "0;0;254", weight: 22, unique: false)]
         public ValueColumn<string> PrimaryKey1
         {
             get => _primaryKey1;
@@ -255,7 +255,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_PrimaryKey2 in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.PrimaryKey2, false, true, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "PrimaryKey2", "0;0;254", order: 23, dummy: false)]
+        [Column(ARCHIVELINKINGS.PrimaryKey2, false, true, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "PrimaryKey2", "0;0;254", weight: 23, unique: false)]
         public ValueColumn<string> PrimaryKey2
         {
             get => _primaryKey2;
@@ -265,7 +265,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column U_UserCodeCreator in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.UserCodeCreator, false, true, OdbcType.NVarChar, 254, valid: false, defaultValue: null, "UserCodeCreator", "0;0;254", order: 24, dummy: false)]
+        [Column(ARCHIVELINKINGS.UserCodeCreator, false, true, OdbcType.NVarChar, 254, readOnly: false, defaultValue: null, "UserCodeCreator", "0;0;254", weight: 24, unique: false)]
         public ValueColumn<string> UserCodeCreator
         {
             get => _userCodeCreator;
@@ -277,7 +277,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column UpdateDate in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_UpdateDate, false, true, OdbcType.DateTime, 16, valid: false, defaultValue: null, description: "UpdateDate", tags: null, 14, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_UpdateDate, false, true, OdbcType.DateTime, 16, readOnly: false, defaultValue: null, description: "UpdateDate", b1MetaData: null, 14, unique: false)]
         public ValueColumn<DateTime> S_UpdateDate
         {
             get => _s_UpdateDate;
@@ -287,7 +287,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column UpdateTime in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_UpdateTime, false, true, OdbcType.SmallInt, 2, valid: false, defaultValue: null, description: "UpdateTime", tags: null, 15, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_UpdateTime, false, true, OdbcType.SmallInt, 2, readOnly: false, defaultValue: null, description: "UpdateTime", b1MetaData: null, 15, unique: false)]
         public ValueColumn<short> S_UpdateTime
         {
             get => _s_UpdateTime;
@@ -297,7 +297,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
         /// <summary>
         /// Gets/Sets the value for the column UserSign in the Table
         /// </summary>
-        [Column(ARCHIVELINKINGS.S_UserSign, false, true, OdbcType.Int, 4, valid: false, defaultValue: null, description: "UserSign", tags: null, 9, dummy: false)]
+        [Column(ARCHIVELINKINGS.S_UserSign, false, true, OdbcType.Int, 4, readOnly: false, defaultValue: null, description: "UserSign", b1MetaData: null, 9, unique: false)]
         public ValueColumn<int> S_UserSign
         {
             get => _s_UserSign;
@@ -356,31 +356,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             var columnDictionary = GetPropertyColumns();
 
 
-            SetColumn(out _s_Canceled, columnDictionary["S_Canceled"]);
-            SetColumn(out _s_CreateDate, columnDictionary["S_CreateDate"]);
-            SetColumn(out _s_CreateTime, columnDictionary["S_CreateTime"]);
-            SetColumn(out _s_Creator, columnDictionary["S_Creator"]);
-            SetColumn(out _s_DataSource, columnDictionary["S_DataSource"]);
-            SetColumn(out _s_DocEntry, columnDictionary["S_DocEntry"]);
-            SetColumn(out _s_DocNum, columnDictionary["S_DocNum"]);
-            SetColumn(out _s_Handwrtten, columnDictionary["S_Handwrtten"]);
-            SetColumn(out _s_Instance, columnDictionary["S_Instance"]);
-            SetColumn(out _s_LogInst, columnDictionary["S_LogInst"]);
-            SetColumn(out _s_Object, columnDictionary["S_Object"]);
-            SetColumn(out _s_Period, columnDictionary["S_Period"]);
-            SetColumn(out _s_Remark, columnDictionary["S_Remark"]);
-            SetColumn(out _s_RequestStatus, columnDictionary["S_RequestStatus"]);
-            SetColumn(out _s_Series, columnDictionary["S_Series"]);
-            SetColumn(out _s_Status, columnDictionary["S_Status"]);
-            SetColumn(out _s_Transfered, columnDictionary["S_Transfered"]);
-            SetColumn(out _b1ToArchiveId, columnDictionary["B1ToArchiveId"]);
-            SetColumn(out _objType, columnDictionary["ObjType"]);
-            SetColumn(out _primaryKey1, columnDictionary["PrimaryKey1"]);
-            SetColumn(out _primaryKey2, columnDictionary["PrimaryKey2"]);
-            SetColumn(out _userCodeCreator, columnDictionary["UserCodeCreator"]);
-            SetColumn(out _s_UpdateDate, columnDictionary["S_UpdateDate"]);
-            SetColumn(out _s_UpdateTime, columnDictionary["S_UpdateTime"]);
-            SetColumn(out _s_UserSign, columnDictionary["S_UserSign"]);
+            SetColumn(ref _s_Canceled, columnDictionary["S_Canceled"]);
+            SetColumn(ref _s_CreateDate, columnDictionary["S_CreateDate"]);
+            SetColumn(ref _s_CreateTime, columnDictionary["S_CreateTime"]);
+            SetColumn(ref _s_Creator, columnDictionary["S_Creator"]);
+            SetColumn(ref _s_DataSource, columnDictionary["S_DataSource"]);
+            SetColumn(ref _s_DocEntry, columnDictionary["S_DocEntry"]);
+            SetColumn(ref _s_DocNum, columnDictionary["S_DocNum"]);
+            SetColumn(ref _s_Handwrtten, columnDictionary["S_Handwrtten"]);
+            SetColumn(ref _s_Instance, columnDictionary["S_Instance"]);
+            SetColumn(ref _s_LogInst, columnDictionary["S_LogInst"]);
+            SetColumn(ref _s_Object, columnDictionary["S_Object"]);
+            SetColumn(ref _s_Period, columnDictionary["S_Period"]);
+            SetColumn(ref _s_Remark, columnDictionary["S_Remark"]);
+            SetColumn(ref _s_RequestStatus, columnDictionary["S_RequestStatus"]);
+            SetColumn(ref _s_Series, columnDictionary["S_Series"]);
+            SetColumn(ref _s_Status, columnDictionary["S_Status"]);
+            SetColumn(ref _s_Transfered, columnDictionary["S_Transfered"]);
+            SetColumn(ref _b1ToArchiveId, columnDictionary["B1ToArchiveId"]);
+            SetColumn(ref _objType, columnDictionary["ObjType"]);
+            SetColumn(ref _primaryKey1, columnDictionary["PrimaryKey1"]);
+            SetColumn(ref _primaryKey2, columnDictionary["PrimaryKey2"]);
+            SetColumn(ref _userCodeCreator, columnDictionary["UserCodeCreator"]);
+            SetColumn(ref _s_UpdateDate, columnDictionary["S_UpdateDate"]);
+            SetColumn(ref _s_UpdateTime, columnDictionary["S_UpdateTime"]);
+            SetColumn(ref _s_UserSign, columnDictionary["S_UserSign"]);
         }
 
         #endregion
@@ -425,31 +425,31 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             var properties = new Dictionary<string, ValueTuple<Column, object>>();
 
 
-            this.AddColumnToDictionary(_s_Canceled, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_CreateDate, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_CreateTime, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Creator, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_DataSource, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_DocEntry, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_DocNum, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Handwrtten, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Instance, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_LogInst, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Object, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Period, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Remark, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_RequestStatus, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Series, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Status, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_Transfered, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_b1ToArchiveId, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_objType, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_primaryKey1, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_primaryKey2, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_userCodeCreator, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_UpdateDate, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_UpdateTime, properties, valuesAreDbValues);
-            this.AddColumnToDictionary(_s_UserSign, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Canceled, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_CreateDate, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_CreateTime, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Creator, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_DataSource, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_DocEntry, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_DocNum, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Handwrtten, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Instance, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_LogInst, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Object, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Period, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Remark, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_RequestStatus, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Series, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Status, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_Transfered, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _b1ToArchiveId, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _objType, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _primaryKey1, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _primaryKey2, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _userCodeCreator, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_UpdateDate, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_UpdateTime, properties, valuesAreDbValues);
+            this.AddColumnToDictionary(ref _s_UserSign, properties, valuesAreDbValues);
             return properties;
         }
         #endregion

@@ -366,7 +366,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _vatSum, values, valuesAreDbValues);
 		}
 
-		internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
 			var result = new Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _cardCode, result, valuesAreDbValues);

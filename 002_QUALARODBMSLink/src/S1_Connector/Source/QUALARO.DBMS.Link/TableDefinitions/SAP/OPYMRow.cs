@@ -114,7 +114,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _type, values, valuesAreDbValues);
 		}
 
-		internal override Dictionary<string, (Column Column, object Value)> GetColumnValues(bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{
 			var result = new Dictionary<string, (Column Column, object Value)>();
 			AddColumnToDictionary(ref _active, result, valuesAreDbValues);

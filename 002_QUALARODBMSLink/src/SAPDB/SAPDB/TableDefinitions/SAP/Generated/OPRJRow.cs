@@ -2,8 +2,6 @@ using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using QUALARO.DBMS.Link.Attributes;
-using NotYetClassified;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -36,7 +34,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 
 		#region Properties
 
-		[ValueColumn.Column("Active", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "Y", "Active", null, 7, false)]
+		[Column("Active", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "Y", "Active", null, 7, false)]
 		[YesNo]
 		public ValueColumn<bool> Active
 		{
@@ -51,7 +49,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("DataSource", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "N", "Data Source", null, 3, false)]
+		[Column("DataSource", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "N", "Data Source", null, 3, false)]
 		[ValidValue("A", "Doc. Generation Wizard", OPRJ.DataSources.DocGenerationWizard)]
 		[ValidValue("D", "Restore Wizard", OPRJ.DataSources.RestoreWizard)]
 		[ValidValue("I", "Interface", OPRJ.DataSources.Interface)]
@@ -74,7 +72,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("Locked", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "N", "Locked", null, 2, false)]
+		[Column("Locked", false, true, System.Data.Odbc.OdbcType.NVarChar, 1, true, "N", "Locked", null, 2, false)]
 		[YesNo]
 		public ValueColumn<bool> Locked
 		{
@@ -89,7 +87,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("LogInstanc", false, true, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 8, false)]
+		[Column("LogInstanc", false, true, System.Data.Odbc.OdbcType.Int, 4, true, "0", "Log Instance", null, 8, false)]
 		public ValueColumn<int> LogInstanc
 		{
 			get
@@ -103,7 +101,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("PrjCode", true, false, System.Data.Odbc.OdbcType.NVarChar, 20, true, null, "Project Code", null, 0, false)]
+		[Column("PrjCode", true, false, System.Data.Odbc.OdbcType.NVarChar, 20, true, null, "Project Code", null, 0, false)]
 		public ValueColumn<String> PrjCode
 		{
 			get
@@ -117,7 +115,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("PrjName", false, true, System.Data.Odbc.OdbcType.NVarChar, 100, true, null, "Project Name", null, 1, false)]
+		[Column("PrjName", false, true, System.Data.Odbc.OdbcType.NVarChar, 100, true, null, "Project Name", null, 1, false)]
 		public ValueColumn<String> PrjName
 		{
 			get
@@ -130,7 +128,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 				UpdateColumn(ref _prjName, value);
 			}
 		}
-		[ValueColumn.Column("U_QUALARO_BarcodeID", false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 14, false)]
+		[Column("U_QUALARO_BarcodeID", false, true, System.Data.Odbc.OdbcType.NVarChar, 50, false, null, "QUALARO.DMS Barcode Id", "0;0;50", 14, false)]
 		public ValueColumn<String> QUALARO_BarcodeID
 		{
 			get
@@ -144,7 +142,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("U_CKSDMSFILEID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 12, false)]
+		[Column("U_CKSDMSFILEID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS File Id", "2;0;11", 12, false)]
 		public ValueColumn<int> CKSDMSFILEID
 		{
 			get
@@ -158,7 +156,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("U_CKSDMSID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 11, false)]
+		[Column("U_CKSDMSID", false, true, System.Data.Odbc.OdbcType.Int, 4, false, null, "QUALARO.DMS Id", "2;0;11", 11, false)]
 		public ValueColumn<int> CKSDMSID
 		{
 			get
@@ -172,7 +170,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("U_CKSDMSPRINTGUID", false, true, System.Data.Odbc.OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 13, false)]
+		[Column("U_CKSDMSPRINTGUID", false, true, System.Data.Odbc.OdbcType.NVarChar, 36, false, null, "QUALARO.DMS Print GUID", "0;0;36", 13, false)]
 		public ValueColumn<String> CKSDMSPRINTGUID
 		{
 			get
@@ -186,7 +184,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("UpdateDate", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Update Date", null, 10, false)]
+		[Column("UpdateDate", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Update Date", null, 10, false)]
 		public ValueColumn<DateTime> UpdateDate
 		{
 			get
@@ -200,7 +198,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("UserSign", false, true, System.Data.Odbc.OdbcType.SmallInt, 2, true, null, "User Signature", null, 4, false)]
+		[Column("UserSign", false, true, System.Data.Odbc.OdbcType.SmallInt, 2, true, null, "User Signature", null, 4, false)]
 		public ValueColumn<short> UserSign
 		{
 			get
@@ -214,7 +212,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("UserSign2", false, true, System.Data.Odbc.OdbcType.SmallInt, 2, true, null, "Updating User", null, 9, false)]
+		[Column("UserSign2", false, true, System.Data.Odbc.OdbcType.SmallInt, 2, true, null, "Updating User", null, 9, false)]
 		public ValueColumn<short> UserSign2
 		{
 			get
@@ -228,7 +226,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("ValidFrom", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Valid From", null, 5, false)]
+		[Column("ValidFrom", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Valid From", null, 5, false)]
 		public ValueColumn<DateTime> ValidFrom
 		{
 			get
@@ -242,7 +240,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			}
 		}
 
-		[ValueColumn.Column("ValidTo", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Valid To", null, 6, false)]
+		[Column("ValidTo", false, true, System.Data.Odbc.OdbcType.DateTime, 16, true, null, "Valid To", null, 6, false)]
 		public ValueColumn<DateTime> ValidTo
 		{
 			get
@@ -301,7 +299,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			UpdateColumnFromValues(ref _validTo, values, valuesAreDbValues);
 		}
 
-		internal override Dictionary<string, (Column colDef, object value)> GetColumnValues(bool valuesAreDbValues)
+		internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
 		{ 
 			Dictionary<string, (Column colDef, object value)> dic = new Dictionary<string, (Column colDef, object value)>();
 			AddColumnToDictionary(ref _active, dic, valuesAreDbValues);

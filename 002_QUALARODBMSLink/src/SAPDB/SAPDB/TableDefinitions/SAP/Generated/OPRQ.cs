@@ -1,6 +1,4 @@
 using QUALARO.Globals.Utility;
-using static QUALARO.DBMS.Link.TableDefinitions.Enums;
-using NotYetClassified;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
-using QUALARO.CI.DBGenerate;
 using QUALARO.DBMS.Link;  
 using QUALARO.Globals.Utility;
 using static QUALARO.Globals.Utility.ResultExtensions;
-using static QUALARO.DBMSRow.DBTable;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {    
@@ -14,13 +12,13 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
     /// This table is derived from the base table because the base table needs to define the column properties and the row table needs to implement them.
 	/// </summary>
 	[Table(
-        tableName:OINV.TableName,
-        tableDescription:"Ausgangsrechnung / A/R Invoice (oInvoices)",
-        autoIncrementIdentity:false,
-        readonlyOnCloud:true,
-        onLocal:true,
-        requiresConnection:false,
-        attacheOnly:true,
+        name: OINV.TableName,
+        description: "Ausgangsrechnung / A/R Invoice (oInvoices)",
+        canInsert: false,
+        canSelect: true,
+        canUpdate: true,
+        canDelete: false,
+        autoGeneratePrimaryKeys: true,
         modificationPermission:Table.ModificationPermission.ColumnsOnly
         )]
     public class OINVRow : OINV, IContactColumn, ICustomerColumn, IDateColumn, IDocNumColumn, IDraftKeyColumn, IReferenceColumn, IUpdateDateColumn, IUpdateTimeColumn, IVatColumn
@@ -31,17 +29,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Customer/Vendor Code
         private ValueColumn<string> _cardCode;
         [Column(name:OINV.CardCode,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:15,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 15,
+		readOnly: true,
 		defaultValue:null,
 		description:"Customer/Vendor Code",
-		values:null,
-		generationOrder:12,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> CardCode
+		b1MetaData: null,
+		weight: 12,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> CardCode
         {
             get { return _cardCode; } 
 			set { UpdateColumn(ref _cardCode, value); }
@@ -52,17 +50,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Contact Person
         private ValueColumn<int> _cntctCode;
         [Column(name:OINV.CntctCode,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: true,
 		defaultValue:null,
 		description:"Contact Person",
-		values:null,
-		generationOrder:51,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> CntctCode
+		b1MetaData: null,
+		weight: 51,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> CntctCode
         {
             get { return _cntctCode; } 
 			set { UpdateColumn(ref _cntctCode, value); }
@@ -73,17 +71,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Total Discount (FC)
         private ValueColumn<decimal> _discSumFC;
         [Column(name:OINV.DiscSumFC,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: false,
 		defaultValue:null,
 		description:"Total Discount (FC)",
-		values:null,
-		generationOrder:21,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DiscSumFC
+		b1MetaData: null,
+		weight: 21,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DiscSumFC
         {
             get { return _discSumFC; } 
 			set { UpdateColumn(ref _discSumFC, value); }
@@ -94,17 +92,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Currency
         private ValueColumn<string> _docCur;
         [Column(name:OINV.DocCur,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:3,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.NVarChar,
+		size: 3,
+		readOnly: false,
 		defaultValue:null,
 		description:"Document Currency",
-		values:null,
-		generationOrder:22,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> DocCur
+		b1MetaData: null,
+		weight: 22,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> DocCur
         {
             get { return _docCur; } 
 			set { UpdateColumn(ref _docCur, value); }
@@ -115,17 +113,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Posting Date
         private ValueColumn<System.DateTime> _docDate;
         [Column(name:OINV.DocDate,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.DateTime,
-		odbcSize:16,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.DateTime,
+		size: 16,
+		readOnly: true,
 		defaultValue:null,
 		description:"Posting Date",
-		values:null,
-		generationOrder:10,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<System.DateTime> DocDate
+		b1MetaData: null,
+		weight: 10,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<System.DateTime> DocDate
         {
             get { return _docDate; } 
 			set { UpdateColumn(ref _docDate, value); }
@@ -136,17 +134,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Internal Number
         private ValueColumn<int> _docEntry;
         [Column(name:OINV.DocEntry,
-		primaryKey:true,
-		ciKey:false,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:true,
+		isPrimary: true,
+		canBeNull: false,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: true,
 		defaultValue:null,
 		description:"Internal Number",
-		values:null,
-		generationOrder:0,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> DocEntry
+		b1MetaData: null,
+		weight: 0,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> DocEntry
         {
             get { return _docEntry; } 
 			set { UpdateColumn(ref _docEntry, value); }
@@ -157,17 +155,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Number
         private ValueColumn<int> _docNum;
         [Column(name:OINV.DocNum,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: true,
 		defaultValue:null,
 		description:"Document Number",
-		values:null,
-		generationOrder:1,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> DocNum
+		b1MetaData: null,
+		weight: 1,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> DocNum
         {
             get { return _docNum; } 
 			set { UpdateColumn(ref _docNum, value); }
@@ -178,17 +176,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Rate
         private ValueColumn<decimal> _docRate;
         [Column(name:OINV.DocRate,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: false,
 		defaultValue:null,
 		description:"Document Rate",
-		values:null,
-		generationOrder:23,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DocRate
+		b1MetaData: null,
+		weight: 23,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DocRate
         {
             get { return _docRate; } 
 			set { UpdateColumn(ref _docRate, value); }
@@ -199,17 +197,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Total
         private ValueColumn<decimal> _docTotal;
         [Column(name:OINV.DocTotal,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: false,
 		defaultValue:null,
 		description:"Document Total",
-		values:null,
-		generationOrder:24,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DocTotal
+		b1MetaData: null,
+		weight: 24,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DocTotal
         {
             get { return _docTotal; } 
 			set { UpdateColumn(ref _docTotal, value); }
@@ -220,17 +218,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Total (FC)
         private ValueColumn<decimal> _docTotalFC;
         [Column(name:OINV.DocTotalFC,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: false,
 		defaultValue:null,
 		description:"Document Total (FC)",
-		values:null,
-		generationOrder:25,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> DocTotalFC
+		b1MetaData: null,
+		weight: 25,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> DocTotalFC
         {
             get { return _docTotalFC; } 
 			set { UpdateColumn(ref _docTotalFC, value); }
@@ -241,17 +239,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Draft Internal ID
         private ValueColumn<int> _draftKey;
         [Column(name:"draftKey",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:"-1",
 		description:"Document Draft Internal ID",
-		values:null,
-		generationOrder:83,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> DraftKey
+		b1MetaData: null,
+		weight: 83,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> DraftKey
         {
             get { return _draftKey; } 
 			set { UpdateColumn(ref _draftKey, value); }
@@ -262,17 +260,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: BP Reference No.
         private ValueColumn<string> _numAtCard;
         [Column(name:OINV.NumAtCard,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:100,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 100,
+		readOnly: true,
 		defaultValue:null,
 		description:"BP Reference No.",
-		values:null,
-		generationOrder:15,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> NumAtCard
+		b1MetaData: null,
+		weight: 15,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> NumAtCard
         {
             get { return _numAtCard; } 
 			set { UpdateColumn(ref _numAtCard, value); }
@@ -283,17 +281,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Document Owner
         private ValueColumn<int> _ownerCode;
         [Column(name:OINV.OwnerCode,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:null,
 		description:"Document Owner",
-		values:null,
-		generationOrder:211,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> OwnerCode
+		b1MetaData: null,
+		weight: 211,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> OwnerCode
         {
             get { return _ownerCode; } 
 			set { UpdateColumn(ref _ownerCode, value); }
@@ -304,17 +302,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Adc Search Field 1
         private ValueColumn<string> _qualaRo_AdcSearch1;
         [Column(name:"U_QUALARO_AdcSearch1",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:254,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 254,
+		readOnly: false,
 		defaultValue:null,
 		description:"Adc Search Field 1",
-		values:"0;0;254",
-		generationOrder:430,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdcSearch1
+		b1MetaData: "0;0;254",
+		weight: 430,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdcSearch1
         {
             get { return _qualaRo_AdcSearch1; } 
 			set { UpdateColumn(ref _qualaRo_AdcSearch1, value); }
@@ -325,17 +323,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Adc Search Field 2
         private ValueColumn<string> _qualaRo_AdcSearch2;
         [Column(name:"U_QUALARO_AdcSearch2",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:254,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 254,
+		readOnly: false,
 		defaultValue:null,
 		description:"Adc Search Field 2",
-		values:"0;0;254",
-		generationOrder:431,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdcSearch2
+		b1MetaData: "0;0;254",
+		weight: 431,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdcSearch2
         {
             get { return _qualaRo_AdcSearch2; } 
 			set { UpdateColumn(ref _qualaRo_AdcSearch2, value); }
@@ -346,17 +344,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Adr Reference
         private ValueColumn<string> _qualaRo_AdrDocRef;
         [Column(name:"U_QUALARO_AdrDocRef",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:100,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 100,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Adr Reference",
-		values:"0;0;100",
-		generationOrder:412,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_AdrDocRef
+		b1MetaData: "0;0;100",
+		weight: 412,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_AdrDocRef
         {
             get { return _qualaRo_AdrDocRef; } 
 			set { UpdateColumn(ref _qualaRo_AdrDocRef, value); }
@@ -367,17 +365,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Barcode Id
         private ValueColumn<string> _qualaRo_BarcodeID;
         [Column(name:"U_QUALARO_BarcodeID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:50,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 50,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Barcode Id",
-		values:"0;0;50",
-		generationOrder:413,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_BarcodeID
+		b1MetaData: "0;0;50",
+		weight: 413,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_BarcodeID
         {
             get { return _qualaRo_BarcodeID; } 
 			set { UpdateColumn(ref _qualaRo_BarcodeID, value); }
@@ -388,22 +386,22 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Send eINVOICE
         private ValueColumn<QUALARO_Send_eINVs> _qualaRo_Send_eINV;
         [Column(name:"U_QUALARO_Send_eINV",
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:1,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.NVarChar,
+		size: 1,
+		readOnly: false,
 		defaultValue:"B",
 		description:"QUALARO.DMS Send eINVOICE",
-		values:"0;0;1",
-		generationOrder:432,
-        excludeFromDbMigrationComparison:false)]
-        [ValidValue(validValueKey:"B",validValueDescription:"BP Default", validValueValue: QUALARO_Send_eINVs.BPDefault)]
-        [ValidValue(validValueKey:"G",validValueDescription:"Yes - Generate new", validValueValue: QUALARO_Send_eINVs.Yes_GenerateNew)]
-        [ValidValue(validValueKey:"N",validValueDescription:"No", validValueValue: QUALARO_Send_eINVs.No)]
-        [ValidValue(validValueKey:"S",validValueDescription:"No - Sent", validValueValue: QUALARO_Send_eINVs.No_Sent)]
-        [ValidValue(validValueKey:"Y",validValueDescription:"Yes", validValueValue: QUALARO_Send_eINVs.Yes)]
-        public QUALARO.DBMS.ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
+		b1MetaData: "0;0;1",
+		weight: 432,
+        unique: false)]
+        [ValidValue(dbValue: "B",description: "BP Default", value: QUALARO_Send_eINVs.BPDefault)]
+        [ValidValue(dbValue: "G",description: "Yes - Generate new", value: QUALARO_Send_eINVs.Yes_GenerateNew)]
+        [ValidValue(dbValue: "N",description: "No", value: QUALARO_Send_eINVs.No)]
+        [ValidValue(dbValue: "S",description: "No - Sent", value: QUALARO_Send_eINVs.No_Sent)]
+        [ValidValue(dbValue: "Y",description: "Yes", value: QUALARO_Send_eINVs.Yes)]
+        public QUALARO.DBMS.Link.ValueColumn<QUALARO_Send_eINVs> QUALARO_Send_eINV
         {
             get { return _qualaRo_Send_eINV; } 
 			set { UpdateColumn(ref _qualaRo_Send_eINV, value); }
@@ -414,17 +412,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS File Id
         private ValueColumn<int> _cKSDMSFILEID;
         [Column(name:"U_CKSDMSFILEID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS File Id",
-		values:"2;0;11",
-		generationOrder:410,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSFILEID
+		b1MetaData: "2;0;11",
+		weight: 410,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSFILEID
         {
             get { return _cKSDMSFILEID; } 
 			set { UpdateColumn(ref _cKSDMSFILEID, value); }
@@ -435,17 +433,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Id
         private ValueColumn<int> _cKSDMSID;
         [Column(name:"U_CKSDMSID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Id",
-		values:"2;0;11",
-		generationOrder:409,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSID
+		b1MetaData: "2;0;11",
+		weight: 409,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSID
         {
             get { return _cKSDMSID; } 
 			set { UpdateColumn(ref _cKSDMSID, value); }
@@ -456,17 +454,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Print GUID
         private ValueColumn<string> _cKSDMSPRINTGUID;
         [Column(name:"U_CKSDMSPRINTGUID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:36,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 36,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Print GUID",
-		values:"0;0;36",
-		generationOrder:411,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> CKSDMSPRINTGUID
+		b1MetaData: "0;0;36",
+		weight: 411,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> CKSDMSPRINTGUID
         {
             get { return _cKSDMSPRINTGUID; } 
 			set { UpdateColumn(ref _cKSDMSPRINTGUID, value); }
@@ -477,17 +475,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Date of Update
         private ValueColumn<System.DateTime> _updateDate;
         [Column(name:OINV.UpdateDate,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.DateTime,
-		odbcSize:16,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.DateTime,
+		size: 16,
+		readOnly: true,
 		defaultValue:null,
 		description:"Date of Update",
-		values:null,
-		generationOrder:62,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<System.DateTime> UpdateDate
+		b1MetaData: null,
+		weight: 62,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<System.DateTime> UpdateDate
         {
             get { return _updateDate; } 
 			set { UpdateColumn(ref _updateDate, value); }
@@ -498,17 +496,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Update Full Time
         private ValueColumn<int> _updateTS;
         [Column(name:OINV.UpdateTS,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: true,
 		defaultValue:null,
 		description:"Update Full Time",
-		values:null,
-		generationOrder:321,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> UpdateTS
+		b1MetaData: null,
+		weight: 321,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> UpdateTS
         {
             get { return _updateTS; } 
 			set { UpdateColumn(ref _updateTS, value); }
@@ -519,17 +517,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Total Tax
         private ValueColumn<decimal> _vatSum;
         [Column(name:OINV.VatSum,
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:true,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: true,
 		defaultValue:null,
 		description:"Total Tax",
-		values:null,
-		generationOrder:17,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> VatSum
+		b1MetaData: null,
+		weight: 17,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> VatSum
         {
             get { return _vatSum; } 
 			set { UpdateColumn(ref _vatSum, value); }
@@ -540,17 +538,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Tax Amount (FC)
         private ValueColumn<decimal> _vatSumFC;
         [Column(name:OINV.VatSumFC,
-		primaryKey:false,
-		ciKey:false,
-		odbcType:OdbcType.Decimal,
-		odbcSize:21,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: false,
+		type: OdbcType.Decimal,
+		size: 21,
+		readOnly: false,
 		defaultValue:null,
 		description:"Tax Amount (FC)",
-		values:null,
-		generationOrder:18,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<decimal> VatSumFC
+		b1MetaData: null,
+		weight: 18,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<decimal> VatSumFC
         {
             get { return _vatSumFC; } 
 			set { UpdateColumn(ref _vatSumFC, value); }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
-using QUALARO.CI.DBGenerate;
 using QUALARO.DBMS.Link;
 using QUALARO.Globals.Utility;
 using static QUALARO.Globals.Utility.ResultExtensions;
-using static QUALARO.DBMSRow.DBTable;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {    
@@ -14,13 +12,13 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
     /// This table is derived from the base table because the base table needs to define the column properties and the row table needs to implement them.
 	/// </summary>
 	[Table(
-        tableName:OIPF.TableName,
-        tableDescription:"Landed Costs",
-        autoIncrementIdentity:false,
-        readonlyOnCloud:true,
-        onLocal:true,
-        requiresConnection:false,
-        attacheOnly:true,
+        name: OIPF.TableName,
+        description: "Landed Costs",
+        canInsert: false,
+        canSelect: true,
+        canUpdate: true,
+        canDelete: false,
+        autoGeneratePrimaryKeys: true,
         modificationPermission:Table.ModificationPermission.ColumnsOnly
         )]
     public class OIPFRow : OIPF
@@ -31,17 +29,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: Internal Number
         private ValueColumn<int> _docEntry;
         [Column(name:OIPF.DocEntry,
-		primaryKey:true,
-		ciKey:false,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:true,
+		isPrimary: true,
+		canBeNull: false,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: true,
 		defaultValue:null,
 		description:"Internal Number",
-		values:null,
-		generationOrder:0,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> DocEntry
+		b1MetaData: null,
+		weight: 0,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> DocEntry
         {
             get { return _docEntry; } 
 			set { UpdateColumn(ref _docEntry, value); }
@@ -52,17 +50,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Barcode Id
         private ValueColumn<string> _qualaRo_BarcodeID;
         [Column(name:"U_QUALARO_BarcodeID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:50,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 50,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Barcode Id",
-		values:"0;0;50",
-		generationOrder:66,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> QUALARO_BarcodeID
+		b1MetaData: "0;0;50",
+		weight: 66,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> QUALARO_BarcodeID
         {
             get { return _qualaRo_BarcodeID; } 
 			set { UpdateColumn(ref _qualaRo_BarcodeID, value); }
@@ -73,17 +71,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS File Id
         private ValueColumn<int> _cKSDMSFILEID;
         [Column(name:"U_CKSDMSFILEID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS File Id",
-		values:"2;0;11",
-		generationOrder:64,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSFILEID
+		b1MetaData: "2;0;11",
+		weight: 64,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSFILEID
         {
             get { return _cKSDMSFILEID; } 
 			set { UpdateColumn(ref _cKSDMSFILEID, value); }
@@ -94,17 +92,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Id
         private ValueColumn<int> _cKSDMSID;
         [Column(name:"U_CKSDMSID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.Int,
-		odbcSize:4,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.Int,
+		size: 4,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Id",
-		values:"2;0;11",
-		generationOrder:63,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<int> CKSDMSID
+		b1MetaData: "2;0;11",
+		weight: 63,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<int> CKSDMSID
         {
             get { return _cKSDMSID; } 
 			set { UpdateColumn(ref _cKSDMSID, value); }
@@ -115,17 +113,17 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 		/// Description: QUALARO.DMS Print GUID
         private ValueColumn<string> _cKSDMSPRINTGUID;
         [Column(name:"U_CKSDMSPRINTGUID",
-		primaryKey:false,
-		ciKey:true,
-		odbcType:OdbcType.NVarChar,
-		odbcSize:36,
-		valueCanBeNull:false,
+		isPrimary: false,
+		canBeNull: true,
+		type: OdbcType.NVarChar,
+		size: 36,
+		readOnly: false,
 		defaultValue:null,
 		description:"QUALARO.DMS Print GUID",
-		values:"0;0;36",
-		generationOrder:65,
-        excludeFromDbMigrationComparison:false)]
-        public QUALARO.DBMS.ValueColumn<string> CKSDMSPRINTGUID
+		b1MetaData: "0;0;36",
+		weight: 65,
+        unique: false)]
+        public QUALARO.DBMS.Link.ValueColumn<string> CKSDMSPRINTGUID
         {
             get { return _cKSDMSPRINTGUID; } 
 			set { UpdateColumn(ref _cKSDMSPRINTGUID, value); }

@@ -1,13 +1,9 @@
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS;
 using QUALARO.DBMS.Link;
-using QUALARO.DBMS.Link.Database;
-using QUALARO.DBMS.Link.Database.Select;
 
-using static QUALARO.Globals.Utility.Translate;
 using static QUALARO.Globals.Utility.ResultExtensions;
 
-using static QUALARO.DBMS.Link.Database.Select.DBSelect.OrderByDirection;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {

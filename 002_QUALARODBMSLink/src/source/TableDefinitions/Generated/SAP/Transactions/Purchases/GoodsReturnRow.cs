@@ -1,6 +1,6 @@
-using QUALARO.DBMS.Link.Interfaces;
 using QUALARO.Globals;
 using QUALARO.Globals.Utility;
+using Utility = QUALARO.Globals.Utility;
 using System.Collections.Generic;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
@@ -35,46 +35,46 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         #endregion
         #region | Properties |
 
-        [Column(ColumnName = ORPD.CardCode, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 15, Nullable = true, DefaultValue = null, Description = "Customer/Vendor Code", InitializeTable = null, InitializeOrder = 12, SkipInInitialization = false)]
+        [Column(name: ORPD.CardCode, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 15, readOnly: true, defaultValue: null, description: "Customer/Vendor Code", b1MetaData: null, weight: 12, unique: false)]
         public ValueColumn<string> CardCode { get { return _cardCode; } set { this.UpdateColumn<string>(ref _cardCode, value); } }
 
-        [Column(ColumnName = ORPD.CntctCode, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = true, DefaultValue = null, Description = "Contact Person", InitializeTable = null, InitializeOrder = 51, SkipInInitialization = false)]
+        [Column(name: ORPD.CntctCode, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Contact Person", b1MetaData: null, weight: 51, unique: false)]
         public ValueColumn<int> CntctCode { get { return _cntctCode; } set { this.UpdateColumn<int>(ref _cntctCode, value); } }
 
-        [Column(ColumnName = ORPD.DocDate, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.DateTime, DataLength = 16, Nullable = true, DefaultValue = null, Description = "Posting Date", InitializeTable = null, InitializeOrder = 10, SkipInInitialization = false)]
+        [Column(name: ORPD.DocDate, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.DateTime, size: 16, readOnly: true, defaultValue: null, description: "Posting Date", b1MetaData: null, weight: 10, unique: false)]
         public ValueColumn<System.DateTime> DocDate { get { return _docDate; } set { this.UpdateColumn<System.DateTime>(ref _docDate, value); } }
 
-        [Column(ColumnName = ORPD.DocEntry, IsPrimaryKey = true, IsUpdatable = false, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = true, DefaultValue = null, Description = "Internal Number", InitializeTable = null, InitializeOrder = 0, SkipInInitialization = false)]
+        [Column(name: ORPD.DocEntry, isPrimary: true, canBeNull: false, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Internal Number", b1MetaData: null, weight: 0, unique: false)]
         public ValueColumn<int> DocEntry { get { return _docEntry; } set { this.UpdateColumn<int>(ref _docEntry, value); } }
 
-        [Column(ColumnName = ORPD.DocNum, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = true, DefaultValue = null, Description = "Document Number", InitializeTable = null, InitializeOrder = 1, SkipInInitialization = false)]
+        [Column(name: ORPD.DocNum, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Document Number", b1MetaData: null, weight: 1, unique: false)]
         public ValueColumn<int> DocNum { get { return _docNum; } set { this.UpdateColumn<int>(ref _docNum, value); } }
 
-        [Column(ColumnName = ORPD.DraftKey, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = false, DefaultValue = "-1", Description = "Document Draft Internal ID", InitializeTable = null, InitializeOrder = 83, SkipInInitialization = false)]
+        [Column(name: ORPD.DraftKey, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: false, defaultValue: "-1", description: "Document Draft Internal ID", b1MetaData: null, weight: 83, unique: false)]
         public ValueColumn<int> DraftKey { get { return _draftKey; } set { this.UpdateColumn<int>(ref _draftKey, value); } }
 
-        [Column(ColumnName = ORPD.NumAtCard, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 100, Nullable = true, DefaultValue = null, Description = "BP Reference No.", InitializeTable = null, InitializeOrder = 15, SkipInInitialization = false)]
+        [Column(name: ORPD.NumAtCard, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 100, readOnly: true, defaultValue: null, description: "BP Reference No.", b1MetaData: null, weight: 15, unique: false)]
         public ValueColumn<string> NumAtCard { get { return _numAtCard; } set { this.UpdateColumn<string>(ref _numAtCard, value); } }
 
-        [Column(ColumnName = ORPD.OwnerCode, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = false, DefaultValue = null, Description = "Document Owner", InitializeTable = null, InitializeOrder = 211, SkipInInitialization = false)]
+        [Column(name: ORPD.OwnerCode, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "Document Owner", b1MetaData: null, weight: 211, unique: false)]
         public ValueColumn<int> OwnerCode { get { return _ownerCode; } set { this.UpdateColumn<int>(ref _ownerCode, value); } }
 
-        [Column(ColumnName = ORPD.Project, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 20, Nullable = true, DefaultValue = null, Description = "Project Code", InitializeTable = null, InitializeOrder = 135, SkipInInitialization = false)]
+        [Column(name: ORPD.Project, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 20, readOnly: true, defaultValue: null, description: "Project Code", b1MetaData: null, weight: 135, unique: false)]
         public ValueColumn<string> Project { get { return _project; } set { this.UpdateColumn<string>(ref _project, value); } }
 
-        [Column(ColumnName = ORPD.QUALARO_AdcSearch1, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 254, Nullable = false, DefaultValue = null, Description = "Adc Search Field 1", InitializeTable = "0;0;254", InitializeOrder = 430, SkipInInitialization = false)]
+        [Column(name: ORPD.QUALARO_AdcSearch1, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 1", b1MetaData: "0;0;254", weight: 430, unique: false)]
         public ValueColumn<string> QUALARO_AdcSearch1 { get { return _qualaRo_AdcSearch1; } set { this.UpdateColumn<string>(ref _qualaRo_AdcSearch1, value); } }
 
-        [Column(ColumnName = ORPD.QUALARO_AdcSearch2, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 254, Nullable = false, DefaultValue = null, Description = "Adc Search Field 2", InitializeTable = "0;0;254", InitializeOrder = 431, SkipInInitialization = false)]
+        [Column(name: ORPD.QUALARO_AdcSearch2, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 254, readOnly: false, defaultValue: null, description: "Adc Search Field 2", b1MetaData: "0;0;254", weight: 431, unique: false)]
         public ValueColumn<string> QUALARO_AdcSearch2 { get { return _qualaRo_AdcSearch2; } set { this.UpdateColumn<string>(ref _qualaRo_AdcSearch2, value); } }
 
-        [Column(ColumnName = ORPD.QUALARO_AdrDocRef, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 100, Nullable = false, DefaultValue = null, Description = "QUALARO.DMS Adr Reference", InitializeTable = "0;0;100", InitializeOrder = 412, SkipInInitialization = false)]
+        [Column(name: ORPD.QUALARO_AdrDocRef, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 100, readOnly: false, defaultValue: null, description: "QUALARO.DMS Adr Reference", b1MetaData: "0;0;100", weight: 412, unique: false)]
         public ValueColumn<string> QUALARO_AdrDocRef { get { return _qualaRo_AdrDocRef; } set { this.UpdateColumn<string>(ref _qualaRo_AdrDocRef, value); } }
 
-        [Column(ColumnName = ORPD.QUALARO_BarcodeID, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 50, Nullable = false, DefaultValue = null, Description = "QUALARO.DMS Barcode Id", InitializeTable = "0;0;50", InitializeOrder = 413, SkipInInitialization = false)]
+        [Column(name: ORPD.QUALARO_BarcodeID, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 50, readOnly: false, defaultValue: null, description: "QUALARO.DMS Barcode Id", b1MetaData: "0;0;50", weight: 413, unique: false)]
         public ValueColumn<string> QUALARO_BarcodeID { get { return _qualaRo_BarcodeID; } set { this.UpdateColumn<string>(ref _qualaRo_BarcodeID, value); } }
 
-        [Column(ColumnName = ORPD.QUALARO_Send_eINV, IsPrimaryKey = false, IsUpdatable = false, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 1, Nullable = false, DefaultValue = "B", Description = "QUALARO.DMS Send eINVOICE", InitializeTable = "0;0;1", InitializeOrder = 432, SkipInInitialization = false)]
+        [Column(name: ORPD.QUALARO_Send_eINV, isPrimary: false, canBeNull: false, type: System.Data.Odbc.OdbcType.NVarChar, size: 1, readOnly: false, defaultValue: "B", description: "QUALARO.DMS Send eINVOICE", b1MetaData: "0;0;1", weight: 432, unique: false)]
         [ValidValue("B", "BP Default", ORPD.QUALARO_Send_eINVs.BPDefault)]
         [ValidValue("G", "Yes - Generate new", ORPD.QUALARO_Send_eINVs.Yes_GenerateNew)]
         [ValidValue("N", "No", ORPD.QUALARO_Send_eINVs.No)]
@@ -82,22 +82,22 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         [ValidValue("Y", "Yes", ORPD.QUALARO_Send_eINVs.Yes)]
         public ValueColumn<ORPD.QUALARO_Send_eINVs> QUALARO_Send_eINV { get { return _qualaRo_Send_eINV; } set { this.UpdateColumn<ORPD.QUALARO_Send_eINVs>(ref _qualaRo_Send_eINV, value); } }
 
-        [Column(ColumnName = ORPD.CKSDMSFILEID, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = false, DefaultValue = null, Description = "QUALARO.DMS File Id", InitializeTable = "2;0;11", InitializeOrder = 410, SkipInInitialization = false)]
+        [Column(name: ORPD.CKSDMSFILEID, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS File Id", b1MetaData: "2;0;11", weight: 410, unique: false)]
         public ValueColumn<int> CKSDMSFILEID { get { return _cKSDMSFILEID; } set { this.UpdateColumn<int>(ref _cKSDMSFILEID, value); } }
 
-        [Column(ColumnName = ORPD.CKSDMSID, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = false, DefaultValue = null, Description = "QUALARO.DMS Id", InitializeTable = "2;0;11", InitializeOrder = 409, SkipInInitialization = false)]
+        [Column(name: ORPD.CKSDMSID, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: false, defaultValue: null, description: "QUALARO.DMS Id", b1MetaData: "2;0;11", weight: 409, unique: false)]
         public ValueColumn<int> CKSDMSID { get { return _cKSDMSID; } set { this.UpdateColumn<int>(ref _cKSDMSID, value); } }
 
-        [Column(ColumnName = ORPD.CKSDMSPRINTGUID, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.NVarChar, DataLength = 36, Nullable = false, DefaultValue = null, Description = "QUALARO.DMS Print GUID", InitializeTable = "0;0;36", InitializeOrder = 411, SkipInInitialization = false)]
+        [Column(name: ORPD.CKSDMSPRINTGUID, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.NVarChar, size: 36, readOnly: false, defaultValue: null, description: "QUALARO.DMS Print GUID", b1MetaData: "0;0;36", weight: 411, unique: false)]
         public ValueColumn<string> CKSDMSPRINTGUID { get { return _cKSDMSPRINTGUID; } set { this.UpdateColumn<string>(ref _cKSDMSPRINTGUID, value); } }
 
-        [Column(ColumnName = ORPD.UpdateDate, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.DateTime, DataLength = 16, Nullable = true, DefaultValue = null, Description = "Date of Update", InitializeTable = null, InitializeOrder = 62, SkipInInitialization = false)]
+        [Column(name: ORPD.UpdateDate, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.DateTime, size: 16, readOnly: true, defaultValue: null, description: "Date of Update", b1MetaData: null, weight: 62, unique: false)]
         public ValueColumn<System.DateTime> UpdateDate { get { return _updateDate; } set { this.UpdateColumn<System.DateTime>(ref _updateDate, value); } }
 
-        [Column(ColumnName = ORPD.UpdateTS, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Int, DataLength = 4, Nullable = true, DefaultValue = null, Description = "Update Full Time", InitializeTable = null, InitializeOrder = 321, SkipInInitialization = false)]
+        [Column(name: ORPD.UpdateTS, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Int, size: 4, readOnly: true, defaultValue: null, description: "Update Full Time", b1MetaData: null, weight: 321, unique: false)]
         public ValueColumn<int> UpdateTS { get { return _updateTS; } set { this.UpdateColumn<int>(ref _updateTS, value); } }
 
-        [Column(ColumnName = ORPD.VatSum, IsPrimaryKey = false, IsUpdatable = true, OdbcType = System.Data.Odbc.OdbcType.Decimal, DataLength = 21, Nullable = true, DefaultValue = null, Description = "Total Tax", InitializeTable = null, InitializeOrder = 17, SkipInInitialization = false)]
+        [Column(name: ORPD.VatSum, isPrimary: false, canBeNull: true, type: System.Data.Odbc.OdbcType.Decimal, size: 21, readOnly: true, defaultValue: null, description: "Total Tax", b1MetaData: null, weight: 17, unique: false)]
         public ValueColumn<decimal> VatSum { get { return _vatSum; } set { this.UpdateColumn<decimal>(ref _vatSum, value); } }
         #endregion //Properties
         #region | Constructors |
