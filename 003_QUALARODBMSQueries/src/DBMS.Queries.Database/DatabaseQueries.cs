@@ -27,7 +27,7 @@ namespace QUALARO.DBMS.Queries
             foreach (var kvp in tablesToCheck.Where(t => !t.Key.IsNullOrEmpty() && t.Value.Length > 0))
             {
                 Query query;
-                if (database.GetDatabaseType() == QualaroDbType.HANA)
+                if (database.GetDatabaseType() == QualaroDbType.Hana)
                 {
                     query = "SELECT [COLUMN_NAME] \r\nFROM [CONSTRAINTS] \r\nWHERE [SCHEMA_NAME] = ?\r\nAND [TABLE_NAME] = ? \r\nAND [IS_PRIMARY_KEY] = 'TRUE'".AddParams(database.GetDatabaseName(), kvp.Key);
                     var queryResult = database.RunQuery(query);
@@ -72,7 +72,7 @@ namespace QUALARO.DBMS.Queries
         /// <param name="database">The database to get info from</param>
         public Result<List<DiskSpaceInfo>> GetDatabaseDiskSpace(Database.Database database)
         {
-            if (database.DatabaseType == QualaroDbType.MSSQL)
+            if (database.DatabaseType == QualaroDbType.Mssql)
             {
                 var query = new Query("SELECT distinct(volume_mount_point), total_bytes, available_bytes\r\nFROM sys.master_files AS f CROSS APPLY \r\n  sys.dm_os_volume_stats(f.database_id, f.file_id)\r\ngroup by volume_mount_point, total_bytes, \r\n  available_bytes order by 1");
 

@@ -127,7 +127,7 @@ ORDER BY [DirectAssignment] DESC, [D].[PrimaryKey1] DESC, [D].[PrimaryKey2] DESC
             }
 
             ded.QualaroDmsId = row.Get<int>(3, 0);
-            ded.ApprovalStatus = ValidValue.FromDb<ODRF.WddStatuses>(row.Get<string>(4, null), ODRF.WddStatuses.Undefined);
+            ded.ApprovalStatus = ValidValue.FromDb<ODRF.WddStatuses>(row.Get<string>(4, null), ODRF.WddStatuses.Without);
             ded.DocNum = row.Get<string>(5, null);
 
             return Result.Wrap( ded );
@@ -172,7 +172,7 @@ ORDER BY [DirectAssignment] DESC, [D].[PrimaryKey1] DESC, [D].[PrimaryKey2] DESC
 
             var primaryKey = draftKeyResult.Value.ToString();
 
-            return Result.Wrap(new SboId(QualaroObjTypes.Draft, primaryKey));
+            return Result.Wrap(new SboId(QualaroObjTypes.oDrafts, primaryKey));
         }
 
         public Result<bool> IsDraftCanceledOrClosed(string docEntry)
@@ -222,7 +222,7 @@ ORDER BY [DirectAssignment] DESC, [D].[PrimaryKey1] DESC, [D].[PrimaryKey2] DESC
                 return LogErrorGetResult(objTypeResult, false);
             }
             QualaroObjTypes objType = objTypeResult.Value;
-            if (objType == QualaroObjTypes.Draft)
+            if (objType == QualaroObjTypes.oDrafts)
             {
                 return Result.Wrap(true);
             }

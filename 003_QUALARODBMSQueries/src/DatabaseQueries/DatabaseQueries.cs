@@ -140,7 +140,7 @@ WHERE
         //we still need to add the Journal Entries that is "hidden" on sap
         if (includeJournalEntriesOnBp)
         {
-          if (filter.SboId == null && (filter.ObjectType is null || filter.ObjectType.Value == QualaroObjTypes.oJournalEntry))
+          if (filter.SboId == null && (filter.ObjectType is null || filter.ObjectType.Value == QualaroObjTypes.oJournalEntries))
           {
             if (!filter.CardCodeFrom.IsNullOrWhiteSpace()
               || !filter.CardCodeTo.IsNullOrWhiteSpace()

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using QUALAROConfig = QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
 
 namespace QUALARO.DBMS.Queries
 {
@@ -94,44 +95,44 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                int.TryParse(dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_TrgObjTyp), out int targetObjectType);
-                var supportedBaseObjectTableNamesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_SupBseObjs);
-                var supportedTargetObjectTypesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_SupTgtObjs);
-                var baseDocumentTableNames = PackageData.SplitMultiValueStringToStringList(supportedBaseObjectTableNamesValue, ';', true);
-                var targetObjectTypes = PackageData.SplitMultiValueStringToIntList(supportedTargetObjectTypesValue, ';');
+                int.TryParse(dbRow.Get<string>(QUALAROConfig.ADRPROFILES.TrgObjTyp), out int targetObjectType);
+                var supportedBaseObjectTableNamesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.SupBseObjs);
+                var supportedTargetObjectTypesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.SupTgtObjs);
+                var baseDocumentTableNames = Strings.SplitMultiValueStringToStringList(supportedBaseObjectTableNamesValue, ';', true);
+                var targetObjectTypes = Strings.SplitMultiValueStringToIntList(supportedTargetObjectTypesValue, ';');
 
                 ProfileData profile = new ProfileData
                 {
-                    Code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Code),
-                    Name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Name),
-                    BaseDocumentTableName = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_AdrDoc),
-                    IsActive = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IsActive) == "Y",
-                    IsPurchase = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IsPurchase),                    
+                    Code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Code),
+                    Name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Name),
+                    BaseDocumentTableName = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.AdrDoc),
+                    IsActive = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IsActive) == "Y",
+                    IsPurchase = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IsPurchase),                    
                     TargetObjectType = targetObjectType,
-                    IsDefault = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IsDefault) == "Y",
-                    MinimumVerticalLineLength = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_VerticalLineRmvl, 0),
-                    CapturePages = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_CapturePages),
-                    MinimumHorizontalLineLength = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_MinHorizntlLgt, 0),
-                    MaximumPixelWidth = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_MaxPixelWidth, 0),
-                    MaximumPixelHeight = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_MaxPixelHeight, 0),
-                    MaximumPixelCount = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_MaxPixelCount, 0),
-                    LastExportDate = dbRow.IsNull(QUALAROConfig.ADRPROFILES.U_LastExportDate) ? DateTime.MinValue : dbRow.Get<DateTime>(QUALAROConfig.ADRPROFILES.U_LastExportDate),
-                    LastExportTime = dbRow.IsNull(QUALAROConfig.ADRPROFILES.U_LastExportTime) ? (short)0 : dbRow.Get<short>(QUALAROConfig.ADRPROFILES.U_LastExportTime),
-                    AsDefault = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_AsDefault) == "Y",
-                    UseItemFuzzySearch = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_ItemFuzzy) == "Y",
-                    ItemFuzzySearchIncludeBpCatalog = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IfBpCatalog) == "Y",
-                    ItemFuzzySearchIncludeItemMaster = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IfItmMaster) == "Y",
-                    ItemFuzzySearchIncludeManufacturerCode = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IfMnfctCode) == "Y",
-                    ItemFuzzySearchIncludeItemBarcode = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_IfBarcode) == "Y",
-                    ItemExportMode = dbRow.Get(QUALAROConfig.ADRPROFILES.U_ItemExportMode, AdcItemExportModes.ItemCode),
-                    UserCodeOwner = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_UserCodeOwner),
-                    UserGroupOwner = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.U_UserGrpOwner, 0),
-                    SapRecType = dbRow.Get(QUALAROConfig.ADRPROFILES.U_SapRecTyp, QUALAROConfig.ADRPROFILES.SapRecTyps.NONE),
-                    JournalMemo = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_JrnlMemo),
-                    DueDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.U_DueDateMode, QUALAROConfig.ADRPROFILES.DueDateModes.BaseLine),
-                    DocDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.U_DocDateMode, QUALAROConfig.ADRPROFILES.DocDateModes.RecognitionDateUpdated),
-                    BaseReferenceField = ValidValue.FromDb<QUALAROConfig.ADRPROFILES.ReferenceFields>(dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_ReferenceField)),
-                    CustomBaseReferenceField = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_CstmBaseRef),
+                    IsDefault = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IsDefault) == "Y",
+                    MinimumVerticalLineLength = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.VerticalLineRmvl, 0),
+                    CapturePages = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.CapturePages),
+                    MinimumHorizontalLineLength = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.MinHorizntlLgt, 0),
+                    MaximumPixelWidth = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.MaxPixelWidth, 0),
+                    MaximumPixelHeight = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.MaxPixelHeight, 0),
+                    MaximumPixelCount = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.MaxPixelCount, 0),
+                    LastExportDate = dbRow.IsNull(QUALAROConfig.ADRPROFILES.LastExportDate) ? DateTime.MinValue : dbRow.Get<DateTime>(QUALAROConfig.ADRPROFILES.LastExportDate),
+                    LastExportTime = dbRow.IsNull(QUALAROConfig.ADRPROFILES.LastExportTime) ? (short)0 : dbRow.Get<short>(QUALAROConfig.ADRPROFILES.LastExportTime),
+                    AsDefault = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.AsDefault) == "Y",
+                    UseItemFuzzySearch = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.ItemFuzzy) == "Y",
+                    ItemFuzzySearchIncludeBpCatalog = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IfBpCatalog) == "Y",
+                    ItemFuzzySearchIncludeItemMaster = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IfItmMaster) == "Y",
+                    ItemFuzzySearchIncludeManufacturerCode = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IfMnfctCode) == "Y",
+                    ItemFuzzySearchIncludeItemBarcode = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.IfBarcode) == "Y",
+                    ItemExportMode = dbRow.Get(QUALAROConfig.ADRPROFILES.ItemExportMode, AdcItemExportModes.ItemCode),
+                    UserCodeOwner = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.UserCodeOwner),
+                    UserGroupOwner = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.UserGrpOwner, 0),
+                    SapRecType = dbRow.Get(QUALAROConfig.ADRPROFILES.SapRecTyp, QUALAROConfig.ADRPROFILES.SapRecTyps.NONE),
+                    JournalMemo = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.JrnlMemo),
+                    DueDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DueDateMode, QUALAROConfig.ADRPROFILES.DueDateModes.BaseLine),
+                    DocDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DocDateMode, QUALAROConfig.ADRPROFILES.DocDateModes.RecognitionDateUpdated),
+                    BaseReferenceField = ValidValue.FromDb<QUALAROConfig.ADRPROFILES.ReferenceFields>(dbRow.Get<string>(QUALAROConfig.ADRPROFILES.ReferenceField)),
+                    CustomBaseReferenceField = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.CstmBaseRef),
                     UserNameOwner = dbRow.Get<string>("UserNameOwner"),
                     PackageData = new PackageData
                     {
@@ -146,8 +147,8 @@ namespace QUALARO.DBMS.Queries
                         SupportedBaseObjectTableNames = baseDocumentTableNames,
                         SupportedTargetObjectTypes = targetObjectTypes,
                         HasQualaroSearchField = dbRow.Get<string>("U_QualaroSrchFld") == "Y",
-                        Engine = dbRow.Get(QUALAROConfig.ADRPACKAGES.U_Engine, QUALAROConfig.ADRPACKAGES.Engines.XSRV),
-                        DoTableHeaderSearch = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_TblHdrSrch) == "Y"
+                        Engine = dbRow.Get(QUALAROConfig.ADRPACKAGES.Engine, QUALAROConfig.ADRPACKAGES.Engines.XSRV),
+                        DoTableHeaderSearch = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.TblHdrSrch) == "Y"
                     }
                 };
 
@@ -233,8 +234,8 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Code);
-                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Name);
+                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Code);
+                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Name);
 
                 if (!string.IsNullOrEmpty(code))
                 {
@@ -273,23 +274,23 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                var supportedBaseObjectTableNamesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_SupBseObjs);
-                var supportedTargetObjectTypesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_SupTgtObjs);
-                var baseDocumentTableNames = PackageData.SplitMultiValueStringToStringList(supportedBaseObjectTableNamesValue, ';', true);
-                var targetObjectTypes = PackageData.SplitMultiValueStringToIntList(supportedTargetObjectTypesValue, ';');
+                var supportedBaseObjectTableNamesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.SupBseObjs);
+                var supportedTargetObjectTypesValue = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.SupTgtObjs);
+                var baseDocumentTableNames = Strings.SplitMultiValueStringToStringList(supportedBaseObjectTableNamesValue, ';', true);
+                var targetObjectTypes = Strings.SplitMultiValueStringToIntList(supportedTargetObjectTypesValue, ';');
 
 
                 PackageData locationData = new PackageData
                 {
-                    Code = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.Code),
-                    Name = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.Name),
-                    FileData = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_FileData),
-                    FileName = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_FileName),
-                    Version = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_Version),
-                    RecType = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_RecType),
-                    IsPrice = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_IsPrice),
-                    IsPayment = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.U_IsPaymnt),
-                    Engine = dbRow.Get<QUALAROConfig.ADRPACKAGES.Engines>(QUALAROConfig.ADRPACKAGES.U_Engine),
+                    Code = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Code),
+                    Name = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Name),
+                    FileData = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.FileData),
+                    FileName = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.FileName),
+                    Version = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.Version),
+                    RecType = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.RecType),
+                    IsPrice = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.IsPrice),
+                    IsPayment = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.IsPaymnt),
+                    Engine = dbRow.Get<QUALAROConfig.ADRPACKAGES.Engines>(QUALAROConfig.ADRPACKAGES.Engine),
                     SupportedBaseObjectTableNames = baseDocumentTableNames,
                     SupportedTargetObjectTypes = targetObjectTypes,
 
@@ -318,8 +319,8 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                string code = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.Code);
-                string name = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.Name);
+                string code = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Code);
+                string name = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Name);
 
                 if (!string.IsNullOrEmpty(code))
                 {
@@ -393,9 +394,9 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Code);
-                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Name);
-                string targetObjectType = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_TrgObjTyp);
+                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Code);
+                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Name);
+                string targetObjectType = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.TrgObjTyp);
 
                 profileNames.Add((code, name, targetObjectType));
             }
@@ -430,10 +431,10 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row dbRow in reader)
             {
-                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Code);
-                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.Name);
-                string targetObjectType = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.U_TrgObjTyp);
-                var engine = dbRow.Get(QUALAROConfig.ADRPACKAGES.U_Engine, QUALAROConfig.ADRPACKAGES.Engines.XSRV);
+                string code = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Code);
+                string name = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.S_Name);
+                string targetObjectType = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.TrgObjTyp);
+                var engine = dbRow.Get(QUALAROConfig.ADRPACKAGES.Engine, QUALAROConfig.ADRPACKAGES.Engines.XSRV);
 
                 profileNames.Add((code, name, targetObjectType, engine));
             }
@@ -443,10 +444,10 @@ namespace QUALARO.DBMS.Queries
 
         public Result<string> GetAdcProfileCodeForArchiveId(int archiveId, int fileId)
         {
-            Query query = $@"SELECT CAST([{QUALAROConfig.DOCRECPRO.U_ApRecSetCode}] AS NVARCHAR(50))
+            Query query = $@"SELECT CAST([{QUALAROConfig.DOCRECPRO.ApRecSetCode}] AS NVARCHAR(50))
                 FROM [@QUALARO_DOCRECPRO] 
-                WHERE [{QUALAROConfig.DOCRECPRO.U_ArchiveId}] = {archiveId}
-                    AND ISNULL([{QUALAROConfig.DOCRECPRO.U_FileId}], 0) = {fileId}";
+                WHERE [{QUALAROConfig.DOCRECPRO.ArchiveId}] = {archiveId}
+                    AND ISNULL([{QUALAROConfig.DOCRECPRO.FileId}], 0) = {fileId}";
 
             return WrapOrLogScalar(SapDatabase.RunScalarQuery<string>(query));
         }

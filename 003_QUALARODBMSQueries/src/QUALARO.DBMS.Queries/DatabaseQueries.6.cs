@@ -123,7 +123,7 @@ namespace QUALARO.DBMS.Queries
 
             Query q = database.GetDatabaseType() switch
             {
-                QualaroDbType.SAPHANA => "SELECT DISTINCT \"TABLE_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=?".AddParams(database.GetDatabaseName()),
+                QualaroDbType.Hana => "SELECT DISTINCT \"TABLE_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=?".AddParams(database.GetDatabaseName()),
                 _ => "SELECT DISTINCT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS]",
             };
             BufferedResultIterator res = database.RunQuery(q);
@@ -146,7 +146,7 @@ namespace QUALARO.DBMS.Queries
             }
             Query q = database.GetDatabaseType() switch
             {
-                QualaroDbType.SAPHANA => "SELECT 1 FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=? AND \"TABLE_NAME\"=?".AddParams(database.GetDatabaseName()),
+                QualaroDbType.Hana => "SELECT 1 FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=? AND \"TABLE_NAME\"=?".AddParams(database.GetDatabaseName()),
                 _ => "SELECT 1 FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=?",
             };
             q.AddParams(table);
@@ -168,7 +168,7 @@ namespace QUALARO.DBMS.Queries
             }
             Query q = database.GetDatabaseType() switch
             {
-                QualaroDbType.SAPHANA => "SELECT 1 FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\" = ? AND \"TABLE_NAME\" = ? AND \"COLUMN_NAME\" = ?".AddParams(database.GetDatabaseName()),
+                QualaroDbType.Hana => "SELECT 1 FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\" = ? AND \"TABLE_NAME\" = ? AND \"COLUMN_NAME\" = ?".AddParams(database.GetDatabaseName()),
                 _ => "SELECT 1 FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME] = ? AND [COLUMN_NAME] = ?",
             };
             q.AddParams(table, column);
@@ -183,7 +183,7 @@ namespace QUALARO.DBMS.Queries
                 {
                     using (OdbcCommand cmd = new OdbcCommand(string.Format(SapDatabase.DatabaseType switch
                     {
-                        QualaroDbType.SAPHANA => "SELECT \"SCHEMA_NAME\" FROM \"SCHEMAS\" WHERE \"SCHEMA_NAME\" = ?",
+                        QualaroDbType.Hana => "SELECT \"SCHEMA_NAME\" FROM \"SCHEMAS\" WHERE \"SCHEMA_NAME\" = ?",
                         _ => "SELECT database_id FROM sys.databases WHERE Name = ?",
                     }), con))
                     {
@@ -204,7 +204,7 @@ namespace QUALARO.DBMS.Queries
         {
             string dbNameCX = SapDatabase.DatabaseType switch
             {
-                QualaroDbType.SAPHANA => "CS",
+                QualaroDbType.Hana => "CS",
                 _ => "Database"
             };
             var parts = SapDatabase.ConnectionString.Split(';');
@@ -222,7 +222,7 @@ namespace QUALARO.DBMS.Queries
         {
             Query sql = SapDatabase.DatabaseType switch
             {
-                QualaroDbType.SAPHANA => "SELECT MAX(\"SYS_END_TIME\") FROM \"M_BACKUP_CATALOG\" WHERE \"ENTRY_TYPE_NAME\" = 'complete data backup'",
+                QualaroDbType.Hana => "SELECT MAX(\"SYS_END_TIME\") FROM \"M_BACKUP_CATALOG\" WHERE \"ENTRY_TYPE_NAME\" = 'complete data backup'",
                 _ => "SELECT MAX(msdb.dbo.backupset.backup_finish_date) FROM msdb.dbo.backupset WHERE  msdb..backupset.type = 'D' AND msdb.dbo.backupset.database_name = ?".AddParams(SapDatabase.DbName),
             };
             ScalarResult<DateTime> res = SapDatabase.RunScalarQuery<DateTime>(sql);
@@ -530,7 +530,7 @@ namespace QUALARO.DBMS.Queries
         public Result<Dictionary<string, long>> UnloadTablesIfMemoryThreshold(IDatabase database, long threshold, params string[] tables)
         {
             Dictionary<string, long> unloaded = new Dictionary<string, long>(tables.Length);
-            if (database.GetDatabaseType() != QualaroDbType.SAPHANA)
+            if (database.GetDatabaseType() != QualaroDbType.Hana)
             {
                 // MS SQL probably doesn't need this
                 return Result.Wrap(unloaded);

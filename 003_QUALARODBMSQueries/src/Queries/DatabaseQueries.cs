@@ -352,14 +352,14 @@ namespace QUALARO.DBMS.Queries
 
             var sboId = dbSboId.Value;
 
-            if(sboId.ObjType != QualaroObjTypes.None && sboId.ObjType != QualaroObjTypes.Drafts)
+            if(sboId.ObjType != QualaroObjTypes.None && sboId.ObjType != QualaroObjTypes.oDrafts)
             {
                 return Result.Fail($"Invalid Object Type: {sboId.ObjType}");
             }
 
             var targetDocEntryResult = GetLegacyDocEntryConversion(targetSboId);
             var docEntryResult = GetLegacyDocEntryConversion(sboId);
-            if(sboId.ObjType == QualaroObjTypes.Drafts)
+            if(sboId.ObjType == QualaroObjTypes.oDrafts)
             {
                 var draftLocationResult = CheckIfDraftDocumentExistsWithDocEntry(docEntryResult.Value.ToString());
                 if(!draftLocationResult.Success)
@@ -374,9 +374,9 @@ namespace QUALARO.DBMS.Queries
                 }
             }
 
-            if (sboId.ObjType == QualaroObjTypes.Drafts)
+            if (sboId.ObjType == QualaroObjTypes.oDrafts)
             {
-                if(targetSboId.ObjType == QualaroObjTypes.Drafts && !allowDraftAssigning)
+                if(targetSboId.ObjType == QualaroObjTypes.oDrafts && !allowDraftAssigning)
                 {
                     return Result.Fail("Cannot not move from Draft to Draft");
                 }
@@ -401,7 +401,7 @@ namespace QUALARO.DBMS.Queries
 
                 if (competingDocEntries.Count == 1)
                 {
-                    if(targetSboId.ObjType == QualaroObjTypes.Drafts)
+                    if(targetSboId.ObjType == QualaroObjTypes.oDrafts)
                     {
                         if (targetDocEntryResult.Value.ToString() != competingDocEntries[0])
                         {
@@ -432,9 +432,9 @@ namespace QUALARO.DBMS.Queries
                 UpdateQualaroDmsArchiveUdfInDocument(tableName, targetSboId, archiveId, fileId);
             }
 
-            if (targetDocEntryResult.Value > 0 && sboId.ObjType == QualaroObjTypes.Drafts) //Target DocEntry and Draft -> Update existing draft QUALARO_DMS UDF
+            if (targetDocEntryResult.Value > 0 && sboId.ObjType == QualaroObjTypes.oDrafts) //Target DocEntry and Draft -> Update existing draft QUALARO_DMS UDF
             {
-                var sqlRes = RemoveUpdateDraftQualaroDmsIdUdfs(archiveId, targetSboId.ObjType == QualaroObjTypes.Drafts ? targetDocEntryResult.Value.ToString() : "0");
+                var sqlRes = RemoveUpdateDraftQualaroDmsIdUdfs(archiveId, targetSboId.ObjType == QualaroObjTypes.oDrafts ? targetDocEntryResult.Value.ToString() : "0");
                 return this.WrapOrLog(sqlRes);
             }
 

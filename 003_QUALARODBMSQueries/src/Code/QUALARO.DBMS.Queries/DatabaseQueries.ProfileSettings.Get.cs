@@ -27,7 +27,7 @@ namespace QUALARO.DBMS.Queries
         public BufferedResultIterator GetDefaultProfileSettingsBufferedResultIterator(string cardCode, string profileCode, string packageCode)
         {
             var adrc = new ADRPROFSETRow();
-            var dummyTablePart = SapDatabase.DatabaseType == QualaroDbType.HanaDB
+            var dummyTablePart = SapDatabase.DatabaseType == QualaroDbType.Hana
                                             ? "FROM [DUMMY]" : "";
             // Get profile setting from hierarchy
             var query = (@"SELECT TOP 1 

@@ -10,6 +10,8 @@ using QUALARO.Logging;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link;
 using QUALARO.Globals.Utility;
+using QUALAROArchive = QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive;
+using TableDefinitions = QUALARO.DBMS.Link.TableDefinitions;
 
 
 namespace QUALARO.DBMS.Queries
@@ -45,7 +47,7 @@ namespace QUALARO.DBMS.Queries
             var query = new Query();
             if (!string.IsNullOrWhiteSpace(reference))
             {
-                query += $" CAST([{archiveTableAbbrev}].[{QUALAROArchive.ARCHIVE.Column.Reference}] AS NVARCHAR(4000)) = ? ";
+                query += $" CAST([{archiveTableAbbrev}].[{QUALAROArchive.ARCHIVE.Reference}] AS NVARCHAR(4000)) = ? ";
                 query.AddParams(reference);
             }
             else
@@ -415,9 +417,9 @@ WHERE
 
             query += $@"
     AND 
-    [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}] >= ? AND [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}] <= ?
-    AND [A].[{QUALAROArchive.ARCHIVE.Column.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}
-ORDER BY [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}]";
+    [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}] >= ? AND [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}] <= ?
+    AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}
+ORDER BY [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}]";
 
             query.AddParams(from, to);
 
@@ -436,15 +438,15 @@ ORDER BY [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}]";
                 var doc = new Document
                 {
                     ArchiveId = row.Get("ArchiveId", 0),
-                    FileName = row.Get(QUALAROArchive.ARCHIVE.Column.FileName, null as string),
-                    ArchiveDate = row.Get(QUALAROArchive.ARCHIVE.Column.CreateDate, null as DateTime?) ?? DateTime.MinValue,
-                    UpdateDate = row.Get(QUALAROArchive.ARCHIVE.Column.UpdateDate, null as DateTime?) ?? DateTime.MinValue,
-                    Dictionary = row.Get(QUALAROArchive.ARCHIVE.Column.Dictionary, null as string),
-                    UserCodeCreator = row.Get(QUALAROArchive.B1TOARCHIVE.Column.UserCodeCreator, null as string) ?? "",
-                    UserCodeOwner = row.Get(QUALAROArchive.B1TOARCHIVE.Column.UserCodeOwner, null as string) ?? "",
-                    Reference = row.Get(QUALAROArchive.ARCHIVE.Column.Reference, null as string) ?? string.Empty,
+                    FileName = row.Get(QUALAROArchive.ARCHIVE.FileName, null as string),
+                    ArchiveDate = row.Get(QUALAROArchive.ARCHIVE.S_CreateDate, null as DateTime?) ?? DateTime.MinValue,
+                    UpdateDate = row.Get(QUALAROArchive.ARCHIVE.S_UpdateDate, null as DateTime?) ?? DateTime.MinValue,
+                    Dictionary = row.Get(QUALAROArchive.ARCHIVE.Dictionary, null as string),
+                    UserCodeCreator = row.Get(QUALAROArchive.B1TOARCHIVE.UserCodeCreator, null as string) ?? "",
+                    UserCodeOwner = row.Get(QUALAROArchive.B1TOARCHIVE.UserCodeOwner, null as string) ?? "",
+                    Reference = row.Get(QUALAROArchive.ARCHIVE.Reference, null as string) ?? string.Empty,
                     DocLinkType = row.Get(QUALAROArchive.DOCLINKTYPE.ColumnAlias.DocLinkType, (int)DOCLINKTYPE.DLTypes.NotLinked),
-                    ArchiveTypeId = (ArchiveType) row.Get(QUALAROArchive.ARCHIVE.Column.ArchiveTypeId, 0)
+                    ArchiveTypeId = (ArchiveType) row.Get(QUALAROArchive.ARCHIVE.ArchiveTypeId, 0)
 
 
                 };
@@ -477,16 +479,16 @@ ORDER BY [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}]";
                 doc.RevisionBaseId = row.Get("RevisionBaseId", 0);
                 doc.RevisionNumber = row.Get("RevisionNumber", 0);
                 doc.MaxRevisionNumber = doc.RevisionNumber;
-                doc.IsB1ToArchivMissing = row.IsNull(QUALAROArchive.B1TOARCHIVE.Column.ArchiveId);
+                doc.IsB1ToArchivMissing = row.IsNull(QUALAROArchive.B1TOARCHIVE.ArchiveId);
                 doc.AdrFileId = row.Get("AdrFileId", 0);
                 doc.AdrStatus = row.Get("AdrStatus", null as string);
-                doc.UserGroupId = row.Get(QUALAROArchive.B1TOARCHIVE.Column.UserGroupId, 0);
-                doc.ModuleType = (TableDefinitions.ModuleType) row.Get(QUALAROArchive.ARCHIVE.Column.ModuleType, 0); ;
+                doc.UserGroupId = row.Get(QUALAROArchive.B1TOARCHIVE.UserGroupId, 0);
+                doc.ModuleType = (TableDefinitions.ModuleType) row.Get(QUALAROArchive.ARCHIVE.ModuleType, 0); ;
                 doc.QmStatus = (QUALAROArchive.ARCHIVEQM.Statuses) row.Get("Status", 0);
                 doc.QmInitiatorUserCode = row.Get("InitiatorUserCode", null as string);
                 doc.QmTargetUserCode = row.Get("TargetUserCode", null as string);
                 doc.QmRemark = row.Get("Remark", null as string);
-                doc.ArchiveTypeId = (ArchiveType) row.Get(QUALAROArchive.ARCHIVE.Column.ArchiveTypeId, 0);
+                doc.ArchiveTypeId = (ArchiveType) row.Get(QUALAROArchive.ARCHIVE.ArchiveTypeId, 0);
 
                 docs.Add(doc);
             }
@@ -507,7 +509,7 @@ ORDER BY [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}]";
 
             if (!string.IsNullOrWhiteSpace(userCode) || userGroupIds != null)
             {
-                query += $" AND [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.Column.UserAccessId}] <> '{ValidValue.ToDb<QUALAROArchive.B1TOARCHIVE.UserAccessIds>(default(QUALAROArchive.B1TOARCHIVE.UserAccessIds))}'";
+                query += $" AND [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.UserAccessId}] <> '{ValidValue.ToDb<QUALAROArchive.B1TOARCHIVE.UserAccessIds>(default(QUALAROArchive.B1TOARCHIVE.UserAccessIds))}'";
 
                 Query docLinkUserCodeSearch = null;
                 Query docLinkUserGroupSearch = null;
@@ -518,18 +520,18 @@ ORDER BY [A].[{QUALAROArchive.ARCHIVE.Column.DocEntry}]";
 
                 if (!Strings.IsNullOrWhiteSpace(userCode))
                 {
-                    docLinkUserCodeSearch = $"[{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.Column.UserCodeOwner}] = ?"
+                    docLinkUserCodeSearch = $"[{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.UserCodeOwner}] = ?"
                     .AddParams(userCode);
 
                     if(userGroupIds != null && userGroupIds.Count > 0)
                     {
-                        docLinkUserGroupSearch = new Query($@"COALESCE([{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.Column.UserCodeOwner}], '') = '' " +
-                                                           $"AND [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.Column.UserGroupId}] IN ({Strings.Join(userGroupIds.Select(u => $"{u}"), ",")})");
+                        docLinkUserGroupSearch = new Query($@"COALESCE([{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.UserCodeOwner}], '') = '' " +
+                                                           $"AND [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.UserGroupId}] IN ({Strings.Join(userGroupIds.Select(u => $"{u}"), ",")})");
                     }
                 }
                 else if(userGroupIds != null && userGroupIds.Count > 0)
                 {
-                    docLinkUserGroupSearch = new Query($@" [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.Column.UserGroupId}] IN ({Strings.Join(userGroupIds.Select(u => $"{u}"), ",")})");
+                    docLinkUserGroupSearch = new Query($@" [{b1ToArchiveAlias}].[{QUALAROArchive.B1TOARCHIVE.UserGroupId}] IN ({Strings.Join(userGroupIds.Select(u => $"{u}"), ",")})");
                 }
 
                 if (docLinkUserCodeSearch != null && docLinkUserGroupSearch != null)
@@ -581,7 +583,7 @@ LEFT JOIN
 ) AS [QM] ON [QM].[ArchiveId] = [DLT].[ArchiveId] AND [QM].[Order] = 1");
 
             query += $" WHERE " + GenerateInboxFilter(userCode, excludeDrafts, userGroupIds, "DLT", "BA", "QM");
-            query += $" AND [A].[{QUALAROArchive.ARCHIVE.Column.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}";
+            query += $" AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}";
 
             // Run query
             var res = SapDatabase.RunQuery(query);

@@ -107,7 +107,7 @@ namespace QUALARO.DBMS.Queries
         [Obsolete("Please use GetDataOwners instead")]
         public Result<int?> GetDataOwner(SboId sboId)
         {
-            if (!LookUp.HasDocumentDataOwnership(sboId.ObjType) && sboId.ObjType != QualaroObjTypes.ocrd)
+            if (!LookUp.HasDocumentDataOwnership(sboId.ObjType) && sboId.ObjType != QualaroObjTypes.oBusinessPartners)
             {
                 // Doesn't have data owner
                 return Result.Create<int?>(-3, $"Object is not covered by data ownership: {sboId}", null);
@@ -146,7 +146,7 @@ namespace QUALARO.DBMS.Queries
 
             Query query;
             BufferedResultIterator queryResult;
-            if ((sboId.ObjType == QualaroObjTypes.orct) || (sboId.ObjType == QualaroObjTypes.ovpm))
+            if ((sboId.ObjType == QualaroObjTypes.oIncomingPayments) || (sboId.ObjType == QualaroObjTypes.oVendorPayments))
             {
                 query = new Query($"SELECT NULL, [C].[OwnerCode] FROM [{tableName}] [O] LEFT JOIN [OCRD] [C] ON [O].[CardCode] = [C].[CardCode] AND [O].[DocType] in ('C','S')  ");
                 query.Text("WHERE ").Append(GeneratePrimaryKeyWhereClause(sboId, "O"));
@@ -340,7 +340,7 @@ namespace QUALARO.DBMS.Queries
 
                 if (!Strings.IsNullOrEmpty(bpColumnName))
                 {
-                    if ((sboId.ObjType == QualaroObjTypes.orct) || (sboId.ObjType == QualaroObjTypes.ovpm))
+                    if ((sboId.ObjType == QualaroObjTypes.oIncomingPayments) || (sboId.ObjType == QualaroObjTypes.oVendorPayments))
                     {
                         query.Text($"LEFT JOIN [OCRD] [C]"
                             + $" ON [O].[{bpColumnName}]=[C].[CardCode] AND [O].[DocType] in ('C','S')"

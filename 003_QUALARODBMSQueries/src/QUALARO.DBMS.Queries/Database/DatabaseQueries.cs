@@ -203,7 +203,7 @@ WHERE [INBOX].[ArchiveId] >= ? AND [INBOX].[ArchiveId] <= ?
                 };
                 if (document.DocLinkType == 1 || document.DocLinkType == 2)
                 {
-                    document.ApprovalStatus = ValidValue.FromDb<ODRF.WddStatuses>(res.Get<string>("DraftApprovalStatus", null), ODRF.WddStatuses.PendingForApproval);
+                    document.ApprovalStatus = ValidValue.FromDb<ODRF.WddStatuses>(res.Get<string>("DraftApprovalStatus", null), ODRF.WddStatuses.Pending);
                     document.DocNum = res.Get<string>("DraftDocNum", null);
 
                     document.ObjType = (QualaroObjTypes)res.Get<int>("DraftObjType", 0);

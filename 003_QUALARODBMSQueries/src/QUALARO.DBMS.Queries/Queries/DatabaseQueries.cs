@@ -6,6 +6,8 @@ using QUALARO.Globals.SAP;
 using QUALARO.DBMS.Link;
 using QUALARO.Logging;
 using System.Linq;
+using Enumerations = QUALARO.Globals.SAP.Enumerations;
+using TableDefinitions = QUALARO.DBMS.Link.TableDefinitions;
 
 namespace QUALARO.DBMS.Queries
 {

@@ -31,8 +31,8 @@ namespace QUALARO.DBMS.Queries
             SboId originDraftId;
             if (isDraft)
             {
-                originLineTable = LookUp.GetTableRowName(QualaroObjTypes.DRAFT);
-                originDraftId = new SboId(QualaroObjTypes.DRAFT, origin.Keys);
+                originLineTable = LookUp.GetTableRowName(QualaroObjTypes.oDrafts);
+                originDraftId = new SboId(QualaroObjTypes.oDrafts, origin.Keys);
             }
             else
             {
@@ -232,12 +232,12 @@ namespace QUALARO.DBMS.Queries
 
                 Query innerSelect = "SELECT [ObjType], [" + docEntryFieldName + "] FROM [" + tableName + "] WHERE [" + tableName + "].[" + cardCodeFieldName + "] = ? AND [" + tableName + "].[" + docStatusFieldName + "] = 'O'";
 
-                if (origin == QualaroObjTypes.SAP_ORDER && type == QualaroObjTypes.SAP_DELIVERY
-                    || origin == QualaroObjTypes.SAP_GRPO && type == QualaroObjTypes.SAP_GRPO_DRAFT)
+                if (origin == QualaroObjTypes.oOrders && type == QualaroObjTypes.oDeliveryNotes
+                    || origin == QualaroObjTypes.oPurchaseDeliveryNotes && type == QualaroObjTypes.SAP_GRPO_DRAFT)
                 {
                     innerSelect.Append(" AND [" + tableName + "].[IsIns] = 'Y' ");
                 }
-                else if (type == QualaroObjTypes.BLANKET_AGREEMENT)
+                else if (type == QualaroObjTypes.oBlanketAgreement)
                 {
                     if (LookUp.IsPurchaseObjectType((int)origin, false))
                     {
@@ -344,11 +344,11 @@ namespace QUALARO.DBMS.Queries
             string searchNameField = GetSearchNameField(type);
             string[] sboIdFields = GetPrimaryColumns(type);
             string fields = string.Join(",\r\n    ", sboIdFields.Select(key => "[" + key + "]"));
-            Query query = (Query)(SapDatabase.DatabaseType == QualaroDbType.SQLSERVER ?
+            Query query = (Query)(SapDatabase.DatabaseType == QualaroDbType.Mssql ?
                 $"SELECT DISTINCT TOP {top}" :
                 $"SELECT TOP {top} DISTINCT");
 
-            if (type == QualaroObjTypes.INVENTORY_TESTING_ITEM)
+            if (type == QualaroObjTypes.oProductTrees)
             {
                 query += "\r\n    " + fields + ",\r\n    [PT].[Code] AS [DocNum],\r\n    [I].[ItemName] AS [Name]\r\n" +
                     "FROM [OITT] AS [PT] \r\n" +
@@ -547,7 +547,7 @@ ORDER BY [A].[DocEntry]";
                 int from = search.Range.Value.From;
                 int length = search.Range.Value.Length;
 
-                if (SapDatabase.DatabaseType == QualaroDbType.SQLITE)
+                if (SapDatabase.DatabaseType == QualaroDbType.Hana)
                 {
                     query +=
     @"
@@ -641,7 +641,7 @@ OFFSET ? ROWS FETCH NEXT ? ROWS ONLY".AddParams(
                         {
                             string cardCode = row.Get<string>("U_CardCode", null);
                             string cardName = row.Get<string>("CardName", null);
-                            businessPartner = new BusinessPartner(new SboId(QualaroObjTypes.BUSINESS_PARTNER, cardCode), cardName);
+                            businessPartner = new BusinessPartner(new SboId(QualaroObjTypes.oBusinessPartners, cardCode), cardName);
                         }
 
                         string documentNumber = GetDocNum(sboId).ValueOrDefault();
@@ -828,19 +828,19 @@ WHERE (1=1)";
         {
             switch (type)
             {
-                case QualaroObjTypes.INVENTORY_SERIAL:
-                case QualaroObjTypes.INVENTORY_BATCH:
+                case QualaroObjTypes.oSerialNumbers:
+                case QualaroObjTypes.oBatches:
                     return "DistNumber";
                 case QualaroObjTypes.SAP_TASK:
                     return "Memo";
-                case QualaroObjTypes.SAP_ACTIVITY:
+                case QualaroObjTypes.oContacts:
                     return "ClgCode";
-                case QualaroObjTypes.SAP_EMPLOYEE:
+                case QualaroObjTypes.oEmployeesInfo:
                     return "lastName";
-                case QualaroObjTypes.JOURNAL:
+                case QualaroObjTypes.oJournalEntries:
                     return "JrnlMemo";
-                case QualaroObjTypes.SAP_GOODS_ISSUE:
-                case QualaroObjTypes.SAP_GOODS_RECEIPT:
+                case QualaroObjTypes.oInventoryGenExit:
+                case QualaroObjTypes.oInventoryGenEntry:
                     return "Ref2";
                 case QualaroObjTypes.GRAPHIC_PRODUCT:
                     return "ItemCode";

@@ -138,7 +138,7 @@ namespace QUALARO.DBMS.Queries
 
         public Result CreateCatalogFullTextSearch(bool dropOldCatalogs = false)
         {
-            if (SapDatabase.DatabaseType == QualaroDbType.SapHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 return Result.SuccessResult;
             }
@@ -273,7 +273,7 @@ CREATE FULLTEXT INDEX ON [@QUALARO_ATTACHMENTS]
 
         public Result RemoveCatalogFullTextSearch()
         {
-            if (SapDatabase.DatabaseType == QualaroDbType.SapHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 return Result.SuccessResult;
             }
@@ -335,7 +335,7 @@ WHERE C.[name]=?".AddParams(catalogName);
 
         public Result<bool> CheckFullTextSearch()
         {
-            if (SapDatabase.DatabaseType == QualaroDbType.SapHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 return Result.Wrap(true);
             }

@@ -111,7 +111,7 @@ namespace QUALARO.DBMS.Queries
                 return LogErrorGetResult(tableResult, rtv);
             if (!tableResult.Value.GetColumns().Any((c) => c.Name.Equals("U_CKSDMSID")))
                 return Result.Fail("Table " + tableName + " has no CKSDMSID field", rtv);
-            var fieldNames = Join(tableResult.Value.GetPrimaryColumns().Select((c) => $"[{c.Name}]"), ", ");
+            var fieldNames = Strings.Join(tableResult.Value.GetPrimaryColumns().Select((c) => $"[{c.Name}]"), ", ");
 
             var query = (Query)$@"SELECT {fieldNames} FROM [{tableName}] WHERE [U_CKSDMSID]=?";
             query.AddParams(qualaroDmsId);
@@ -142,7 +142,7 @@ namespace QUALARO.DBMS.Queries
                 return LogErrorGetResult(tableResult, rtv);
             if (!tableResult.Value.GetColumns().Any((c) => c.Name.Equals("U_QUALARO_BarcodeID")))
                 return Result.Fail("Table " + tableName + " has no U_QUALARO_BarcodeID field", rtv);
-            var fieldNames = Join(tableResult.Value.GetPrimaryColumns().Select((c) => $"[{c.Name}]"), ", ");
+            var fieldNames = Strings.Join(tableResult.Value.GetPrimaryColumns().Select((c) => $"[{c.Name}]"), ", ");
 
             var query = (Query)$@"SELECT {fieldNames} FROM [{tableName}] WHERE [U_QUALARO_BarcodeID] = ?";
             query.AddParams($"{barcodeId}");
@@ -173,7 +173,7 @@ namespace QUALARO.DBMS.Queries
                 return LogErrorGetResult(tableResult, rtv);
             if (!tableResult.Value.GetColumns().Any(c => c.Name.Equals("DocEntry")))
                 return Result.Fail("Table " + tableName + $" has no DocEntry field", rtv);
-            var fieldNames = Join(tableResult.Value.GetPrimaryColumns().Select(c => $"[{c.Name}]"), ", ");
+            var fieldNames = Strings.Join(tableResult.Value.GetPrimaryColumns().Select(c => $"[{c.Name}]"), ", ");
 
             var query = (Query)$@"SELECT {fieldNames} FROM [{tableName}] WHERE [DocEntry]=?";
             query.AddParams(docEntry);

@@ -240,7 +240,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[BaseEntry] IS NOT NULL";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }
@@ -269,7 +269,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[BaseEntry] IS NOT NULL";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }
@@ -299,7 +299,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[BaseEntry] IS NULL";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }
@@ -325,7 +325,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[Quantity] != [BaseLine].[Quantity]";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }
@@ -351,7 +351,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[PriceBefDi] != [BaseLine].[PriceBefDi]";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }
@@ -377,7 +377,7 @@ namespace QUALARO.DBMS.Queries
             WHERE [DraftLine].[DocEntry] = {DocEntry} AND [DraftLine].[LineTotal] != [BaseLine].[LineTotal]";
 
             // ensure the correct query structure for the database type.
-            if (SapDatabase.DatabaseType == QualaroDbType.SAPHana)
+            if (SapDatabase.DatabaseType == QualaroDbType.Hana)
             {
                 query = SapDatabase.ConvertQuery(query);
             }

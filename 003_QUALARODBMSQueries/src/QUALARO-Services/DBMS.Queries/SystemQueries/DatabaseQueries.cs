@@ -135,7 +135,7 @@ namespace QUALARO.DBMS.Queries
             foreach (var row in batchResult)
             {
                 string batchNumber = row.Get<int>(0, 0).ToString();
-                SboId newId = new SboId(QualaroObjTypes.Batch, batchNumber);
+                SboId newId = new SboId(QualaroObjTypes.oBatches, batchNumber);
                 ids.Add(newId);
             }
 
@@ -152,7 +152,7 @@ FROM
 [@QUALARO_B1TOARCHIVE] AS [BA]
 JOIN [OBTN] [B] ON [BA].[U_ObjType] = ? AND [BA].[U_PrimaryKey1] = [B].[AbsEntry]
 WHERE [ItemCode] = ?");
-            query.AddParams((int)QualaroObjTypes.Batch, itemCode);
+            query.AddParams((int)QualaroObjTypes.oBatches, itemCode);
             var batchResult = SapDatabase.RunQuery(query);
 
             if (!batchResult.Success)
@@ -174,7 +174,7 @@ WHERE [ItemCode] = ?");
             Query query = new Query(
                 $@"SELECT COUNT(1) 
             FROM [OBTN] [BAT] 
-            INNER JOIN [@QUALARO_B1TOARCHIVE] [BA] ON [BA].[U_ObjType] = {(int)QualaroObjTypes.Batch} AND [BAT].[AbsEntry] = [BA].[U_PrimaryKey1]
+            INNER JOIN [@QUALARO_B1TOARCHIVE] [BA] ON [BA].[U_ObjType] = {(int)QualaroObjTypes.oBatches} AND [BAT].[AbsEntry] = [BA].[U_PrimaryKey1]
             WHERE [BAT].[ItemCode] = ?");
             query.AddParams(itemCode);
             var result = SapDatabase.RunScalarQuery<int>(query);
@@ -388,7 +388,7 @@ FROM [OCRD] AS [BP]
 JOIN [" + tableName + @"] AS [T] 
     ON [BP].[CardCode] = [T].[" + customerFieldName + @"]
 WHERE UPPER([BP].[" + valueFieldName + @"]) LIKE");
-            if (SapDatabase.DatabaseType == QualaroDbType.MsSql)
+            if (SapDatabase.DatabaseType == QualaroDbType.Mssql)
             {
                 query += new Query(" '%' + UPPER( ? ) + '%'");
             }

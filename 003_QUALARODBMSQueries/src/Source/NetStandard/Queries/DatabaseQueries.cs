@@ -16,7 +16,7 @@ namespace QUALARO.DBMS.Queries
     {
         public Result<bool> TryMoveArchiveToJournalEntry(int archiveId, SboId targetSboId)
         {
-            if (targetSboId.ObjType != QualaroObjTypes.JournalEntry)
+            if (targetSboId.ObjType != QualaroObjTypes.oJournalEntries)
             {
                 Result<bool> result = Result.Fail<bool>("Attempted to move archive to journal entry but target sbo id is not of type journal entry");
                 return LogErrorGetResult(result, default(bool));
@@ -28,7 +28,7 @@ namespace QUALARO.DBMS.Queries
             if (entryId == targetSboId)
                 return Result.Wrap<bool>(true);
 
-            if (entryId.ObjType == QualaroObjTypes.Draft)
+            if (entryId.ObjType == QualaroObjTypes.oDrafts)
             {
                 if (IsDraftInApprovalProcess(entryId.Key1).ValueOrDefault() || IsDraftCanceledOrClosed(entryId.Key1).ValueOrDefault())
                 {
@@ -50,7 +50,7 @@ namespace QUALARO.DBMS.Queries
                 }
                 return WrapOrLog(UpdateB1ToArchiveSboId(archiveId, targetSboId), true, false);
             }
-            if (entryId.ObjType != QualaroObjTypes.JournalVoucherEntry)
+            if (entryId.ObjType != QualaroObjTypes.oJournalVoucherEntry)
                 return LogErrorGetResult(Result.Fail("invalid object type"), default(bool));
 
             Result<bool> job;
@@ -88,13 +88,13 @@ namespace QUALARO.DBMS.Queries
                 return Result.Wrap(SboId.Inbox);
             }
             int batchNum = result.Value;
-            SboId journalVoucherId = new SboId(QualaroObjTypes.JournalEntry, batchNum.ToString(), transId.ToString());
+            SboId journalVoucherId = new SboId(QualaroObjTypes.oJournalEntries, batchNum.ToString(), transId.ToString());
             Result<SboId> r1 = GetRelatedJournalVoucherEntry(journalVoucherId);
             return WrapOrLog(r1);
         }
         public Result<bool> IsJournalVoucherEntryClosed(SboId id)
         {
-            if (id.ObjType != QualaroObjTypes.JournalVoucherEntry)
+            if (id.ObjType != QualaroObjTypes.oJournalVoucherEntry)
                 return LogErrorGetResult(Result.Fail("Only journal voucher entry sbo ids are allowed"), false);
             Query query = "SELECT [BtfStatus] FROM [OBTF] WHERE [BatchNum] = ? AND [TransId] = ?";
             query.AddParams(id.Key1, id.Key2);
@@ -136,7 +136,7 @@ ON [JVE].[Row] = [JV].[Row]".AddParams(batchNum, batchNum, jvTransId);
             if (!result.Success)
                 return LogErrorGetResult<SboId>(result, default);
             int jveTransId = result.Value;
-            return Result.Wrap(new SboId(QualaroObjTypes.JournalVoucherEntry, journalVoucherId.Key1, jveTransId.ToString()));
+            return Result.Wrap(new SboId(QualaroObjTypes.oJournalVoucherEntry, journalVoucherId.Key1, jveTransId.ToString()));
         }
         internal Result<List<SboId>> GetJournalEntryIdsAssociatedWithCardCodes(IEnumerable<string> cardCodes, IDatabase database)
         {
@@ -166,7 +166,7 @@ AND [ShortName] IN (";
             foreach (Row row in i)
             {
                 string transId = row.Get<string>(0);
-                ids.Add(new SboId(QualaroObjTypes.JournalEntry, transId));
+                ids.Add(new SboId(QualaroObjTypes.oJournalEntries, transId));
             }
             return Result.Wrap(ids);
         }

@@ -6,6 +6,7 @@ using QUALARO.Globals.SAP.Enumerations;
 
 using System.Data.Odbc;
 using System.Collections.Generic;
+using QUALAROArchive = QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive;
 
 namespace QUALARO.DBMS.Queries
 {

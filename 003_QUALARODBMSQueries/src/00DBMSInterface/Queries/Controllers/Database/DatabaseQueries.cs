@@ -158,7 +158,7 @@ namespace QUALARO.DBMS.Queries
             FROM [OCRD]
             LEFT JOIN [@QUALARO_ADRPROFSET] [T0] ON [T0].[U_CardCode] = [OCRD].[CardCode]
             INNER JOIN [@QUALARO_ARCHIVE] [T1] ON [T1].[DocEntry] = ? AND UPPER(CAST([T1].[U_Dictionary] AS NVARCHAR(4000))) LIKE "
-                + (SapDatabase.DatabaseType == QualaroDbType.MsSqlServer ? @" '%' + UPPER([T0].[U_SearchTerm]) + '%' " : @" '%' || UPPER([T0].[U_SearchTerm]) || '%' ")
+                + (SapDatabase.DatabaseType == QualaroDbType.Mssql ? @" '%' + UPPER([T0].[U_SearchTerm]) + '%' " : @" '%' || UPPER([T0].[U_SearchTerm]) || '%' ")
                 + @"
             WHERE [OCRD].[CardCode] IN ("+ string.Join(", ", cardCodes.Select(c => "?")) +@")                
                 AND LEN([T0].[U_SearchTerm]) > 0").AddParams(archiveId, cardCodes);

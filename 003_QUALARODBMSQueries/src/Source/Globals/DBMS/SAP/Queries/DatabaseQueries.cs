@@ -98,7 +98,7 @@ FROM (
 
         public Result<string> GetPaymentsDocType(SboId sboId)
         {
-            if (sboId.ObjType != QualaroObjTypes.IncomingPayments && sboId.ObjType != QualaroObjTypes.OutgoingPayments)
+            if (sboId.ObjType != QualaroObjTypes.oIncomingPayments && sboId.ObjType != QualaroObjTypes.oVendorPayments)
             {
                 return Result.Wrap(string.Empty);
             }
@@ -247,12 +247,12 @@ FROM (
         public Result<List<(SboId creditNoteId, QUALARO_ZUGFeVersns invoiceStandard, bool sendEInvoice)>> GetCreditNoteDocumentsToSend(
             DateTime? minDocumentDate = null, DateTime? maxDocumentDate = null)
         {
-            return GetEInvoiceMarkedDocumentsToSend(QualaroObjTypes.CreditMemo, minDocumentDate, maxDocumentDate);
+            return GetEInvoiceMarkedDocumentsToSend(QualaroObjTypes.oCreditNotes, minDocumentDate, maxDocumentDate);
         }
         public Result<List<(SboId invoiceId, QUALARO_ZUGFeVersns invoiceStandard, bool sendEInvoice)>> GetSalesInvoiceDocumentsToSend(
             DateTime? minDocumentDate = null, DateTime? maxDocumentDate = null)
         {
-            return GetEInvoiceMarkedDocumentsToSend(QualaroObjTypes.Invoice, minDocumentDate, maxDocumentDate);
+            return GetEInvoiceMarkedDocumentsToSend(QualaroObjTypes.oInvoices, minDocumentDate, maxDocumentDate);
         }
 
         private Result<List<(SboId sboId, QUALARO_ZUGFeVersns invoiceStandard, bool sendEInvoice)>> GetEInvoiceMarkedDocumentsToSend(QualaroObjTypes qualaroObjectType,
@@ -297,7 +297,7 @@ FROM (
             {
                 var sboId = new SboId(qualaroObjectType, dbData.Get("DocEntry", (string)null));
                 var invoiceStandard = dbData.GetEnum("U_QUALARO_ZUGFeVersn", QUALARO_ZUGFeVersns.QUALARO_None);
-                var sendEInvoice = dbData.GetEnum("U_QUALARO_Send_eINV", QUALARO_Send_eINVs.QUALARO_No) == QUALARO_Send_eINVs.QUALARO_Yes;
+                var sendEInvoice = dbData.GetEnum("U_QUALARO_Send_eINV", QUALARO_Send_eINVs.No) == QUALARO_Send_eINVs.Yes;
                 list.Add((sboId, invoiceStandard, sendEInvoice));
             }
 
@@ -306,7 +306,7 @@ FROM (
 
         public Result<List<(int exportArchiveId, DateTime archiveDate)>> GetEInvoiceArchiveIdsForDocument(SboId sboId)
         {
-            if (sboId.ObjType != QualaroObjTypes.Invoice && sboId.ObjType != QualaroObjTypes.CreditMemo)
+            if (sboId.ObjType != QualaroObjTypes.oInvoices && sboId.ObjType != QualaroObjTypes.oCreditNotes)
             {
                 return Result.Fail<List<(int, DateTime)>>($"ObjType {sboId.ObjType} is not a supported eINVOICE type", null);
             }
@@ -469,7 +469,7 @@ WHERE [L].[" + primaryColumns[0] + "] = ?").AddParams(id.Key1);
 
         private Result<int> GetDraftsNewestRemainingArchiveId(string draftDocEntry, int archiveIdToDelete)
         {
-            return GetNewestRemainingArchiveId((QualaroObjTypes.Drafts, draftDocEntry), archiveIdToDelete);
+            return GetNewestRemainingArchiveId((QualaroObjTypes.oDrafts, draftDocEntry), archiveIdToDelete);
         }
 
         private Result UpdateDraftQualaroDmsId(string draftDocEntry, int archiveId)
