@@ -5,6 +5,14 @@ namespace QUALARO.Globals.Utility
     public static class ResultExtensions
     {
         /// <summary>
+        /// Wraps a value into a successful <see cref="Result{T}"/>.
+        /// </summary>
+        public static Result<T> Wrap<T>(this T value)
+        {
+            return Result.Wrap(value);
+        }
+
+        /// <summary>
         /// Turns an exception into a failed <see cref="Result"/>; the message defaults to the exception's message.
         /// </summary>
         public static Result AsResult(this Exception exception, string message = null)
