@@ -254,7 +254,7 @@ WHERE [A].[DocEntry] = ({query})";
                 var newUser = new WEBUSERSRow
                 {
                     Password = password,
-                    CreationDate = GetDbDateTime(DateTime.Now, transaction)
+                    CreationDate = GetDbDateTime(DateTime.Now, transaction, false)
                 };
                 if (sboUser)
                     newUser.SboUsername = username.Trim();

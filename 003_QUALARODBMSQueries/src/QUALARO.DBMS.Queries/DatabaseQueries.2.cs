@@ -159,7 +159,7 @@ namespace QUALARO.DBMS.Queries
 
                 if (loadFieldMappings)
                 {
-                    Result<List<QUALAROConfig.ADCFIELDMAPRow>> fieldMappings = LoadPackageFieldMappings(profile.PackageData.Code, profile.Code);
+                    Result<List<QUALAROConfig.ADCFIELDMAPRow>> fieldMappings = LoadPackageFieldMappings(profile.PackageData.Code, profile.Code, false);
 
                     if (!fieldMappings.Success)
                     {
@@ -173,7 +173,7 @@ namespace QUALARO.DBMS.Queries
 
                 if (loadFunctionData)
                 {
-                    Result<List<QUALAROConfig.ADCFUNCTIONSRow>> functionScripts = LoadPackageFunctions(profile.PackageData.Code, profile.Code);
+                    Result<List<QUALAROConfig.ADCFUNCTIONSRow>> functionScripts = LoadPackageFunctions(profile.PackageData.Code, profile.Code, false);
 
                     if (!functionScripts.Success)
                     {

@@ -484,7 +484,7 @@ namespace QUALARO.DBMS.Queries
 				{ return ex.AsResult("Failed to read blob data for layout " + currentId.QuoteOrNull(), result); }
 			}
 
-			foreach (string key in result.Keys.ToList(count: result.Count))
+			foreach (string key in result.Keys.ToList())
 			{
 				try
 				{

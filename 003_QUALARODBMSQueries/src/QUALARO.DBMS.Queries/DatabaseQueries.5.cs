@@ -411,7 +411,7 @@ WHERE [A].[DocEntry] <= ?
                         {
                             Prefix = prefix
                         },
-                        overwrite: false,
+                        completeFill: false,
                         database: transaction
                     );
 
@@ -468,7 +468,7 @@ WHERE [A].[DocEntry] <= ?
 
                 foreach (USERSTAMPSRow stamp in stamps)
                 {
-                    CommandResult insertResult = this.Insert(stamp, overwrite: false, database: transaction);
+                    CommandResult insertResult = this.Insert(stamp, completeFill: false, database: transaction);
 
                     if (!insertResult.Success)
                     {

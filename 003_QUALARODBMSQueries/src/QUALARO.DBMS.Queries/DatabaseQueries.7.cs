@@ -174,7 +174,7 @@ namespace QUALARO.DBMS.Queries
         }
         public Result UpdateUserCodeOwner(int archiveId, string userOwner)
         {
-            var allArchiveIdsResult = GetAllRevisionIds(archiveId);
+            var allArchiveIdsResult = GetAllRevisionIds(archiveId, null, true, null);
             if (!allArchiveIdsResult.Success)
             {
                 return new Result(false, allArchiveIdsResult.Message, allArchiveIdsResult.Exception);
@@ -222,7 +222,7 @@ namespace QUALARO.DBMS.Queries
         }
         public Result UpdateUserCodeOwnerAndGroup(int archiveId, string userOwner, int userGroup)
         {
-            var allArchiveIdsResult = GetAllRevisionIds(archiveId);
+            var allArchiveIdsResult = GetAllRevisionIds(archiveId, null, true, null);
             if (!allArchiveIdsResult.Success)
             {
                 return new Result(false, allArchiveIdsResult.Message, allArchiveIdsResult.Exception);

@@ -226,7 +226,7 @@ namespace QUALARO.DBMS.Queries
                 User = userName,
                 TenantId = tenantName
             };
-            CommandResult commandResult = Insert(row, orReplace: false);
+            CommandResult commandResult = Insert(row, completeFill: false);
             return WrapOrLog(commandResult);
         }
 
@@ -237,7 +237,7 @@ namespace QUALARO.DBMS.Queries
                 Version = version.ToString(),
                 CreationDate = DateTime.Now
             };
-            CommandResult commandResult = Insert(row, orReplace: false);
+            CommandResult commandResult = Insert(row, completeFill: false);
             return WrapOrLog(commandResult);
         }
 
@@ -279,7 +279,7 @@ namespace QUALARO.DBMS.Queries
                             Type = pdfTypeName,
                         };
 
-                        CommandResult insertResult = Insert(row, orReplace: true, transaction);
+                        CommandResult insertResult = Insert(row, completeFill: true, transaction);
                         if (!insertResult.Success)
                         {
                             return insertResult;

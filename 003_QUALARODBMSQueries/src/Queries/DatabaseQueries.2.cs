@@ -411,7 +411,7 @@ WHERE [BA].[DocEntry] IS NULL
             {
                 var readSql = new Query(@"SELECT [U_Name] FROM [@QUALARO_OBJTYPES] WHERE [DocEntry]=?").AddParams(new object[] { (int)objType });
                 var rs = SapDatabase.RunScalarQuery<string>(readSql);
-                return WrapOrLogScalar(rs, returnNullIfNoResult: false);
+                return WrapOrLogScalar(rs, allowDbNull: false);
             }
 
             public Result<bool> DoesObjectTypeExist(QualaroObjTypes objectType)

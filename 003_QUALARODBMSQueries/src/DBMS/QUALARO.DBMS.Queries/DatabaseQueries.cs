@@ -133,15 +133,15 @@ namespace QUALARO.DBMS.Queries
             switch (adcReferenceField)
             {
                 case "R":
-                    field = nameof( OPCHEADERBASE.NumAtCard );
+                    field = OPCH.NumAtCard;
 
                     break;
                 case "N":
-                    field = nameof( OPCHEADERBASE.DocNum );
+                    field = OPCH.DocNum;
 
                     break;
                 case "U":
-                    field = nameof( ADCOPINVHEADER.U_QUALARO_AdrDocRef );
+                    field = OPCH.QUALARO_AdrDocRef;
 
                     break;
             }

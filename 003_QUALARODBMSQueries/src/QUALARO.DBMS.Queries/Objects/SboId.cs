@@ -49,6 +49,15 @@ namespace QUALARO.DBMS.Queries
 
         public bool HasSecondKey() => !string.IsNullOrEmpty(Key2);
 
+        public void Deconstruct(out QualaroObjTypes objType, out string key1, out string key2)
+        {
+            objType = ObjType;
+            key1 = Key1;
+            key2 = Key2;
+        }
+
+        public static implicit operator SboId((QualaroObjTypes ObjType, string Key1) id) => new SboId(id.ObjType, id.Key1);
+
         public bool Equals(SboId other) => ObjType == other.ObjType && Keys.SequenceEqual(other.Keys);
 
         public override bool Equals(object obj) => obj is SboId other && Equals(other);

@@ -66,7 +66,7 @@ namespace QUALARO.DBMS.Queries
                 return LogErrorGetResult<GetFileReturn>(assignmentNumberResult, null);
             }
 
-            Result<byte[]> fileResult = SelectFromFiles((int)assignment.FileId, null /*transaction*/);
+            Result<byte[]> fileResult = SelectFromFiles((int)assignment.FileId, (OdbcTransaction)null /*transaction*/);
             if (!fileResult.Success)
             {
                 return LogErrorGetResult<GetFileReturn>(fileResult, null);

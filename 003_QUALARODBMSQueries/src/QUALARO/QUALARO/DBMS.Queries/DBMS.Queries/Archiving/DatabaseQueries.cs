@@ -212,7 +212,7 @@ WHERE
 			int fileId = row.Get<int>(0);
 			string fileName = row.Get<string>(1);
 
-			Result<byte[]> fileResult = SelectFromFiles(fileId, null);
+			Result<byte[]> fileResult = SelectFromFiles(fileId, (OdbcTransaction)null);
 			if (!fileResult.Success)
 				return LogErrorGetResult(fileResult, default(GetFileReturn));
 
