@@ -16,10 +16,10 @@ namespace QUALARO.DBMS.Queries
                     return LogErrorGetResult(databaseResult);
                 using (var connection = databaseResult.Value)
                 {
-                    using (var odataCommand = new OdbcCommand(oDataQuery.QueryText, connection.OdbcConnection))
+                    using (var odataCommand = new OdbcCommand(oDataQuery.GetQuery(), connection.OdbcConnection))
                     {
                         odataCommand.Parameters.AddRange(oDataQuery.GetParams().ToArray());
-                        using var selectCommand = new OdbcCommand(selectQuery.QueryText, connection.OdbcConnection);
+                        using var selectCommand = new OdbcCommand(selectQuery.GetQuery(), connection.OdbcConnection);
                         selectCommand.Parameters.AddRange(selectQuery.GetParams().ToArray());
 
                         using var reader = selectCommand.ExecuteReader();

@@ -398,7 +398,7 @@ LEFT JOIN [{tableGetter.Value.Name}] [T1] ON [BA].[U_ObjType]=? AND { primaryCol
 
             if (!result.Success)
             {
-                return LogErrorGetResult(result, null);
+                return LogErrorGetResult(result, (List<EINVOICELOGRow>)null);
             }
 
             // Build result

@@ -43,7 +43,7 @@ SELECT [INBOX].*
     , [D].[DocDate]
     , [AP].[Remarks] AS [ApprovalRemark]
 FROM [INBOX]
-LEFT JOIN ( " + SelectDraftDocumentDataAutomation + @" ) AS [D] ON [INBOX].[DocLinkType] IN (1,2) 
+LEFT JOIN ( " + SelectDraftsData + @" ) AS [D] ON [INBOX].[DocLinkType] IN (1,2) 
 AND 
 (
     [D].[CKSDMSID] = [INBOX].[U_ArchiveId] 
@@ -401,7 +401,7 @@ WITH [INBOX] AS
     INNER JOIN [@QUALARO_B1TOARCHIVE] AS [BA] ON [A].[DocEntry] = [BA].[U_ArchiveId]
     INNER JOIN ({SelectRevisionArchive}) AS [RA] ON [RA].[RevisionId] = [BA].[U_ArchiveId] 
         AND [RA].[RevisionNumber] = [RA].[MaxRevisionNumber] -- only newest revisions
-    LEFT JOIN ({SelectArchiveDocumentLinkTypeQuery}) AS [DLT] ON [DLT].[ArchiveId] = [BA].[U_ArchiveId]
+    LEFT JOIN ({SelectDocLinkTypeQuery}) AS [DLT] ON [DLT].[ArchiveId] = [BA].[U_ArchiveId]
     LEFT JOIN 
     (
          SELECT [AQM].[DocEntry] AS [ArchiveId]

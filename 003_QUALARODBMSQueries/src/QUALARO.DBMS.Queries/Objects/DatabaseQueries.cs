@@ -305,7 +305,7 @@ WHERE [DocEntry] = ?"
 
             BufferedResultIterator r = QualaroDatabase.RunQuery(query);
             if (!r.Success || r.RowCount == 0)
-                return WrapOrLog<int>(r);
+                return WrapOrLog(r, 0);
 
             return Result.Wrap(r.First().Get("DocEntry", 0));
         }

@@ -12,7 +12,7 @@ namespace QUALARO.DBMS.Queries
         /// <summary>
         /// The id of documents in the inbox, linked to no SAP object.
         /// </summary>
-        public static readonly SboId Inbox = new SboId(QualaroObjTypes.None);
+        public static readonly SboId Inbox = new SboId(default(QualaroObjTypes));
 
         private static readonly string[] NoKeys = new string[0];
         private readonly string[] _keys;

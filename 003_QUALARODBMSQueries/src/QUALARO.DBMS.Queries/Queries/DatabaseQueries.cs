@@ -509,7 +509,7 @@ WHERE [U_B1ToArchiveId] IN
                 [BA].[U_ArchiveId]
             FROM  
             (  
-                " + SelectArchiveDocumentLinkTypeQuery + @" 
+                " + SelectDocLinkTypeQuery + @" 
             ) AS [DLT]
             INNER JOIN [@QUALARO_B1TOARCHIVE] AS [BA] ON [DLT].[ArchiveId] = [BA].[U_ArchiveId]
             INNER JOIN  ( " + this.SelectRevisionArchive + @" ) [RA] ON [RA].[RevisionId] = [BA].[U_ArchiveId] AND [RA].[RevisionNumber] = [RA].[MaxRevisionNumber]   -- only newest revisions
@@ -583,7 +583,7 @@ WITH INBOX AS
     INNER JOIN ( " + this.SelectRevisionArchive + @" ) AS [RA] ON [RA].[RevisionId] = [BA].[U_ArchiveId]
         AND [RA].[RevisionNumber] = [RA].[MaxRevisionNumber] -- only newest revisions
     LEFT JOIN [@QUALARO_DOCRECPRO] AS [ADC] ON [ADC].[U_ArchiveId] = [BA].[U_ArchiveId]
-    INNER JOIN ( " + SelectArchiveDocumentLinkTypeQuery + @" ) AS [DLT] ON [DLT].[ArchiveId] = [BA].[U_ArchiveId]
+    INNER JOIN ( " + SelectDocLinkTypeQuery + @" ) AS [DLT] ON [DLT].[ArchiveId] = [BA].[U_ArchiveId]
     LEFT JOIN [@QUALARO_ADRPROFILES] AS [Profile] ON [Profile].[Code] = [ADC].[U_ApRecSetCode]
     LEFT JOIN [@QUALARO_ADRPACKAGES] AS [Package] ON [Package].[Code] = [Profile].[U_PackageTyp]
     LEFT JOIN [OUSR] AS [OUSR] ON [OUSR].[USER_CODE] = [BA].[U_UserCodeOwner]

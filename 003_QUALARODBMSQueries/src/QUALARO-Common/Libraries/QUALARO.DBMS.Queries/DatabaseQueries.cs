@@ -172,7 +172,7 @@ namespace QUALARO.DBMS.Queries
             }
             catch (Exception ex)
             {
-                string format = $"Individual Query returned invalid format '{errorCode}'." + queryCommandDefinition;
+                string format = $"Individual Query returned invalid format '{errorCode}'." + queryCommandDefinition.ToString();
                 return WrapOrLog(new Result<bool>(false, false, format, ex));
             }
         }
@@ -220,7 +220,7 @@ namespace QUALARO.DBMS.Queries
             }
             catch (Exception ex)
             {
-                string format = $"Individual Query returned invalid format '{errorCode}'." + queryCommandDefinition;
+                string format = $"Individual Query returned invalid format '{errorCode}'." + queryCommandDefinition.ToString();
                 return WrapOrLog(new Result<Dictionary<int, bool>>(errors, false, format, ex));
             }
 

@@ -205,7 +205,7 @@ namespace QUALARO.DBMS.Queries
                 }
 
                 ATC1Row atc1Row = new ATC1Row();
-                atc1Row.UpdateColumnValues(valueCache);
+                atc1Row.UpdateColumnValues(valueCache, true);
 
                 SboId newAssignment = new SboId((QualaroObjTypes)row.Get<int>("ObjType"), new[]
                 {
