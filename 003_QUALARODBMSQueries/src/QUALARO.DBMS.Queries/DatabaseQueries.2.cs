@@ -127,7 +127,7 @@ namespace QUALARO.DBMS.Queries
                     ItemExportMode = dbRow.Get(QUALAROConfig.ADRPROFILES.ItemExportMode, AdcItemExportModes.ItemCode),
                     UserCodeOwner = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.UserCodeOwner),
                     UserGroupOwner = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.UserGrpOwner, 0),
-                    SapRecType = dbRow.Get(QUALAROConfig.ADRPROFILES.SapRecTyp, QUALAROConfig.ADRPROFILES.SapRecTyps.NONE),
+                    SapRecType = dbRow.Get(QUALAROConfig.ADRPROFILES.SapRecTyp, QUALAROConfig.ADRPROFILES.SapRecTyps.None),
                     JournalMemo = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.JrnlMemo),
                     DueDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DueDateMode, QUALAROConfig.ADRPROFILES.DueDateModes.BaseLine),
                     DocDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DocDateMode, QUALAROConfig.ADRPROFILES.DocDateModes.RecognitionDateUpdated),

@@ -1,4 +1,3 @@
-using QUALARO.DBMS.Queries.Utility;
 using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
