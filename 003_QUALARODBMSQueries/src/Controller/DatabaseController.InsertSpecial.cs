@@ -13,7 +13,7 @@ namespace QUALARO.DBMS.Queries
             {
                 var databaseResult = SapDatabase.GetConnection();
                 if (!databaseResult.Success)
-                    return LogErrorGetResult(databaseResult);
+                    return new CommandResult(0, LogErrorGetResult(databaseResult).Code, databaseResult.Message, databaseResult.Exception, string.Empty);
                 using (var connection = databaseResult.Value)
                 {
                     using (var odataCommand = new OdbcCommand(oDataQuery.GetQuery(), connection.OdbcConnection))
