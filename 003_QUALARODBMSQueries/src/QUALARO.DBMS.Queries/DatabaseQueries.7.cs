@@ -24,15 +24,15 @@ namespace QUALARO.DBMS.Queries
             var queryResult = SapDatabase.RunScalarQuery<string>(query);
             if (!queryResult.Success)
             {
-                return new Result<UserAccessIds>(UserAccessIds.ReadOnly, false, queryResult.Message, queryResult.Exception);
+                return new Result<UserAccessIds>(UserAccessIds.Public, false, queryResult.Message, queryResult.Exception);
             }
 
             if (!queryResult.HasResult)
             {
-                return new Result<UserAccessIds>(UserAccessIds.ReadOnly, false, $"Archive id {archiveId} not found", null);
+                return new Result<UserAccessIds>(UserAccessIds.Public, false, $"Archive id {archiveId} not found", null);
             }
 
-            return Wrap(ValidValue.FromDb(queryResult.Value, UserAccessIds.ReadOnly));
+            return Wrap(ValidValue.FromDb(queryResult.Value, UserAccessIds.Public));
         }
 
         public Result<bool> HasUserAccess(int archiveId, string user)
@@ -52,14 +52,14 @@ namespace QUALARO.DBMS.Queries
             }
 
             var row = queryResult[0];
-            var userAccessId = ValidValue.FromDb(row.Get<string>(0), UserAccessIds.ReadOnly);
+            var userAccessId = ValidValue.FromDb(row.Get<string>(0), UserAccessIds.Public);
             switch (userAccessId)
             {
+                case UserAccessIds.Internal:
                 case UserAccessIds.Public:
-                case UserAccessIds.ReadOnly:
                     return Wrap(true);
 
-                case UserAccessIds.Delete:
+                case UserAccessIds.Inactive:
                     return Wrap(false);
 
                 case UserAccessIds.Private:
@@ -109,15 +109,15 @@ namespace QUALARO.DBMS.Queries
                     userAccessIdString = "U";
                     break;
 
-                case UserAccessIds.ReadOnly:
+                case UserAccessIds.Public:
                     userAccessIdString = "P";
                     break;
 
-                case UserAccessIds.Delete:
+                case UserAccessIds.Inactive:
                     userAccessIdString = "D";
                     break;
 
-                case UserAccessIds.Public:
+                case UserAccessIds.Internal:
                     userAccessIdString = "I";
                     break;
 
