@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Stand-in for SQL Server: starts MariaDB (sql_mode=MSSQL) on its own loopback port with a data folder under ${TMPDIR:-/tmp},
 # registers Debian's MariaDB ODBC driver as "SQL Server", starts the T-SQL proxy (proxy/) on the driver's default port and
-# creates the login and the databases named in settings.ini. Does nothing when it is already up.
+# creates the login and the databases named in settings.ini, then the tables (tables/, from 002's table definitions).
+# Does nothing when it is already up.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 setting() { sed -n "s/^$1=//p" "$here/settings.ini"; }
@@ -50,3 +51,6 @@ if ! listening "$port"; then
   setsid nohup dotnet "$state/proxy/SqlServerProxy.dll" "$host" "$port" "$dbport" </dev/null >"$state/proxy.log" 2>&1 &
   wait_for "$port"
 fi
+
+dotnet build "$here/tables/SqlServerTables.csproj" -nologo -v q -o "$state/tables" >"$state/tables-build.log" || { cat "$state/tables-build.log" >&2; exit 1; }
+dotnet "$state/tables/SqlServerTables.dll" "$here/settings.ini" >"$state/tables.log"
