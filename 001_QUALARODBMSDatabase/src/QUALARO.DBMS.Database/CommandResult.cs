@@ -4,6 +4,8 @@ namespace QUALARO.DBMS.Database
 {
     public class CommandResult : QueryResult
     {
+        public const string EMPTY_MESSAGE = "";
+
         public int AffectedRows { get; }
 
         internal CommandResult(int affectedRows,

@@ -28,6 +28,14 @@ namespace QUALARO.DBMS.Database {
             return new DateTime(date.Year, date.Month, date.Day, time / 100, time % 100, 0);
         }
 
+        public static T Get<T>(this OdbcDataReader reader, int ordinal) {
+            return reader.GetFieldValue<T>(ordinal);
+        }
+
+        public static string GetMessage(this OdbcException exception) {
+            return Database.GetOdbcErrorDescription(exception);
+        }
+
         #region String related extensions
         public static Query AddParams(this string  query, params object[] values) {
             return new Query(query).AddParams(values);

@@ -59,6 +59,11 @@ namespace QUALARO.DBMS.Database
             Text(text);
         }
 
+        public Query(string text, params object[] parameters) : this(text)
+        {
+            AddParams(parameters);
+        }
+
         public Query(OdbcParameter parameter) : this()
         {
             Param(parameter);

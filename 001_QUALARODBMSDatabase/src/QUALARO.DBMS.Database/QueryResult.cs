@@ -78,6 +78,9 @@ namespace QUALARO.DBMS.Database
                              string query)
             : this(value, code, message, exception, query, TimeSpan.Zero) { }
 
+        internal QueryResult(T value)
+            : this(value, true, string.Empty, null, string.Empty) { }
+
         public virtual T ValueOrDefault(T valueIfFailed = default(T))
         {
             if (!Success)

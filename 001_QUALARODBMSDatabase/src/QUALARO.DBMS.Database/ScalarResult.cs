@@ -12,6 +12,9 @@ namespace QUALARO.DBMS.Database
                               string query)
             : this(value, success, message, exception, query, TimeSpan.Zero) { }
 
+        internal ScalarResult(T value, bool success, string message, Exception exception = null)
+            : this((object)value, success, message, exception, string.Empty) { }
+
         internal ScalarResult(object value, Func<bool, int> codeAfterConversion, string message, Exception exception,
                               string query)
             : this(value, codeAfterConversion, message, exception, query, TimeSpan.Zero) { }

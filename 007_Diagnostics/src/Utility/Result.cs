@@ -119,5 +119,28 @@ namespace QUALARO.Globals.Utility
         {
             Value = value;
         }
+
+        /// <summary>
+        /// A successful result with <paramref name="value"/>.
+        /// </summary>
+        public Result(T value)
+            : this(value, true) { }
+
+        /// <summary>
+        /// A result with the same code, message and exception, carrying <paramref name="value"/>.
+        /// </summary>
+        public Result<TNew> ChangeValue<TNew>(TNew value)
+        {
+            return new Result<TNew>(value, Code, Message, Exception);
+        }
+
+        public T ValueOrDefault(T valueIfFailed = default(T))
+        {
+            if (!Success)
+            {
+                return valueIfFailed;
+            }
+            return Value;
+        }
     }
 }

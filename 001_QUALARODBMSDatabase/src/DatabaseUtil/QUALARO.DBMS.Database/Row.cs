@@ -127,6 +127,24 @@ namespace QUALARO.DBMS.Database
         }
 
         /// <summary>
+        ///     Retrieves data of the column identified by <paramref name="columnName" /> as a string
+        /// </summary>
+        /// <seealso cref="Get{T}(string,T)" />
+        public string Get(string columnName, string defaultIfDbNull = null)
+        {
+            return Get<string>(columnName, defaultIfDbNull);
+        }
+
+        /// <summary>
+        ///     Retrieves data of the column identified by <paramref name="ordinal" /> as a string
+        /// </summary>
+        /// <seealso cref="Get{T}(int,T)" />
+        public string Get(int ordinal, string defaultIfDbNull = null)
+        {
+            return Get<string>(ordinal, defaultIfDbNull);
+        }
+
+        /// <summary>
         ///     Retrieves data of the column identified by <paramref name="ordinal" /> as an object
         /// </summary>
         /// <param name="ordinal">The ordinal</param>

@@ -14,6 +14,9 @@ namespace QUALARO.DBMS.Database
   {
     private readonly OdbcConnection _connection;
 
+    ///<summary>The underlying <see cref="OdbcConnection"/>.</summary>
+    public OdbcConnection OdbcConnection => _connection;
+
     ///<summary>Whether the underlying <see cref="OdbcConnection"/> should be kept open when calling <see cref="Connection.Dispose"/>.</summary>
     public bool KeepOpen { get; }
     public Database Database { get; }
