@@ -58,7 +58,7 @@ namespace QUALARO.DBMS.Queries
         {
             draftFieldName = "DraftEntry";
 
-            if( lookUp.SapVersion < SapVersions.Sap930PL130 )
+            if( lookUp.SapVersion < SapLookUp.SAP_9_3_PL3 )
             {
                 draftFieldName = "DocEntry";
             }
@@ -226,7 +226,7 @@ ORDER BY [DirectAssignment] DESC, [D].[PrimaryKey1] DESC, [D].[PrimaryKey2] DESC
             {
                 return Result.Wrap(true);
             }
-            if (objType != QualaroObjTypes.Undefined)
+            if (objType != (QualaroObjTypes)0)
             {
                 return Result.Wrap(false);
             }

@@ -129,7 +129,7 @@ namespace QUALARO.DBMS.Queries
                     UserGroupOwner = dbRow.Get<int>(QUALAROConfig.ADRPROFILES.UserGrpOwner, 0),
                     SapRecType = dbRow.Get(QUALAROConfig.ADRPROFILES.SapRecTyp, QUALAROConfig.ADRPROFILES.SapRecTyps.None),
                     JournalMemo = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.JrnlMemo),
-                    DueDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DueDateMode, QUALAROConfig.ADRPROFILES.DueDateModes.BaseLine),
+                    DueDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DueDateMode, QUALAROConfig.ADRPROFILES.DueDateModes.SAPDefault),
                     DocDateMode = dbRow.Get(QUALAROConfig.ADRPROFILES.DocDateMode, QUALAROConfig.ADRPROFILES.DocDateModes.RecognitionDateUpdated),
                     BaseReferenceField = ValidValue.FromDb<QUALAROConfig.ADRPROFILES.ReferenceFields>(dbRow.Get<string>(QUALAROConfig.ADRPROFILES.ReferenceField)),
                     CustomBaseReferenceField = dbRow.Get<string>(QUALAROConfig.ADRPROFILES.CstmBaseRef),

@@ -479,7 +479,7 @@ FROM ( {SelectRevisionArchive} ) AS [RA] WHERE [RevisionId] IN ({bulkQuery})".Ad
             }
 
             // if archiving currently created document that comes from DocumentRecognitionLog or AdvancedDocumentCapture, update log's archive id
-            if ((moduleType & (ModuleType.advancedDocumentCapture | ModuleType.documentRecognition | ModuleType.mobileCapture)) != 0)
+            if ((moduleType & (ModuleType.Adc | ModuleType.documentRecognition | ModuleType.mobileCapture)) != 0)
             {
                 UpdateAdcLogAllocatedArchiveId(oldArchiveId, versionArchiveID);
                 UpdateDocumentRecognitionLogAllocatedArchiveId(oldArchiveId, versionArchiveID);

@@ -57,7 +57,7 @@ namespace QUALARO.DBMS.Queries
             if (ignoreEndStatus)
                 return new Result<bool>((int)lastPresent.Status.Value != 0, true, string.Empty);
             else
-                return new Result<bool>(lastPresent.Status.Value == ARCHIVEQM.Statuses.Open, true, string.Empty);
+                return new Result<bool>(lastPresent.Status.Value == ARCHIVEQM.Statuses.Pending, true, string.Empty);
         }
         public Result<ARCHIVEQM.Statuses> GetQualaroApprovalStatus(int archiveId)
         {

@@ -352,7 +352,7 @@ namespace QUALARO.DBMS.Queries
 
             var sboId = dbSboId.Value;
 
-            if(sboId.ObjType != QualaroObjTypes.None && sboId.ObjType != QualaroObjTypes.oDrafts)
+            if(sboId.ObjType != (QualaroObjTypes)0 && sboId.ObjType != QualaroObjTypes.oDrafts)
             {
                 return Result.Fail($"Invalid Object Type: {sboId.ObjType}");
             }
@@ -370,7 +370,7 @@ namespace QUALARO.DBMS.Queries
                 if (!draftLocationResult.Value)
                 {
                     UpdateB1ToArchiveSboId(archiveId, SboId.Inbox);
-                    sboId = new SboId(QualaroObjTypes.None, string.Empty);
+                    sboId = new SboId((QualaroObjTypes)0, string.Empty);
                 }
             }
 

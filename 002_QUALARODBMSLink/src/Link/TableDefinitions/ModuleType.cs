@@ -14,5 +14,19 @@ public enum ModuleType
     Zugferd = 2,
     [Description("SwissQr")]
     SwissQr = 4,
-    Automation = Adc | Zugferd | SwissQr
+    [Description("DocumentRecognition")]
+    documentRecognition = 8,
+    [Description("MobileCapture")]
+    mobileCapture = 16,
+    [Description("AP")]
+    AP = 32,
+    [Description("GR")]
+    GR = 64,
+    [Description("CashFlow")]
+    CASH_FLOW = 128,
+    [Description("CRM")]
+    CRM = 256,
+    Automation = Adc | Zugferd | SwissQr,
+    None = Dms,
+    notSet = Dms
 }

@@ -418,7 +418,7 @@ WHERE
             query += $@"
     AND 
     [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}] >= ? AND [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}] <= ?
-    AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}
+    AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Dms}
 ORDER BY [A].[{QUALAROArchive.ARCHIVE.S_DocEntry}]";
 
             query.AddParams(from, to);
@@ -583,7 +583,7 @@ LEFT JOIN
 ) AS [QM] ON [QM].[ArchiveId] = [DLT].[ArchiveId] AND [QM].[Order] = 1");
 
             query += $" WHERE " + GenerateInboxFilter(userCode, excludeDrafts, userGroupIds, "DLT", "BA", "QM");
-            query += $" AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Archive}";
+            query += $" AND [A].[{QUALAROArchive.ARCHIVE.ModuleType}] = {(int) TableDefinitions.ModuleType.Dms}";
 
             // Run query
             var res = SapDatabase.RunQuery(query);

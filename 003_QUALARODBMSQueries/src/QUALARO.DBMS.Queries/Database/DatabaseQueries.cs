@@ -267,8 +267,8 @@ WHERE [INBOX].[ArchiveId] >= ? AND [INBOX].[ArchiveId] <= ?
             }
             if (!string.IsNullOrWhiteSpace(userCode) || userGroupIds != null)
             {
-                filter += $" AND [{b1ToArchiveAlias}].[U_UserAccessId] <> '{ValidValue.ToDb(B1TOARCHIVE.UserAccessIds.NotAllowed)}'";
-                var qmFilter = $" ( [{qmAlias}].[TargetUserCode] = ? AND [{qmAlias}].[Status] = ? ) ".AddParams(userCode, ValidValue.ToDb(ARCHIVEQM.Statuses.PartialSign));
+                filter += $" AND [{b1ToArchiveAlias}].[U_UserAccessId] <> '{ValidValue.ToDb(B1TOARCHIVE.UserAccessIds.Inactive)}'";
+                var qmFilter = $" ( [{qmAlias}].[TargetUserCode] = ? AND [{qmAlias}].[Status] = ? ) ".AddParams(userCode, ValidValue.ToDb(ARCHIVEQM.Statuses.Pending));
                 Query userCodeAndUserGroupFilter = null;
                 Query userGroupOnlyFilter = null;
                 if (!Strings.IsNullOrWhiteSpace(userCode))
@@ -296,7 +296,7 @@ WHERE [INBOX].[ArchiveId] >= ? AND [INBOX].[ArchiveId] <= ?
                     filter.Text(" AND (").Append(userCodeAndUserGroupFilter).Text(" OR ").Append(qmFilter).Text(")");
                 }
             }
-            filter.Append($" AND [A].[{"U_ModuleType"}] = {(int)QUALARO.DBMS.Link.TableDefinitions.ModuleType.Vendor}");
+            filter.Append($" AND [A].[{"U_ModuleType"}] = {(int)QUALARO.DBMS.Link.TableDefinitions.ModuleType.Dms}");
             filter += ") ";
             
             return filter;

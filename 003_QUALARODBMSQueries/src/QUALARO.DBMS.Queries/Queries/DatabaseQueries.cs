@@ -100,7 +100,7 @@ WHERE [U_B1ToArchiveId] IN
                 }
                 var sboId = sboIdResult.Value;
 
-                if (sboId.ObjType != Enumerations.QualaroObjTypes.None ||
+                if (sboId.ObjType != (Enumerations.QualaroObjTypes)0 ||
                     !Strings.IsNullOrEmpty(sboId.Key1) ||
                     !Strings.IsNullOrEmpty(sboId.Key2))
                 {
@@ -311,7 +311,7 @@ WHERE [U_B1ToArchiveId] IN
                     if (document.DocLinkType == 1 || document.DocLinkType == 2)
                     {
                         document.ApprovalStatus = ValidValue.FromDb(doc.Get<string>("DraftApprovalStatus", null),
-                            TableDefinitions.SAP.ODRF.WddStatuses.Open);
+                            TableDefinitions.SAP.ODRF.WddStatuses.Without);
 
                         document.DocNum = doc.Get<string>("DraftDocNum", null);
                         document.ObjType = (Enumerations.QualaroObjTypes)doc.Get<int>("DraftObjType", 0);
@@ -347,9 +347,9 @@ WHERE [U_B1ToArchiveId] IN
                 // OK, hard-coded for WDD status, will sit that out
 
                 if ((onlyInApproval &&
-                    document.ApprovalStatus != TableDefinitions.SAP.ODRF.WddStatuses.Open &&
-                    document.ApprovalStatus != TableDefinitions.SAP.ODRF.WddStatuses.Darft) ||
-                    (!onlyInApproval && document.ApprovalStatus == TableDefinitions.SAP.ODRF.WddStatuses.Open))
+                    document.ApprovalStatus != TableDefinitions.SAP.ODRF.WddStatuses.Without &&
+                    document.ApprovalStatus != TableDefinitions.SAP.ODRF.WddStatuses.Canceled) ||
+                    (!onlyInApproval && document.ApprovalStatus == TableDefinitions.SAP.ODRF.WddStatuses.Without))
                 {
                     inboxDocuments.Add(document);
                 }
@@ -397,7 +397,7 @@ WHERE [U_B1ToArchiveId] IN
 			if (!string.IsNullOrWhiteSpace(userCode) || userGroupIds != null)
 			{
 				filter += " AND [" + b1ToArchiveAlias + "].[U_UserAccessId] <> '" 
-					+ ValidValue.ToDb(TableDefinitions.QUALAROArchive.B1TOARCHIVE.UserAccessIds.None) + "' ";
+					+ ValidValue.ToDb(TableDefinitions.QUALAROArchive.B1TOARCHIVE.UserAccessIds.Inactive) + "' ";
 
 				if (!string.IsNullOrWhiteSpace(userCode) && userGroupIds != null && userGroupIds.Count > 0)
 				{

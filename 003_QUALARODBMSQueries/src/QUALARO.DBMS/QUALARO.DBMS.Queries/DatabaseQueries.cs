@@ -629,7 +629,7 @@ namespace QUALARO.DBMS.Queries
         /// profile to the data.
         /// </summary>
         /// <param name="state">The state of the documents.</param>
-        public Result<List<(int DocEntry, string ProfileCode, string XmlResult)>> GetDocumentWithAdcXmlWithSpecificState(States state)
+        public Result<List<(int DocEntry, string ProfileCode, string XmlResult)>> GetDocumentWithAdcXmlWithSpecificState(Link.TableDefinitions.QUALAROConfig.ADRPROFILES.EP_States state)
         {
             var result = new List<(int DocEntry, string ProfileCode, string XmlResult)>();
             Query query = " SELECT [DocEntry] AS [DocEntry]" +

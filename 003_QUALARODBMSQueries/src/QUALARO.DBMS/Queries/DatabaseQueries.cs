@@ -233,7 +233,7 @@ namespace QUALARO.DBMS.Queries
                 Query innerSelect = "SELECT [ObjType], [" + docEntryFieldName + "] FROM [" + tableName + "] WHERE [" + tableName + "].[" + cardCodeFieldName + "] = ? AND [" + tableName + "].[" + docStatusFieldName + "] = 'O'";
 
                 if (origin == QualaroObjTypes.oOrders && type == QualaroObjTypes.oDeliveryNotes
-                    || origin == QualaroObjTypes.oPurchaseDeliveryNotes && type == QualaroObjTypes.SAP_GRPO_DRAFT)
+                    || origin == QualaroObjTypes.oPurchaseDeliveryNotes && type == QualaroObjTypes.oPurchaseInvoices)
                 {
                     innerSelect.Append(" AND [" + tableName + "].[IsIns] = 'Y' ");
                 }
@@ -623,7 +623,7 @@ OFFSET ? ROWS FETCH NEXT ? ROWS ONLY".AddParams(
                 }
                 else
                 {
-                    if (objType == QualaroObjTypes.UNKNOWN)
+                    if (objType == (QualaroObjTypes)0)
                     {
                         // inbox document
                         documentBase = Inbox.Document;

@@ -154,5 +154,7 @@ public enum QualaroObjTypes
     oBlanketAgreement = 1250000025,
     oInventoryCounting = 1470000065,
     oPurchaseRequest = 1470000113,
+    SAP_TASK = 1999999980, // named by 003's search (CFL name field "Memo"); no SAP object type code is known for it
+    GRAPHIC_PRODUCT = 1999999981, // named by 003's search (CFL name field "ItemCode"); no SAP object type code is known for it
     oCustomObject = 1999999990, // user-defined objects: first code of the external range (IsExternalObjType)
 }

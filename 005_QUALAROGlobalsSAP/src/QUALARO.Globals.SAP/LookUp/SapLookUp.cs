@@ -12,6 +12,7 @@ namespace QUALARO.Globals.SAP.LookUp
         public const int SAP_9_2_PL4 = 920140;
         public const int SAP_9_2_PL8 = 920180;
         public const int SAP_9_3 = 930000;
+        public const int SAP_9_3_PL3 = 930130;
         public const int SAP_10_0 = 1000000;
         public const int MinVersionRequirement = SAP_9_2_PL8;
 

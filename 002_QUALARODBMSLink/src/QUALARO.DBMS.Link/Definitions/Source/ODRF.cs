@@ -186,6 +186,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
             Generated = 4,
             Pending = 5,
             Approved = 6,
+            Bost_Open = 7, // no stored code: fallback of ValidValue.FromDb for documents without approval status
         }
     }
 }

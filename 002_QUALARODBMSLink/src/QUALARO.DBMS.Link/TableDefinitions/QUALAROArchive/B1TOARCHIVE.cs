@@ -76,6 +76,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             Internal = 1,
             Public = 2,
             Private = 3,
+            // no stored code: fallbacks of ValidValue.FromDb for an unknown code
+            Others = 4,
+            DareToRead = 5,
+            SameDepartmentOrGroup = 6,
+            UserGroup = 7,
         }
     }
 }

@@ -35,5 +35,13 @@ namespace QUALARO.DBMS.Link
             string asString = rawObject.ToString();
             return ValidValue.IsDefined<TEnum>(asString) ? ValidValue.FromDb<TEnum>(asString, default(TEnum)) : (TEnum)Enum.Parse(typeof(TEnum),asString,true);
         }
+
+        /// <summary>
+        /// Converts an enum value into its database value, see <see cref="ValidValue.ToDb{T}"/>
+        /// </summary>
+        public static string ToDb<TEnum>(this TEnum value) where TEnum : Enum
+        {
+            return ValidValue.ToDb(value);
+        }
     }
 }

@@ -610,7 +610,7 @@ LEFT JOIN [CDC1] AS [CDC1] ON [CDC1].[CdcCode] = [OCDC].[Code]
 WHERE [OCRD].[CardCode] = ?");
             query.AddParams(cardCode);
 
-            if (dueDateMode == ADRPROFILES.DueDateModes.First)
+            if (dueDateMode == ADRPROFILES.DueDateModes.EarliestCashDiscount)
             {
                 query += " ORDER BY [CDC1].[NumOfDays]";
             }

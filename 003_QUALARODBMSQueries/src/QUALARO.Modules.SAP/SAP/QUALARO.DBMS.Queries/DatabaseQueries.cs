@@ -236,7 +236,7 @@ namespace QUALARO.DBMS.Queries
                 {
                     CategoryId = row.Get<int?>("U_CategoryId"),
                     UserAccessId = ValidValue.FromDb(row.Get<string>("U_UserAccessId"), B1TOARCHIVE.UserAccessIds.UserGroup),
-                    Type = row.GetEnum("U_ObjType", QualaroObjTypes.None),
+                    Type = row.GetEnum("U_ObjType", (QualaroObjTypes)0),
                     BusinessPartner = row.Get<string>("U_CardCode"),
                     Creator = row.Get<string>("U_UserCodeCreator"),
                     Owner = row.Get<string>("U_UserCodeOwner"),
@@ -475,7 +475,7 @@ LEFT JOIN
 
         public Result UpdateArchiveAssignmentsBySboId(SboId oldAssignment, SboId newAssignment, string cardCode = "", string sboUserCode = "")
         {
-            if (oldAssignment.ObjType != QualaroObjTypes.Qualaro_OrdnerDraft)
+            if (oldAssignment.ObjType != QualaroObjTypes.oDrafts)
             {
                 return Result.SuccessResult;
             }

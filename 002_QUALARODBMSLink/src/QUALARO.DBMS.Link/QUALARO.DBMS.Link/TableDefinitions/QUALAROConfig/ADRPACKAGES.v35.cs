@@ -26,7 +26,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
         public const string TblHdrSrch = "U_TblHdrSrch";
         public const string Version = "U_Version";
 
-        public enum Engines { Iris, Sap }
+        public enum Engines { Iris, Sap, XSRV }
     }
 
     [Table(TableName, "QUALARO.DMS Packages", true, true, true, true, true, Table.ModificationPermission.Full)]

@@ -44,7 +44,10 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 
         public enum AdrDocs { ODeliveryNotes, OInvoices, OPurchaseInvoices, OPurchaseDeliveryNotes, OPurchaseOrders, OQuotations, OOrders }
 
-        public enum DocDateModes { SAPDefault, LowestFromBase }
+        public enum DocDateModes { SAPDefault, LowestFromBase, RecognitionDateUpdated }
+
+        // U_Status of @QUALARO_DOCRECPRO; 0 (or NULL) is a document not yet in recognition, 11 the retry state
+        public enum EP_States { PendingJob = 1, JobCreated = 2, JobInProgress = 3, AutomaticMapping = 4, InProgress = 5, ProfileLookupStarted = 6, OcrStarted = 7, CatalogCheckStarted = 8, Success = 9, QmError = 10, Error = 12, Cancel = 13, ManuallyProcessed = 14, ManuallyAccepted = 15 }
 
         public enum DueDateModes { SAPDefault, EarliestCashDiscount }
 
