@@ -33,7 +33,7 @@ if ! listening "$dbport"; then
 fi
 
 databases=""
-for name in SapDatabase QualaroDatabase TestDatabase; do
+for name in SapDatabase QualaroDatabase TestDatabase CommonDatabase; do
   databases="$databases CREATE DATABASE IF NOT EXISTS \`$(setting $name)\`;"
 done
 mariadb --no-defaults --socket="$socket" -uroot <<SQL

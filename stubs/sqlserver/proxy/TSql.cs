@@ -19,6 +19,14 @@ namespace SqlServerProxy
         private static readonly Regex Len = new Regex(@"(?<!\w)LEN(?=\s*\()", Options);
         private static readonly Regex DataLength = new Regex(@"(?<!\w)DATALENGTH(?=\s*\()", Options);
         private static readonly Regex SchemaColumns = new Regex(@"(?<![\w.\]])\[?INFORMATION_SCHEMA\]?\.\[?COLUMNS\]?(?![\w\]])(?!\s+AS\b)", Options);
+        private static readonly Regex ConstraintColumns = new Regex(@"(?<![\w.\]])\[?INFORMATION_SCHEMA\]?\.\[?CONSTRAINT_COLUMN_USAGE\]?(?![\w\]])", Options);
+        private static readonly Regex SysObjects = new Regex(@"(?<![\w.\]])\[?sys\]?\.\[?objects\]?(?![\w\]])", Options);
+        private static readonly Regex SysDatabases = new Regex(@"(?<![\w.\]])\[?sys\]?\.\[?databases\]?(?![\w\]])", Options);
+        private static readonly Regex ObjectDefinition = new Regex(@"(?<!\w)OBJECT_DEFINITION\s*\(\s*OBJECT_ID\s*\(\s*(?<name>[^()]*?)\s*\)\s*\)", Options);
+        private static readonly Regex ServerProperty = new Regex(@"(?<!\w)SERVERPROPERTY\s*\(\s*'productversion'\s*\)", Options);
+        private static readonly Regex DboSchema = new Regex(@"(?<=\])\.\[?dbo\]?(?=\.)|(?<![\w.\]])\[?dbo\]?\.(?=[\[\w])", Options);
+        private static readonly Regex NVarCharCast = new Regex(@"(?<=(?<!\w)AS\s+)N?VARCHAR\s*(?:\(\s*(?<n>\d+|MAX)\s*\))?", Options);
+        private static readonly Regex StringPlus = new Regex(@"(?<=\u0002\s*)\+|\+(?=\s*N?\u0002)", Options);
 
         // SQL Server lists the current database's columns, with the tables' names as created; MariaDB lists every database's, lower-cased.
         private const string CurrentDatabaseColumns = "(SELECT TABLE_CATALOG, TABLE_SCHEMA, UPPER(TABLE_NAME) AS TABLE_NAME, COLUMN_NAME, ORDINAL_POSITION, COLUMN_DEFAULT, IS_NULLABLE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE()) AS COLUMNS";
@@ -28,13 +36,23 @@ namespace SqlServerProxy
         /// </summary>
         public static string ToMariaDb(string sql)
         {
-            var text = new Text(SchemaColumns.Replace(sql, m => CurrentDatabaseColumns));
+            sql = SchemaColumns.Replace(sql, m => CurrentDatabaseColumns);
+            sql = ConstraintColumns.Replace(sql, m => "(SELECT * FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE WHERE TABLE_SCHEMA = DATABASE())");
+            sql = SysObjects.Replace(sql, m => "(SELECT ROUTINE_NAME AS name, ROUTINE_TYPE AS type FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE()) AS [objects]");
+            sql = SysDatabases.Replace(sql, m => "(SELECT SCHEMA_NAME AS name, ROW_NUMBER() OVER (ORDER BY SCHEMA_NAME) AS database_id FROM information_schema.SCHEMATA) AS [databases]");
+            sql = ObjectDefinition.Replace(sql, m => $"(SELECT ROUTINE_DEFINITION FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE() AND ROUTINE_NAME = {m.Groups["name"].Value})");
+            sql = ServerProperty.Replace(sql, m => "SUBSTRING_INDEX(VERSION(), '-', 1)");
+            sql = DboSchema.Replace(sql, m => string.Empty);
+            sql = Quoted.Replace(sql, m => m.Value.StartsWith("--") && m.Length > 2 && !char.IsWhiteSpace(m.Value[2]) ? "-- " + m.Value.Substring(2) : m.Value);
+            var text = new Text(sql);
             TopToLimit(text);
             text.Replace(IsNull, m => "IFNULL");
             text.Replace(GetDate, m => "NOW()");
             text.Replace(GetUtcDate, m => "UTC_TIMESTAMP()");
             text.Replace(Len, m => "CHAR_LENGTH");
             text.Replace(DataLength, m => "LENGTH");
+            text.Replace(NVarCharCast, m => m.Groups["n"].Success && m.Groups["n"].Value.ToUpperInvariant() != "MAX" ? $"CHAR({m.Groups["n"].Value})" : "CHAR");
+            text.Replace(StringPlus, m => "||");
             return text.Sql;
         }
 
@@ -79,7 +97,7 @@ namespace SqlServerProxy
             public Text(string sql)
             {
                 this.sql = new StringBuilder(sql);
-                masked = new StringBuilder(Quoted.Replace(sql, m => new string(m.Value.StartsWith("-") || m.Value.StartsWith("/") ? ' ' : '\u0001', m.Length)));
+                masked = new StringBuilder(Quoted.Replace(sql, m => new string(m.Value.StartsWith("-") || m.Value.StartsWith("/") ? ' ' : m.Value.StartsWith("'") ? '\u0002' : '\u0001', m.Length)));
             }
 
             public string Sql => sql.ToString();

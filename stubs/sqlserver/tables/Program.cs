@@ -27,20 +27,79 @@ namespace SqlServerTables
 
             Create(settings, settings["SapDatabase"], tables);
             Create(settings, settings["QualaroDatabase"], tables.Where(t => QualaroTables.Contains(t.Name)).ToList());
+            AddSapColumns(settings, Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[0])), "sap-columns.txt"), tables);
         }
 
         private static void Create(Dictionary<string, string> settings, string database, List<Table> tables)
         {
+            Run(settings, database, tables.Select(CreateTable));
+            Console.WriteLine($"{database}: {tables.Count} tables");
+        }
+
+        private static void Run(Dictionary<string, string> settings, string database, IEnumerable<string> statements)
+        {
             using (var connection = new OdbcConnection($"Driver={{SQL Server}};Server={settings["Host"]};Port={settings["Port"]};Database={database};UID={settings["User"]};PWD={settings["Password"]}"))
             {
                 connection.Open();
-                foreach (Table table in tables)
+                foreach (string statement in statements)
                 {
-                    using (var command = new OdbcCommand(CreateTable(table), connection))
+                    using (var command = new OdbcCommand(statement, connection))
                         command.ExecuteNonQuery();
                 }
             }
-            Console.WriteLine($"{database}: {tables.Count} tables");
+        }
+
+        /// <summary>
+        /// The SAP columns and tables that 002 does not define (sap-columns.txt): "role &lt;name&gt; &lt;tables&gt;" names a role's
+        /// tables, "&lt;table or role&gt; &lt;column&gt; &lt;type&gt;" adds a column to the table, or to the role's tables that 002 defines.
+        /// </summary>
+        private static void AddSapColumns(Dictionary<string, string> settings, string file, List<Table> tables)
+        {
+            var defined = new HashSet<string>(tables.Select(t => t.Name), StringComparer.OrdinalIgnoreCase);
+            var roles = new Dictionary<string, string[]>();
+            var statements = new Dictionary<string, List<string>>();
+            foreach (string[] words in File.ReadAllLines(file).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)))
+            {
+                if (words[0] == "role")
+                {
+                    roles[words[1]] = words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Where(defined.Contains).ToArray();
+                    continue;
+                }
+                foreach (string target in roles.TryGetValue(words[0], out var roleTables) ? roleTables : new[] { words[0] })
+                {
+                    int dot = target.IndexOf('.');
+                    string database = dot < 0 ? settings["SapDatabase"] : target.Substring(0, dot);
+                    string table = target.Substring(dot + 1);
+                    if (!statements.ContainsKey(database))
+                        statements[database] = new List<string>();
+                    statements[database].Add($"CREATE TABLE IF NOT EXISTS [{table}] ([{words[1]}] {SapType(words[2])} NULL)");
+                    statements[database].Add($"ALTER TABLE [{table}] ADD COLUMN IF NOT EXISTS [{words[1]}] {SapType(words[2])} NULL");
+                }
+            }
+            foreach (var database in statements)
+            {
+                Run(settings, database.Key, database.Value);
+                Console.WriteLine($"{database.Key}: {database.Value.Count / 2} SAP columns");
+            }
+        }
+
+        /// <summary>
+        /// SAP's SQL Server type of a column, as MariaDB takes it: the long text and binary types become LONGTEXT and LONGBLOB
+        /// </summary>
+        private static string SapType(string type)
+        {
+            switch (type.ToLowerInvariant())
+            {
+                case "ntext":
+                case "text":
+                case "nvarchar(max)":
+                    return "LONGTEXT";
+                case "image":
+                case "varbinary(max)":
+                    return "LONGBLOB";
+                default:
+                    return type;
+            }
         }
 
         /// <summary>
