@@ -55,7 +55,7 @@ namespace QUALARO.Globals.Windows
         private static void AddAuthUserAccessToDirectory(
             string directoryPath)
         {
-            DirectorySecurity directorySecurity = new DirectoryInfo(directoryPath).GetAccessControl();
+            DirectorySecurity directorySecurity = Directory.GetAccessControl(directoryPath);
             directorySecurity.AddAccessRule(
                 new FileSystemAccessRule(
                     new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null),
@@ -63,7 +63,7 @@ namespace QUALARO.Globals.Windows
                     InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                     PropagationFlags.None,
                     AccessControlType.Allow));
-            new DirectoryInfo(directoryPath).SetAccessControl(directorySecurity);
+            Directory.SetAccessControl(directoryPath, directorySecurity);
         }
 
         public static void CreateLocalAppDataDir(
@@ -73,7 +73,7 @@ namespace QUALARO.Globals.Windows
 
             try
             {
-                directorySecurity.CreateDirectory(fullDirectoryPath);
+                Directory.CreateDirectory(fullDirectoryPath, directorySecurity);
             }
             catch (Exception)
             {
@@ -84,13 +84,13 @@ namespace QUALARO.Globals.Windows
                         new SecurityIdentifier(windowsIdentity.User.ToString()).Translate(typeof(NTAccount));
                     directorySecurity.SetOwner(identityReference);
                 }
-                directorySecurity.CreateDirectory(fullDirectoryPath);
+                Directory.CreateDirectory(fullDirectoryPath, directorySecurity);
             }
         }
 
         public static DirectorySecurity GetAccessRuleFromAppData()
         {
-            return new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).GetAccessControl(AccessControlSections.Access);
+            return Directory.GetAccessControl(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), AccessControlSections.Access);
         }
     }
 }
