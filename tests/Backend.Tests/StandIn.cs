@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using QUALARO.DBMS.Queries;
+using Xunit;
 
 namespace Backend.Tests
 {
@@ -9,6 +11,9 @@ namespace Backend.Tests
     /// </summary>
     public static class StandIn
     {
+        /// <summary>The xunit collection of every test that writes to the stand-in's shared databases, so that they do not run in parallel.</summary>
+        public const string Collection = "stand-in";
+
         private static readonly Dictionary<string, string> settings = Read();
 
         /// <summary>The folder that holds Backend.sln.</summary>
@@ -33,6 +38,12 @@ namespace Backend.Tests
             return $"Driver={{SQL Server}};Server={Host};Database={database};UID={User};PWD={Password}";
         }
 
+        /// <summary>The queries on the stand-in's SAP and QUALARO databases, as a caller of the back end makes them.</summary>
+        public static DatabaseQueries Queries()
+        {
+            return new DatabaseQueries(null, 1000000, ConnectionString(SapDatabase), ConnectionString(QualaroDatabase));
+        }
+
         private static Dictionary<string, string> Read()
         {
             string folder = AppContext.BaseDirectory;
@@ -49,5 +60,10 @@ namespace Backend.Tests
             }
             return values;
         }
+    }
+
+    [CollectionDefinition(StandIn.Collection, DisableParallelization = true)]
+    public class StandInCollection
+    {
     }
 }

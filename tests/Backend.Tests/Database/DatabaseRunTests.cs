@@ -6,6 +6,7 @@ using Db = QUALARO.DBMS.Database.Database;
 namespace Backend.Tests.Database
 {
     // Job 5: queries, lazy queries, commands, scalars and first rows with parameters; transactions; failures as results.
+    [Collection(StandIn.Collection)]
     public class DatabaseRunTests
     {
         private readonly Db database = new Db(StandIn.ConnectionString(StandIn.TestDatabase));

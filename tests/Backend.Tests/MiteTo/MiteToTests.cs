@@ -15,6 +15,7 @@ using Db = QUALARO.DBMS.Database.Database;
 namespace Backend.Tests.MiteTo
 {
     // Jobs 1 to 3: MiteTo's login, move and encrypted target connection string, through its non-WPF classes.
+    [Collection(StandIn.Collection)]
     public class MiteToTests
     {
         static MiteToTests()

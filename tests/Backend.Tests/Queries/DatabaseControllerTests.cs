@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Backend.Tests.Queries
 {
+    [Collection(StandIn.Collection)]
     public class DatabaseControllerTests
     {
         // Job 8: the controller inserts a row of a QUALARO table, selects it by its keys, updates one column and deletes it;
@@ -11,7 +12,7 @@ namespace Backend.Tests.Queries
         [Fact]
         public void InsertsSelectsUpdatesAndDeletesARow()
         {
-            var queries = new DatabaseQueries(null, 1000000, StandIn.ConnectionString(StandIn.SapDatabase), StandIn.ConnectionString(StandIn.QualaroDatabase));
+            var queries = StandIn.Queries();
             queries.Delete(new CUSTOMSETTINGSRow { S_Code = "JOB8" });
 
             Assert.True(queries.Insert(new CUSTOMSETTINGSRow { S_Code = "JOB8", Key = "Job8Key", Value = "first" }, true).Success);
