@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using QUALARO.DBMS.Database;
 using Xunit;
@@ -26,6 +27,9 @@ namespace Backend.Tests.Database
             Assert.Equal(newer, HanaVersion.Parse("02.00.0045 00-1575639312"));
             Assert.Equal("2.00.045.00.1575639312", newer.ToString());
             Assert.False(HanaVersion.TryParse("15.0.2000.5", out _));
+
+            // the server version read from a live connection
+            Assert.True(Version.TryParse(new Db(StandIn.ConnectionString(StandIn.SapDatabase)).GetServerVersion().Value, out _));
         }
 
         [Fact]
