@@ -64,10 +64,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 			XRechnung20,
 			XRechnung21,
 			XRechnung22,
-			// no stored code: the fallback of U_QUALARO_ZUGFeVersn and the standards GetSupportedExtensions names
+			// no stored code: the fallback of U_QUALARO_ZUGFeVersn
 			QUALARO_None,
-			QUALARO_XRechnung,
-			QUALARO_ZUGFeRDE,
 		}
 
 		public enum CardTypes

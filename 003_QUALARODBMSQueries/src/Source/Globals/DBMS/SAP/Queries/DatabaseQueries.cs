@@ -315,18 +315,18 @@ FROM (
             var cardCode = customerResult.Value;
 
             Query versionQuery = "SELECT [U_QUALARO_ZUGFeVersn] FROM [OCRD] WHERE [CardCode]=?".AddParams(cardCode);
-            var versionResult = SapDatabase.RunScalarQuery<QUALARO_ZUGFeVersns>(versionQuery);
+            var versionResult = SapDatabase.RunScalarQuery<string>(versionQuery);
             if (!versionResult.Success) return LogErrorGetResult<List<(int, DateTime)>>(versionResult, null);
 
 
-            var extensions = GetSupportedExtensions(versionResult.Value);
+            var extensions = GetSupportedExtensions(ValidValue.FromDb(versionResult.Value, QUALARO_ZUGFeVersns.QUALARO_None));
             var idResult = GetPrintedArchiveIds(sboId, extensions);
             return this.WrapOrLog(idResult);
         }
 
         public List<string> GetSupportedExtensions(QUALARO_ZUGFeVersns version)
         {
-            if (version == QUALARO_ZUGFeVersns.QUALARO_XRechnung || version == QUALARO_ZUGFeVersns.QUALARO_ZUGFeRDE)
+            if (version >= QUALARO_ZUGFeVersns.ZUGFeRD211XRechnung122 && version <= QUALARO_ZUGFeVersns.XRechnung22)
             {
                 return new List<string> { "xml", "XML" };
             }
