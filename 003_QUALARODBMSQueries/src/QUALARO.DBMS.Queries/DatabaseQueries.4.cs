@@ -75,12 +75,11 @@ namespace QUALARO.DBMS.Queries
 
             if (onlyIsValidDate)
             {
-                Query += "AND [ValidTo] < ? ";
+                Query += "AND [ValidTo] >= ? ".AddParams(DateTime.Now);
             }
 
             Query += ")";
 
-            Query.AddParams(DateTime.Now);
             BufferedResultIterator result = SapDatabase.RunQuery(Query);
 
             if (!result.Success)

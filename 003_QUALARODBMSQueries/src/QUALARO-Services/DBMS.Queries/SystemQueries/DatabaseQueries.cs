@@ -51,7 +51,7 @@ namespace QUALARO.DBMS.Queries
             {
                 var res = sequenceResult.First();
                 var uObjType = res.Get<int>("U_ObjType", 0);
-                defaultDocNum = res.Get<int>("U_B1DocEntry", 0);
+                defaultDocNum = res.Get<int>("U_B1DocEntry", -1);
                 var seriesCode = res.Get<string>("U_SeriesCode", null);
                 var fiscalYear = res.Get<string>("U_FiscalYear", null);
                 var sequence = res.Get<string>("U_Sequence", null);
