@@ -17,9 +17,40 @@ namespace QUALARO.DBMS.Queries
 {
     public partial class DatabaseQueries : DatabaseController
     {
-        private static readonly string SelectDraftsData;
+        private static readonly string SelectDraftsData = @"
+                SELECT
+                    112 AS [ObjType],
+                    CAST([ODRF].[DocEntry] AS NVARCHAR(50)) AS [PrimaryKey1],
+                    '' AS [PrimaryKey2],
+                    [ODRF].[U_CKSDMSID] AS [CKSDMSID],
+                    [ODRF].[WddStatus] AS [ApprovalStatus],
+                    [ODRF].[DocNum],
+                    [ODRF].[DocTotal],
+                    [ODRF].[CardCode],
+                    [ODRF].[CardName],
+                    [ODRF].[NumAtCard],
+                    [ODRF].[DocCur],
+                    [ODRF].[DocType],
+                    [ODRF].[DocEntry],
+                    [ODRF].[DocDate],
+                    [ODRF].[DocStatus],
+                    CASE WHEN EXISTS (SELECT 1 FROM [DRF1] WHERE [DRF1].[DocEntry] = [ODRF].[DocEntry] AND [DRF1].[BaseEntry] IS NOT NULL) THEN 'Y' ELSE 'N' END AS [HasBase]
+                FROM [ODRF]
+            ";
 
-        private static readonly string SelectDocLinkTypeQuery;
+        // 1: linked to a draft, 2: inbox archive a draft points to (U_CKSDMSID), 3: linked to another draft type, 4: inbox, 0: linked to an SAP object
+        private static readonly string SelectDocLinkTypeQuery = @"
+                SELECT
+                    [B1].[U_ArchiveId] AS [ArchiveId],
+                    CASE
+                        WHEN [B1].[U_ObjType] = 112 THEN 1
+                        WHEN [B1].[U_ObjType] = 0 AND EXISTS (SELECT 1 FROM [ODRF] WHERE [ODRF].[U_CKSDMSID] = [B1].[U_ArchiveId]) THEN 2
+                        WHEN [B1].[U_ObjType] IN (123, 140, 1179) THEN 3
+                        WHEN [B1].[U_ObjType] = 0 THEN 4
+                        ELSE 0
+                    END AS [DocLinkType]
+                FROM [@QUALARO_B1TOARCHIVE] AS [B1]
+            ";
 
         public Result<bool> RemoveUpdateDraftQualaroDmsIdUdfs( int archiveId, string properOwnerDraftDocEntry = "0" )
         {
