@@ -518,7 +518,6 @@ WHERE [U_B1ToArchiveId] IN
 
             query += " WHERE " +
 				this.GenerateAutomationInboxFilter(userCode, draftMode, userGroupIds, statusFilter, ignoreModuleType);
-			query.AddParams(new string[] { userCode });
 
 			var result = this.SapDatabase.RunQuery(query);
 			if (!result.Success)
