@@ -45,7 +45,7 @@ namespace QUALARO.DBMS.Queries
         public int UserGroupId { get; set; }
         public int? LinkingId { get; set; }
         public int NumberLinkings { get; set; }
-        public bool ArchiveLinkingIsStrong { get; set; }
+        public bool ArchiveLinkingIsStrong { get; set; } = true;
 
         public string CardCode { get; set; }
         public string CardName { get; set; }
