@@ -77,7 +77,8 @@ SELECT
     [A].[U_Language],
     [A].[U_ThumbnailId]
 FROM [@QUALARO_ATTACHMENTS] AS [A]
-WHERE [A].[DocEntry] = ({query})";
+WHERE [A].[U_ArchiveId] = ({query})";
+            selectStatement.Append(query.GetParams());
 
             BufferedResultIterator results = SapDatabase.RunQuery(selectStatement);
             if (!results.Success)

@@ -206,9 +206,9 @@ namespace QUALARO.DBMS.Queries
 		public Result UpdateQualaroDmsArchiveUdfInDocument(string tableName, SboId sboId, int archiveId, int fileId)
 		{
 			var query = new Query("UPDATE [" + tableName + "] SET [U_CKSDMSID] = ?, [U_CKSDMSFILEID] = ? WHERE ");
+			query.AddParams(archiveId, fileId);
 			query += GeneratePrimaryKeyWhereClause(sboId);
 			query += " AND ISNULL([U_CKSDMSID], 0) = 0";
-			query.AddParams(archiveId, fileId);
 
 			var result = SapDatabase.RunNonQuery(query);
 			return WrapOrLog(result);

@@ -107,13 +107,13 @@ namespace QUALARO.DBMS.Queries
     /// </summary>
     public enum PdfaFormats
     {
-        PDF1A = 1,
-        PDF1B = 2,
-        PDF2A = 3,
-        PDF2B = 4,
-        PDF2U = 5,
-        PDF3A = 6,
-        PDF3B = 7,
-        PDF3U = 8
+        PDF1A = 11,
+        PDF1B = 12,
+        PDF2A = 21,
+        PDF2B = 22,
+        PDF2U = 23,
+        PDF3A = 31,
+        PDF3B = 32,
+        PDF3U = 33
     }
 }

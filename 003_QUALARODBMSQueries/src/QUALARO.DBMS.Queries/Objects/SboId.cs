@@ -22,7 +22,7 @@ namespace QUALARO.DBMS.Queries
             ObjType = objType;
             // trailing empty keys are no keys
             int count = keys?.Length ?? 0;
-            while (count > 0 && keys[count - 1] == null)
+            while (count > 0 && string.IsNullOrEmpty(keys[count - 1]))
             {
                 count--;
             }
