@@ -359,7 +359,7 @@ namespace QUALARO.DBMS.Queries
                     p.ItemFuzzySearchIncludeManufacturerCode ? "Y" : "N",
                     Enums.ToInt(p.ItemExportMode),
                     p.UserCodeOwner,
-                    p.UserNameOwner,
+                    p.UserGroupOwner,
                     Enums.ToInt(p.SapRecType),
                     p.IsActive ? "Y" : "N",
                     p.JournalMemo,

@@ -55,7 +55,7 @@ namespace QUALARO.DBMS.Queries
 
         public Result<DOCRECPRORow> GetDocumentRecognitionProcessRow(int archiveId)
         {
-            Query query = "[U_ArchiveId] = ?";
+            Query query = "WHERE [U_ArchiveId] = ?";
             query.AddParams(archiveId);
             var result = SelectAllResultsWhere<DOCRECPRORow>(query);
             if (result.Success && result.Value != null && result.Value.Count > 0)

@@ -211,9 +211,9 @@ namespace QUALARO.DBMS.Queries
                 , [GrsAmount]
                 , [TaxCode]
             FROM [{baseFreightTableName}]
-            WHERE [DocEntry] IN (?)");
+            WHERE [DocEntry] IN ({Query.PlaceholderList(baseDocEntries.Count)})");
 
-            query.AddParams(string.Join(", ", baseDocEntries));
+            query.AddParams(baseDocEntries);
 
             BufferedResultIterator res = SapDatabase.RunQuery(query);
             if (!res.Success)
@@ -533,9 +533,7 @@ namespace QUALARO.DBMS.Queries
                 return LogErrorGetResult(res);
             }
 
-            CommandResult locRes = Insert(newEntry);
-
-            return WrapOrLog(locRes);
+            return WrapOrLog(res);
         }
 
         public Result AddCustomValidationStatus(List<ADCVALSTATUSRow> newEntries)

@@ -489,7 +489,7 @@ namespace QUALARO.DBMS.Queries
 
         public Result<ProfileData[]> LoadAdcProfiles(bool loadPackageMappings, string profileCode, string package, bool noFileData = false)
         {
-            return LoadAdcProfiles(loadPackageMappings, profileCode, package, false, noFileData, false);
+            return LoadAdcProfiles(loadPackageMappings, profileCode, package, false, false, noFileData);
         }
     }
 }

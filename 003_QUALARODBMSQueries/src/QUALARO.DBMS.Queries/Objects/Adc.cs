@@ -56,8 +56,8 @@ namespace QUALARO.DBMS.Queries
         public string RecType { get; set; }
         public string IsPrice { get; set; }
         public string IsPayment { get; set; }
-        public List<string> SupportedBaseObjectTableNames { get; set; }
-        public List<int> SupportedTargetObjectTypes { get; set; }
+        public List<string> SupportedBaseObjectTableNames { get; set; } = new List<string>();
+        public List<int> SupportedTargetObjectTypes { get; set; } = new List<int>();
         public bool HasQualaroSearchField { get; set; }
         public ADRPACKAGES.Engines Engine { get; set; }
         public bool DoTableHeaderSearch { get; set; }
