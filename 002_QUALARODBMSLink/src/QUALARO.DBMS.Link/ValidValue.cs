@@ -11,6 +11,11 @@ namespace QUALARO.DBMS.Link {
         public string Description { get; }
         public object MappedValue { get; }
 
+        static ValidValue() {
+            // the enum conversion maps are filled by TableDefinitionBase's registration of the row classes: run it before any look-up
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TableDefinitionBase).TypeHandle);
+        }
+
         internal ValidValue(string dbValue, string description, object mappedValue = null) {
             DbValue = dbValue;
             Description = description;
