@@ -26,7 +26,7 @@ SELECT DISTINCT [Category] FROM
 	INNER JOIN [OUSR]
         ON [OUSR].[USERID] = [USR7].[UserId]
 	WHERE
-        [USR7].[GroupId] IN (" + Strings.Join(userGroupIds.Select(u => $"{u}"), ",") + @"))
+        [USR7].[GroupId] IN (" + Strings.Join(userGroupIds.Select(u => $"{u}"), ",") + @")
 	    AND
         [GCP].[U_Permission] <3
     ) AS [Docs]";
