@@ -88,7 +88,7 @@ WHERE (([OWDD].[DraftEntry] = ? AND [OWDD].[DraftType] = ?) OR ([OWDD].[DocEntry
                     if(objTypeValue > 0)
                         history.ObjType = objTypeValue;
 
-                    var draftEntryValue = row.Get("DraftEntry", row.Get("DraftKey", -1));
+                    var draftEntryValue = row.Get("DraftEntry", row.Get("draftKey", -1));
                     if(draftEntryValue > 0)
                         history.DraftEntry = draftEntryValue;
 
@@ -278,7 +278,7 @@ LEFT JOIN [OUSR] [OUSR2] ON [OUSR2].[USERID] = [U_UserSign]
 LEFT JOIN [OWDD] [OWDD] ON [OWDD].[WddCode] = [S].[U_WddCode]
 WHERE [DOC].[DocEntry] = ?
 ORDER BY CAST([Code] AS INT)")
-                .AddParams(docEntry, objType);
+                .AddParams(docEntry);
             }
 
             var queryResult = SapDatabase.RunQuery(query);
