@@ -14,6 +14,7 @@ namespace QUALARO.Globals.SAP.LookUp
         {
             switch (objType)
             {
+                case QualaroObjTypes.oInvoices:
                 case QualaroObjTypes.oCreditNotes:
                 case QualaroObjTypes.oDeliveryNotes:
                 case QualaroObjTypes.oReturns:
