@@ -24,6 +24,7 @@ namespace Backend.Tests.Globals
             Assert.Empty(lookUp.GetBaseObjectTypesOfObjectType(QualaroObjTypes.oItems, false, false));
             Assert.True(lookUp.IsPurchaseObjectType((int)QualaroObjTypes.oPurchaseOrders, true));
             Assert.True(lookUp.IsSalesObjectType((int)QualaroObjTypes.oInvoices, true));
+            Assert.Equal("OcrCode", lookUp.GetDistributionRuleFieldName(QualaroObjTypes.oInvoices));
         }
 
         [Fact]
