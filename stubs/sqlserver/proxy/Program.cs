@@ -12,6 +12,7 @@ namespace SqlServerProxy
     {
         private const byte ComQuery = 0x03;
         private const byte ComStmtPrepare = 0x16;
+        private const byte ClientFoundRows = 0x02;
         private const int ClientCompress = 0x0020;
         private const int ClientSsl = 0x0800;
         private const int MaxPacket = 0xFFFFFF;
@@ -60,10 +61,16 @@ namespace SqlServerProxy
                     greeting[flags + 1] &= unchecked((byte)~((ClientCompress | ClientSsl) >> 8));
                     toClient.Write(greeting);
 
-                    var back = new Thread(() => Copy(fromServer, toClient, client, server)) { IsBackground = true };
-                    back.Start();
+                    // The login: SQL Server counts the rows an UPDATE matches, MariaDB by default only those it changes.
                     var fromClient = client.GetStream();
                     var toServer = server.GetStream();
+                    var login = ReadPacket(fromClient);
+                    if (login == null) return;
+                    login[4] |= ClientFoundRows;
+                    toServer.Write(login);
+
+                    var back = new Thread(() => Copy(fromServer, toClient, client, server)) { IsBackground = true };
+                    back.Start();
                     while (true)
                     {
                         var packet = ReadPacket(fromClient);
