@@ -18,8 +18,10 @@ namespace Backend.Tests.Queries
 
         private static Db Sap => new Db(StandIn.ConnectionString(StandIn.SapDatabase));
 
-        private static void SeedInvoices()
+        private static void SeedInvoices(DatabaseQueries queries)
         {
+            // the object types that can hold archives, as the add-on registers them
+            Assert.True(queries.CheckObjTypes().Success);
             RemoveInvoices();
             foreach (int docEntry in new[] { 920001, 920002 })
                 Assert.True(Sap.RunNonQuery("INSERT INTO [OINV] ([DocEntry], [DocNum], [CardCode], [CardName], [DocTotal], [DocStatus], [CANCELED], [ObjType]) VALUES (?, ?, 'C92001', N'Archiv GmbH', 119, 'O', 'N', '13')".AddParams(docEntry, docEntry)));
@@ -58,7 +60,7 @@ namespace Backend.Tests.Queries
         public void ArchivesAnInvoiceWithAttachmentRevisionAndLinkAndTransfersIt()
         {
             var queries = StandIn.Queries();
-            SeedInvoices();
+            SeedInvoices(queries);
             byte[] file = Encoding.ASCII.GetBytes("%PDF-1.7 <pdfaid:part>2</pdfaid:part><pdfaid:conformance>B</pdfaid:conformance> " + Guid.NewGuid());
             byte[] thumbnail = Guid.NewGuid().ToByteArray();
             var archiveIds = new List<int> { AddArchive(queries, file, Invoice, thumbnail) };
@@ -98,7 +100,7 @@ namespace Backend.Tests.Queries
         public void MovesInboxArchivesToAJournalEntryAndAnInvoice()
         {
             var queries = StandIn.Queries();
-            SeedInvoices();
+            SeedInvoices(queries);
             Sap.RunNonQuery("DELETE FROM [CUFD] WHERE [TableID] = 'OINV' AND [FieldID] = 9200");
             Assert.True(Sap.RunNonQuery("INSERT INTO [CUFD] ([TableID], [FieldID], [AliasID]) VALUES ('OINV', 9200, 'CKSDMSID')"));
             int toJournal = AddArchive(queries, Guid.NewGuid().ToByteArray(), SboId.Inbox);
