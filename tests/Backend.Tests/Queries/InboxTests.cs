@@ -10,7 +10,7 @@ namespace Backend.Tests.Queries
     [Collection(StandIn.Collection)]
     public class InboxTests
     {
-        private static readonly string[] Tables = { "@QUALARO_ARCHIVE", "@QUALARO_B1TOARCHIVE", "@QUALARO_REVISIONARCHIVE", "ODRF", "OINV" };
+        private static readonly string[] Tables = { "@QUALARO_ARCHIVE", "@QUALARO_B1TOARCHIVE", "@QUALARO_REVISIONARCHIVE", "ODRF", "OINV", "INV1", "ORDR" };
 
         private static void Remove(Db db)
         {
@@ -50,6 +50,30 @@ namespace Backend.Tests.Queries
 
                 Document invoice = queries.GetDocuments(new[] { 910103 }).Value.Single();
                 Assert.Equal((QualaroObjTypes.oInvoices, "C91102", "Invoice Partner", "103"), (invoice.ObjType, invoice.CardCode, invoice.CardName, invoice.DocNum));
+            }
+            finally
+            {
+                Remove(db);
+            }
+        }
+
+        // Job 10: an invoice whose line is based on an order; each finds the other as its linked SAP document.
+        [Fact]
+        public void AnInvoiceAndItsBaseOrderFindEachOtherAsLinkedDocuments()
+        {
+            var db = new Db(StandIn.ConnectionString(StandIn.SapDatabase));
+            Remove(db);
+            try
+            {
+                db.RunNonQuery("INSERT INTO [ORDR] ([DocEntry], [DocNum], [CardCode], [ObjType], [VatSumFC], [DiscSumFC], [DocCur], [DocRate], [DocTotal], [DocTotalFC]) VALUES (910111, 111, 'C91102', '17', 0, 0, 'EUR', 1, 10, 0)");
+                db.RunNonQuery("INSERT INTO [OINV] ([DocEntry], [DocNum], [CardCode], [ObjType], [VatSumFC], [DiscSumFC], [DocCur], [DocRate], [DocTotal], [DocTotalFC]) VALUES (910112, 112, 'C91102', '13', 0, 0, 'EUR', 1, 10, 0)");
+                db.RunNonQuery("INSERT INTO [INV1] ([DocEntry], [LineNum], [ObjType], [BaseType], [BaseEntry]) VALUES (910112, 0, '13', 17, 910111)");
+                var queries = StandIn.Queries();
+
+                var order = new SboId(QualaroObjTypes.oOrders, 910111);
+                var invoice = new SboId(QualaroObjTypes.oInvoices, 910112);
+                Assert.Equal(new[] { order }, queries.GetLinkedSapDocuments(invoice).Value);
+                Assert.Equal(new[] { invoice }, queries.GetLinkedSapDocuments(order).Value);
             }
             finally
             {
