@@ -166,7 +166,7 @@ namespace QUALARO.DBMS.Database
                 return converted;
             }
 
-            var type = typeof(T);
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
             if (type.IsEnum)
             {
                 return (T) Enum.Parse(type, value.ToString(), true);
