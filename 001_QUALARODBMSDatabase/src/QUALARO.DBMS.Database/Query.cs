@@ -449,7 +449,7 @@ namespace QUALARO.DBMS.Database
 
         public static Query operator +(Query a, Query b)
         {
-            return a.Append(b);
+            return new Query(a).SetTimeouts(a.ConnectionTimeout, a.CommandTimeout).Append(b);
         }
     }
 }
