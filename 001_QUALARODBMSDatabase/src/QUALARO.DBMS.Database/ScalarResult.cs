@@ -36,7 +36,7 @@ namespace QUALARO.DBMS.Database
                 return typedValue;
             }
 
-            var type = typeof(T);
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
             try
             {
                 if (!type.IsEnum)
