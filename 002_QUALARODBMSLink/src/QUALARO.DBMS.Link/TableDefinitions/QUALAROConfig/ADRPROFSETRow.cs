@@ -564,6 +564,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             try
             {
                 this.UpdateColumn<string>(ref this.s_Code, keys[0]);
+                this.UpdateColumn<string>(ref this.s_Name, keys[0]);
             }
             catch(Exception exc)
             {
