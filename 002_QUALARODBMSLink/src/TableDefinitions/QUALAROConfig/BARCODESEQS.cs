@@ -127,7 +127,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 						/// <summary>
 		/// User field \"FiscalYear\" descriptor
 		/// </summary>
-		[Column(BARCODESEQS.FiscalYear, false, true, OdbcType.Int, 4, false, null, "FiscalYear", "0;0;2", 3, false)]
+		[Column(BARCODESEQS.FiscalYear, false, true, OdbcType.Int, 4, false, null, "FiscalYear", "2;0;11", 3, false)]
 		public ValueColumn<int> FiscalYear { get => _fiscalYear; set => UpdateColumn(ref _fiscalYear, value); }
 						/// <summary>
 		/// User field \"ObjType\" descriptor
