@@ -824,6 +824,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 			try
 			{
 				UpdateColumn(ref _s_Code, keys[0]);
+				UpdateColumn(ref _s_Name, keys[0]);
 			}
 			catch (System.Exception e)
 			{
