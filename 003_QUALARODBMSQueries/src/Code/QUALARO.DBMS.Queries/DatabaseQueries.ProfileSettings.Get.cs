@@ -468,7 +468,7 @@ namespace QUALARO.DBMS.Queries
             var getRowResult = GetProfileSettings(profileSettingData.CardCode
                 , profileSettingData.AdrPackageCode, profileSettingData.AdrProfileCode, false, out var hasRow);
             
-                if (getRowResult.Success)
+                if (getRowResult.Success && getRowResult.Value != null)
                 {
                     profileSettingData.Code = getRowResult.Value.Code;
                     // 2. Add corresponding GL Accounts
