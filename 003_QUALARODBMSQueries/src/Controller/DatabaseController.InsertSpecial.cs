@@ -22,14 +22,17 @@ namespace QUALARO.DBMS.Queries
                         using var selectCommand = new OdbcCommand(selectQuery.GetQuery(), connection.OdbcConnection);
                         selectCommand.Parameters.AddRange(selectQuery.GetParams().ToArray());
 
-                        using var reader = selectCommand.ExecuteReader();
-                        if (!reader.HasRows)
+                        bool hasRows;
+                        using (var existingReader = selectCommand.ExecuteReader())
+                            hasRows = existingReader.HasRows;
+                        if (!hasRows)
                         {
                             if (odataCommand.ExecuteNonQuery() != 1)
                                 return new CommandResult(0, -1, "Could not insert the data", null, Database.Database.QueryToString(oDataQuery));
-                            else if (!reader.HasRows)
-                                return new CommandResult(0, -2, "The reader still did not record valid output from the insert/select query", null, Database.Database.QueryToString(selectQuery));
                         }
+                        using var reader = selectCommand.ExecuteReader();
+                        if (!hasRows && !reader.HasRows)
+                            return new CommandResult(0, -2, "The reader still did not record valid output from the insert/select query", null, Database.Database.QueryToString(selectQuery));
 
                         reader.Read();
                         TReturn value;
