@@ -425,7 +425,7 @@ namespace QUALARO.DBMS.Queries
 
             foreach (Row row in results)
             {
-                data.Add(row.Get(0, null as string), row.Get(1, null as string));
+                data[row.Get(0, null as string)] = row.Get(1, null as string);
             }
 
             return WrapOrLog(results, data);
@@ -510,7 +510,7 @@ namespace QUALARO.DBMS.Queries
             {
                 foreach (string errorCode in errorCodes)
                 {
-                    Result res = RemoveCustomValidationStatus(errorCode);
+                    CommandResult res = Delete(new ADCVALSTATUSRow { S_Code = errorCode }, transaction);
                     if (!res.Success)
                     {
                         return WrapOrLog(res);
