@@ -221,7 +221,7 @@ namespace QUALARO.DBMS.Queries
                 {
                     if (count < 1)
                     {
-                        queryBuilder = new Query("SELECT [F].[Owner], [F].[BpOwner] FROM")
+                        queryBuilder = new Query("SELECT [F].[Owner], [F].[BpOwner], [F].[Index] FROM")
                             .NewLine()
                             .Text("(");
                     }
@@ -289,8 +289,9 @@ namespace QUALARO.DBMS.Queries
                             {
                                 var owner = row.Get<int?>(0, null);
                                 var bpOwner = row.Get<int?>(1, null);
+                                var index = row.Get<int>(2, -1);
                                 outputList.Add(
-                                    (resultIds[outputList.Count], owner, bpOwner)
+                                    (resultIds[index], owner, bpOwner)
                                 );
                             }
                         }
