@@ -47,7 +47,7 @@ namespace QUALARO.DBMS.Queries
                 packageData.PackageValueMappings.Add(
                     new PackageValueMapping
                     {
-                        S_Code = "-1",
+                        S_Code = code,
                         Name = name,
                         Value = value
                     }
