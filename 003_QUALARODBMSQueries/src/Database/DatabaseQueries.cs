@@ -616,7 +616,7 @@ LEFT JOIN [{tableGetter.Value.Name}] [T1] ON [BA].[U_ObjType]=? AND { primaryCol
             }
 
             var scalarResult = database
-                .RunScalarQuery<int>( "SELECT MAX([DocEntry]) FROM [@QUALARO_FILES]" );
+                .RunScalarQuery<int>( "SELECT MAX([DocEntry]) FROM [@QUALARO_FILES] WHERE [U_SHA1]=?".AddParams( fileHash ) );
             if( !scalarResult.Success )
             {
                 return scalarResult;
