@@ -261,7 +261,9 @@ WHERE [A].[U_ArchiveId] = ({query})";
                     newUser.SboUsername = username.Trim();
                 else
                     newUser.Email = username.Trim();
-                Insert(newUser, transaction);
+                var insertResult = Insert(newUser, transaction);
+                if (!insertResult.Success)
+                    return LogErrorGetResult(insertResult);
 
                 var idResult = transaction.RunScalarQuery<int>("SELECT MAX([DocEntry]) FROM [@QUALARO_WEBUSERS]");
                 if (!idResult.Success)
