@@ -89,7 +89,8 @@ namespace QUALARO.DBMS.Queries
                 {
                     foreach (var errorCode in errorCodes)
                     {
-                        var removeResult = RemoveCustomValidationValue(errorCode);
+                        Query q = "DELETE FROM [@QUALARO_ADCVALVALUES] WHERE [Code] = ?".AddParams(errorCode);
+                        var removeResult = transaction.RunQuery(q);
                         if (!removeResult.Success)
                             return WrapOrLog(removeResult);
                     }
