@@ -100,6 +100,10 @@ namespace QUALARO.DBMS.Queries
                         query2.AddParams(new string[] { barcodeId });
                         var queryResult = SapDatabase.RunFirstRowQuery(query2);
 
+                        if (!queryResult.Success && queryResult.Exception == null)
+                        {
+                            continue;
+                        }
 
                         if (!queryResult.Success)
                         {
