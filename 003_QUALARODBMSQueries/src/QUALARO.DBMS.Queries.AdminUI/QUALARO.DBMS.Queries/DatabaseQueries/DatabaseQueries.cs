@@ -16,6 +16,8 @@ namespace QUALARO.DBMS.Queries
     {
         public Result<List<int>> GetPermittedCategories(IReadOnlyCollection<int> userGroupIds)
         {
+            if (userGroupIds.Count == 0)
+                return Result.Wrap(new List<int>());
             Query query = @"
 SELECT DISTINCT [Category] FROM
     (
