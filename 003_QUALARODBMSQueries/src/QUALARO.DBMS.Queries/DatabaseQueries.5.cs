@@ -25,6 +25,7 @@ namespace QUALARO.DBMS.Queries
                 return Result.Fail<(Query, Query)>(updatedSearchStringResult.Message);
             }
 
+            string plainSearchString = searchString;
             searchString = updatedSearchStringResult.Value;
 
             Query archiveSearchQuery =
@@ -34,7 +35,7 @@ namespace QUALARO.DBMS.Queries
                     CONTAINS( ([A].[U_Dictionary], [A].[U_FileName], [A].[U_Reference], [A].[Remark]) , ?)"
                 .AddParams(searchString);
 
-            if (Int32.TryParse(searchString, out int primaryKey))
+            if (Int32.TryParse(plainSearchString, out int primaryKey))
             {
                 archiveSearchQuery +=
                     " OR [A].[DocEntry] = ? "
