@@ -269,7 +269,7 @@ namespace QUALARO.DBMS.Queries
             FROM [@QUALARO_B1TOARCHIVE] 
             WHERE [U_ObjType] = ? 
                 AND [U_PrimaryKey1] = ? 
-                AND [U_PrimaryKey2] = ? 
+                AND COALESCE([U_PrimaryKey2],'') = COALESCE(?,'') 
                 AND [U_ArchiveId] <> ?";
             query.AddParams(objType, primaryKey1, primaryKey2, archiveId);
 
