@@ -473,6 +473,7 @@ namespace QUALARO.DBMS.Queries
                     , [U_FileName] = ?
                     , [U_Version] = ?
                     , [U_IsPrice] = ?
+                    , [U_IsPaymnt] = ?
                     , [U_SupBseObjs] = ?
                     , [U_SupTgtObjs] = ?
                     , [U_QualaroSrchFld] = ?
@@ -485,6 +486,7 @@ namespace QUALARO.DBMS.Queries
             query.Param(new OdbcParameter("@FileName", packageData.FileName));
             query.Param(new OdbcParameter("@Version", packageData.Version));
             query.Param(new OdbcParameter("@IsPrice", packageData.IsPrice));
+            query.Param(new OdbcParameter("@IsPayment", packageData.IsPayment));
             query.Param(new OdbcParameter("@SupBase", string.Join(";", packageData.SupportedBaseObjectTableNames)));
             query.Param(new OdbcParameter("@SupTarget", string.Join(";", packageData.SupportedTargetObjectTypes)));
             query.Param(new OdbcParameter("@QualaroSrchFld", packageData.HasQualaroSearchField ? "Y" : "N"));
