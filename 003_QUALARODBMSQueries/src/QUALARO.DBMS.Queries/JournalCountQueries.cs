@@ -281,9 +281,11 @@ namespace QUALARO.DBMS.Queries
         /// <param name="adcProfileData">Profile data to be saved.</param>
         public Result SaveAdcProfiles(ProfileData[] adcProfileData)
         {   
+            return WrapOrLog(RunInTransaction(SapDatabase, transaction => 
+            {
             var query = (Query)@"DELETE FROM [@QUALARO_ADRPROFILES]";
             
-            var res = SapDatabase.RunNonQuery(query);
+            var res = transaction.RunNonQuery(query);
 
             if (!res.Success)
             {
@@ -369,12 +371,16 @@ namespace QUALARO.DBMS.Queries
                     p.CustomBaseReferenceField
                 });
 
-                res = SapDatabase.RunNonQuery(query);
+                res = transaction.RunNonQuery(query);
 
-                WrapOrLog(res);
+                if (!res.Success)
+                {
+                    return WrapOrLog(res);
+                }
             }
             
             return Result.SuccessResult;
+            }));
         }
 
         /// <summary>Sets the profile as the default.</summary>
@@ -403,7 +409,7 @@ namespace QUALARO.DBMS.Queries
                 }
 
                 return Result.SuccessResult;
-            }, System.Data.IsolationLevel.ReadCommitted));
+            }));
         }
 
         public Result<string> GetProfileAsDefaultResult()
