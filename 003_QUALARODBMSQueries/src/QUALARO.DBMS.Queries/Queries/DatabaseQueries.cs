@@ -535,6 +535,18 @@ WHERE [U_B1ToArchiveId] IN
 				list.Add(result[i].Get<int>(0, 0));
 			}
 
+			if (onlyInApproval)
+			{
+				var approvalResult = GetAutomationInboxDocumentsWithDraft(userCode, userGroupIds, int.MinValue, int.MaxValue,
+					draftMode, statusFilter, true, ignoreModuleType);
+				if (!approvalResult.Success)
+				{
+					return Result.Fail<ArchivePages>("Cannot load approval inbox documents", null);
+				}
+				var approvalIds = new HashSet<int>(approvalResult.Value.Select(d => d.ArchiveId));
+				list.RemoveAll(id => !approvalIds.Contains(id));
+			}
+
 			list.Sort();
 
 			for (int j = 0; j < list.Count; j++)
