@@ -290,7 +290,7 @@ namespace QUALARO.DBMS.Queries
         /// <returns></returns>
         public Result<short> AddUpdateDocRecStatus(int archiveId, int fileId, int processState, string message)
         {
-            return this.AddUpdateDocRecStatus(archiveId, fileId, processState, message, string.Empty, string.Empty, string.Empty, "-1", string.Empty);
+            return this.AddUpdateDocRecStatus(archiveId, fileId, processState, message, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
         }
 
 
