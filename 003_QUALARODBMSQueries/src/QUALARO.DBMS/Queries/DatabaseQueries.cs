@@ -410,7 +410,7 @@ namespace QUALARO.DBMS.Queries
             if (search.ObjectType != null
                 && search.IsDraftsOnly)
             {
-                if (LookUp.IsDraftObjType((QualaroObjTypes)search.ObjectType.Value))
+                if (!LookUp.IsDraftObjType((QualaroObjTypes)search.ObjectType.Value))
                 {
                     return Result.Wrap(new SearchResult[0]);
                 }
@@ -705,7 +705,7 @@ OFFSET ? ROWS FETCH NEXT ? ROWS ONLY".AddParams(
         {
             if (search.ObjectType != null && search.IsDraftsOnly)
             {
-                if (LookUp.IsDraftObjType((QualaroObjTypes)search.ObjectType.Value))
+                if (!LookUp.IsDraftObjType((QualaroObjTypes)search.ObjectType.Value))
                 {
                     return Result.Wrap(0);
                 }
