@@ -274,6 +274,10 @@ LEFT JOIN
     ) AS [QM] ON [QM].[ArchiveId] = [A].[DocEntry] ".AddParams(archiveId);
 
             QueryResult<Row> result = SapDatabase.RunFirstRowQuery(sql);
+            if (!result.Success)
+            {
+                return LogErrorGetResult<AuthorizationInformation>(result, null);
+            }
 
             return WrapOrLog(result, ToAuthorizationInformation(result.Value));
         }
