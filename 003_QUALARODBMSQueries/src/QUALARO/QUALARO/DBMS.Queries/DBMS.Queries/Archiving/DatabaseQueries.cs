@@ -111,7 +111,7 @@ WHERE ";
             LEFT JOIN [OUDP] [D] ON [CL].[U_DepartmentId] = [D].[Code]
             LEFT JOIN [@QUALARO_CATEGORY] [DT] ON [CL].[U_CategoryId] = [DT].[DocEntry]
             WHERE [CL].[U_ArchiveId] = ? 
-            ORDER BY [CL].[UpdateTime] DESC;");
+            ORDER BY [CL].[UpdateDate] DESC, [CL].[UpdateTime] DESC;");
 			query.AddParams(archiveId);
 
 			BufferedResultIterator resultTable = SapDatabase.RunQuery(query);
