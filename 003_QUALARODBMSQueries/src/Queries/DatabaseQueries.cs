@@ -329,6 +329,16 @@ namespace QUALARO.DBMS.Queries
                     return insResult;
                 }
 
+                foreach (var attachment in attachments)
+                {
+                    attachment.ArchiveId = idResult.Value;
+                    insResult = targetArchive.Insert(attachment, false, sapTransaction);
+                    if (!insResult.Success)
+                    {
+                        return insResult;
+                    }
+                }
+
                 var rev = new QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive.REVISIONARCHIVERow
                 {
                     BaseId = idResult.Value,
