@@ -287,7 +287,7 @@ namespace QUALARO.DBMS.Queries
                     , 3 AS [Prio] 
                 FROM [@QUALARO_ADRPROFSET]
                 WHERE [U_CardCode] = ?
-                    AND [U_AdrPackageCode] = -1 
+                    AND [U_AdrPackageCode] = '-1' 
                     AND [U_AdrProfileCode] = '-1'
                 UNION ALL
                 SELECT [U_ReferenceField]
@@ -320,7 +320,7 @@ namespace QUALARO.DBMS.Queries
             // If there's a valid reference field prioritized, return it
             var value = values.FirstOrDefault(k => k.Key > 0);
             if (value.Equals(default(KeyValuePair<int, string>)) || ValidValue.FromDb<ADRPROFSET.ReferenceFields>(value.Value, default) == default(ADRPROFSET.ReferenceFields))
-                return WrapOrLog<string>(result, values[0]);
+                return WrapOrLog<string>(result, values.ContainsKey(0) ? values[0] : "");
 
             return WrapOrLog<string>(result, value.Value);
         }
