@@ -294,11 +294,13 @@ FROM
     INNER JOIN
         (
             SELECT 
-                [U_PrimaryKey1],
-                COALESCE([U_PrimaryKey2],'') AS [U_PrimaryKey2],
-                MAX([Code]+0) AS [MaxCode]
-            FROM [@QUALARO_MAILDOCTRANSFER]
-            GROUP BY [U_PrimaryKey1], COALESCE([U_PrimaryKey2],'')
+                [T].[U_PrimaryKey1],
+                COALESCE([T].[U_PrimaryKey2],'') AS [U_PrimaryKey2],
+                [S].[U_ObjType],
+                MAX([T].[Code]+0) AS [MaxCode]
+            FROM [@QUALARO_MAILDOCTRANSFER] AS [T]
+            INNER JOIN [@QUALARO_MAILDOCSETTINGS] AS [S] ON [S].[Code] = [T].[U_DocSettingsCode]
+            GROUP BY [T].[U_PrimaryKey1], COALESCE([T].[U_PrimaryKey2],''), [S].[U_ObjType]
         ) AS [N]
         ON 
             [Transfer].[U_PrimaryKey1] = [N].[U_PrimaryKey1]
@@ -306,6 +308,8 @@ FROM
             COALESCE([Transfer].[U_PrimaryKey2],'') = [N].[U_PrimaryKey2]
             AND
             [Transfer].[Code]+0 = [N].[MaxCode]+0
+            AND
+            [Settings].[U_ObjType] = [N].[U_ObjType]
     WHERE [Settings].[U_ObjType] = ?
 ) [M]
 FULL JOIN
@@ -322,11 +326,13 @@ FULL JOIN
     INNER JOIN
         (
             SELECT 
-                [U_PrimaryKey1],
-                COALESCE([U_PrimaryKey2],'') AS [U_PrimaryKey2],
-                MAX([Code]+0) AS [MaxCode]
-            FROM [@QUALARO_PRTDOCTRANSFER]
-            GROUP BY [U_PrimaryKey1], COALESCE([U_PrimaryKey2],'')
+                [T].[U_PrimaryKey1],
+                COALESCE([T].[U_PrimaryKey2],'') AS [U_PrimaryKey2],
+                [S].[U_ObjType],
+                MAX([T].[Code]+0) AS [MaxCode]
+            FROM [@QUALARO_PRTDOCTRANSFER] AS [T]
+            INNER JOIN [@QUALARO_PRTDOCSETTINGS] AS [S] ON [S].[Code] = [T].[U_DocSettingsCode]
+            GROUP BY [T].[U_PrimaryKey1], COALESCE([T].[U_PrimaryKey2],''), [S].[U_ObjType]
         ) AS [N]
         ON
             [Transfer].[U_PrimaryKey1] = [N].[U_PrimaryKey1]
@@ -334,6 +340,8 @@ FULL JOIN
             COALESCE([Transfer].[U_PrimaryKey2],'') = [N].[U_PrimaryKey2]
             AND
             [Transfer].[Code]+0 = [N].[MaxCode]+0
+            AND
+            [Settings].[U_ObjType] = [N].[U_ObjType]
     WHERE [Settings].[U_ObjType] = ?
 ) [P] ON [M].[U_PrimaryKey1]=[P].[U_PrimaryKey1] AND [M].[U_PrimaryKey2]=[P].[U_PrimaryKey2]";
             Query query1 = query.AddParams(objectType, objectType);
