@@ -16,7 +16,7 @@ namespace QUALARO.Globals.Configuration
         WorkFolder = 0,
         CompanyDb = 1,
         UserName = 2,
-        ExecutingWindowsUser = 3,
+        ExecutingWindowsUser = 8,
         UserGroup = 4
     }
 
@@ -195,7 +195,7 @@ namespace QUALARO.Globals.Configuration
         {
             get
             {
-                if (CheckDirectory(CompanyLocalFolder + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.ExecutingWindowsUser, ref _companyLocalUserFolder))
+                if (CheckDirectory(CompanyLocalFolder + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.UserName, ref _companyLocalUserFolder))
                     return _companyLocalUserFolder;
 
                 throw new WorkingFolderGetFailed($"Could not get \"{nameof(CompanyLocalUserFolder)}\"");
@@ -221,6 +221,7 @@ namespace QUALARO.Globals.Configuration
             {
                 if (_companyUserGroupFolders == null)
                 { _companyUserGroupFolders = new List<string>(); }
+                _companyUserGroupFolders.Clear();
 
                 if (_parent.Sap.UserGroups == null)
                 { return _companyUserGroupFolders; }
@@ -283,7 +284,7 @@ namespace QUALARO.Globals.Configuration
         {
             get
             {
-                if (CheckDirectory(CompanyAutomationLocalFolder + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.ExecutingWindowsUser, ref _companyAutomationLocalUserFolder))
+                if (CheckDirectory(CompanyAutomationLocalFolder + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.UserName, ref _companyAutomationLocalUserFolder))
                     return _companyAutomationLocalUserFolder;
 
                 throw new WorkingFolderGetFailed($"Could not get \"{nameof(CompanyAutomationLocalUserFolder)}\"");
@@ -311,6 +312,7 @@ namespace QUALARO.Globals.Configuration
                 {
                     _companyAutomationUserGroupFolders = new List<string>();
                 }
+                _companyAutomationUserGroupFolders.Clear();
 
                 if (_parent.Sap.UserGroups == null)
                 {
@@ -364,7 +366,7 @@ namespace QUALARO.Globals.Configuration
         {
             get
             {
-                if (CheckDirectory(CompanyAppDataFolder + "User\\" + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.ExecutingWindowsUser, ref _companyAppDataUserFolder))
+                if (CheckDirectory(CompanyAppDataFolder + "User\\" + EscapeForPath(_parent.Sap.UserName) + "\\", RequiredProperties.UserName, ref _companyAppDataUserFolder))
                     return _companyAppDataUserFolder;
 
                 throw new WorkingFolderGetFailed($"Could not get \"{nameof(CompanyAppDataUserFolder)}\"");
