@@ -18,7 +18,10 @@ namespace QUALARO.Globals.Utility;public static class Strings
         if(string.IsNullOrEmpty(splittingString))return null;
         var list=new List<string>();
         foreach(var subString in splittingString.Split(splitChar))
-            if(!string.IsNullOrEmpty(subString)&&!list.Contains(subString))list.Add(trim?subString.Trim():subString);
+        {
+            var value=trim?subString.Trim():subString;
+            if(!string.IsNullOrEmpty(value)&&!list.Contains(value))list.Add(value);
+        }
         return list;
     }
     public static string After(this string text,string pattern)
@@ -130,7 +133,7 @@ namespace QUALARO.Globals.Utility;public static class Strings
         {
             if(argument==null)continue;
             if(builder.Length>0)builder.Append(' ');
-            if(!argument.Any(c=>char.IsWhiteSpace(c)||c=='\"'))
+            if(argument.Length>0&&!argument.Any(c=>char.IsWhiteSpace(c)||c=='\"'))
             {
                 builder.Append(argument);
                 continue;
