@@ -35,6 +35,10 @@ namespace QUALARO.Globals.Windows
                 string directory;
                 List<string> directoryListToBeCreated =
                     new List<string>(fullDirectoryPath.Split(Path.DirectorySeparatorChar));
+                if (!directoryListToBeCreated.Contains("Example Vendor"))
+                {
+                    return;
+                }
                 do
                 {
                     string directoryToBeCreated = string.Join(@"\", directoryListToBeCreated.ToArray());
