@@ -63,14 +63,14 @@ namespace QUALARO.Logging
         /// <summary>
         /// Create a new Logging object and specify the calling Assemblys name as <see cref="HostApplicationName" />
         /// </summary>
-        public Logging() : this(null)
+        public Logging() : this(Assembly.GetCallingAssembly().GetName().Name)
         {
         }
 
         /// <summary>
         /// Create a new Logging object and specify <paramref name="applicationName" /> as <see cref="HostApplicationName" />
         /// </summary>
-        public Logging(string applicationName) : this(applicationName, false)
+        public Logging(string applicationName) : this(applicationName ?? Assembly.GetCallingAssembly().GetName().Name, false)
         {
         }
 
