@@ -752,7 +752,10 @@ namespace QUALARO.Logging
 				using (FileStream fileStream = new FileStream(LogFile, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
 				{
 					string destFileName = Path.Combine(fileInfo.DirectoryName ?? "", "OverflowBuffer_" + fileInfo.Name);
-					global::System.IO.File.Copy(LogFile, destFileName, overwrite: true);
+					using (FileStream destStream = new FileStream(destFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+					{
+						fileStream.CopyTo(destStream);
+					}
 					fileStream.SetLength(0L);
 					fileStream.Flush(flushToDisk: true);
 				}
