@@ -80,7 +80,7 @@ namespace QUALARO.Logging
         {
             lock (this._executionDelegates)
             {
-                if ((this._isShutDown && !isInternalLogger) || this._isDisposed)
+                if ((this._isShutDown && !isInternalLogger) || this._isDisposed || this._executionDelegates.IsAddingCompleted)
                 {
                     return;
                 }
