@@ -50,7 +50,7 @@ namespace QUALARO.Logging
                                                                         "INSERT INTO [ErrorLog]",
                                                                         "([Time], [Message], [Information], [StackTrace], [ReporterIdentifier], [ProductName], [ProductVersion])",
                                                                         "VALUES",
-                                                                        "(@Time, @Message, @Info, @StackTrace, @Reporter, @Product, @Version)"), conn))
+                                                                        "(?, ?, ?, ?, ?, ?, ?)"), conn))
                 {
                     command.Parameters.Add("@Time", OdbcType.DateTime).Value = timestamp;
                     command.Parameters.Add("@Message", OdbcType.Text).Value = content.Message;
