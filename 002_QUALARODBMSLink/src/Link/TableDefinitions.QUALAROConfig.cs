@@ -320,6 +320,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             {
                 // Set all keys.
 				UpdateColumn<string>(ref _s_Code, keys[0]);
+				UpdateColumn<string>(ref _s_Name, keys[0]);
             }
             catch (System.Exception ex)
             {
@@ -643,6 +644,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             {
                 // Set all keys.
 				UpdateColumn<string>(ref _s_Code, keys[0]);
+				UpdateColumn<string>(ref _s_Name, keys[0]);
             }
             catch (System.Exception ex)
             {
@@ -1071,6 +1073,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
             {
                 // Set all keys.
 				UpdateColumn<string>(ref _s_Code, keys[0]);
+				UpdateColumn<string>(ref _s_Name, keys[0]);
             }
             catch (System.Exception ex)
             {

@@ -179,6 +179,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 			try
 			{
 				UpdateColumn(ref _s_Code, (object)keys[0], false);
+				UpdateColumn(ref _s_Name, (object)keys[0], false);
 			}
 			catch(Exception ex)
 			{

@@ -117,6 +117,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 			try
 			{
 				this.UpdateColumn(ref this._s_Code, keys[0], false);
+				this.UpdateColumn(ref this._s_Name, keys[0], false);
 			}
 			catch (Exception ex)
 			{

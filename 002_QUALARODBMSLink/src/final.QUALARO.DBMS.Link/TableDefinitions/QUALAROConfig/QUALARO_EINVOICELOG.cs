@@ -220,6 +220,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig
 			try
 			{
 				UpdateColumn(ref _s_Code, keys[0], false);
+				UpdateColumn(ref _s_Name, keys[0], false);
 			}
 			catch(Exception exception)
 			{

@@ -96,6 +96,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROStartup
             try
             {
                 UpdateColumn(ref _s_Code, (object)keys[0], false);
+                UpdateColumn(ref _s_Name, (object)keys[0], false);
             }
             catch (Exception ex)
             {
