@@ -23,6 +23,9 @@ namespace Backend.Tests.Database
             using (var lazy = database.RunQueryLazy("SELECT TOP 1 [Code] FROM [DBRUN] ORDER BY [Code] DESC"))
                 Assert.Equal(new[] { 2 }, lazy.Select(r => r.Get<int>(0)).ToArray());
             Assert.Equal(2, database.RunScalarQuery<int>("SELECT COUNT(*) FROM [DBRUN] WHERE [Name] IS NULL OR GETDATE() IS NOT NULL").Value);
+            // a count (a long) read as a nullable int
+            Assert.Equal(2, database.RunScalarQuery<int?>("SELECT COUNT(*) FROM [DBRUN]").Value);
+            Assert.Equal(2, database.RunFirstRowQuery("SELECT COUNT(*) FROM [DBRUN]").Value.Get<int?>(0));
 
             using (var transaction = database.GetTransaction().Value)
             {

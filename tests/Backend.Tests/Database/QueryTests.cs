@@ -39,6 +39,10 @@ namespace Backend.Tests.Database
             Assert.Equal(new[] { OdbcType.NVarChar, OdbcType.Int, OdbcType.NVarChar, OdbcType.NVarChar, OdbcType.Int, OdbcType.Int, OdbcType.NVarChar, OdbcType.NVarChar, OdbcType.VarBinary },
                          parameters.Select(p => p.OdbcType));
 
+            var where = new Query("WHERE [Code] = ?").AddParams(1);
+            Assert.Equal("WHERE [Code] = ? AND [Name] = ?", (where + " AND [Name] = ?".AddParams("a")).GetQuery());
+            Assert.Equal(("WHERE [Code] = ?", 1), (where.GetQuery(), where.GetParams().Length));
+
             var command = new OdbcCommand();
             command.Parameters.AddParamsWithName(7.ToOdbc(), 7.ToOdbc());
             Assert.Equal(new[] { "@7", "@P1" }, command.Parameters.Cast<OdbcParameter>().Select(p => p.ParameterName));

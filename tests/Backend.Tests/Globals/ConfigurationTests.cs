@@ -55,10 +55,15 @@ namespace Backend.Tests.Globals
                 var configuration = new Configuration();
                 Assert.Throws<WorkingFolderGetFailed>(() => configuration.WorkingFolder.LicenseFolder);
                 configuration.WorkingFolder.WorkFolder = root;
+                configuration.Windows.ExecutingWindowsUser = "winuser";
+                Assert.Equal(root + "\\AppData\\User\\winuser\\", configuration.WorkingFolder.AppDataUserFolder);
 
                 configuration.Sap.CompanyDb = "SBO$DEMO";
                 var license = configuration.WorkingFolder.LicenseFolder;
                 var company = configuration.WorkingFolder.CompanyAppDataTempFolder;
+                configuration.Sap.UserGroups = new Dictionary<int, string> { { 1, "Buyers" } };
+                Assert.Single(configuration.WorkingFolder.CompanyUserGroupFolders);
+                Assert.Single(configuration.WorkingFolder.CompanyUserGroupFolders);
 
                 Assert.Equal(root + "\\License\\", license);
                 Assert.Equal(root + "\\SBO$24DEMO\\AppData\\Temp\\", company);

@@ -13,7 +13,8 @@ namespace Backend.Tests.Queries
     {
         // Job 12: a validation status is added once and listed; a package is saved, loaded, changed and updated; a profile is
         // saved and loaded back with its user group and without the package's file data; a profile setting with two G/L
-        // accounts and a freight; an ADC log and a recognition status for an archive; the freights of two base documents.
+        // accounts and a freight; an ADC log and a recognition status for an archive, whose later status keeps its profile; the
+        // freights of two base documents.
         [Fact]
         public void SavesAndLoadsPackagesProfilesSettingsStatusesAndLogs()
         {
@@ -55,8 +56,10 @@ namespace Backend.Tests.Queries
 
                 Assert.True(queries.AddUpdateAdcLogForArchiveId(920001, 0, "T92 error", "", "T92 log").Success);
                 Assert.Equal("T92 log", queries.GetAdcLogsByArchive(920001, 0).Value.Log.Value);
+                Assert.True(queries.AddUpdateDocRecStatus(920001, 0, 1, "T92", "", "", "", "5", "").Success);
                 Assert.True(queries.AddUpdateDocRecStatus(920001, 0, 2, "T92").Success);
-                Assert.Equal((short)2, queries.GetDocumentRecognitionProcessRow(920001).Value.Status.Value);
+                var recognition = queries.GetDocumentRecognitionProcessRow(920001).Value;
+                Assert.Equal(((short)2, (short)5), (recognition.Status.Value, recognition.ApRecSetCode.Value));
 
                 Assert.Equal(new[] { 920001, 920002 }, queries.GetFreightsOfBaseDocument("OINV", new List<int> { 920001, 920002 }).Value.Select(f => f.DocEntry.Value).OrderBy(d => d));
             }

@@ -55,7 +55,7 @@ namespace Backend.Tests.Queries
 
         // Job 9: an invoice's PDF/A-2b file and its thumbnail are archived and come back byte for byte from the QUALARO database;
         // an attachment (found as the invoice's latest), a revision and a link to a second invoice are added; TransferArchive
-        // copies the archive; AddArchive with no data fails.
+        // copies the archive with its attachment, a sibling of the first; AddArchive with no data fails.
         [Fact]
         public void ArchivesAnInvoiceWithAttachmentRevisionAndLinkAndTransfersIt()
         {
@@ -84,6 +84,8 @@ namespace Backend.Tests.Queries
                 Assert.True(queries.TransferArchive(archiveId, StandIn.Queries()).Success);
                 archiveIds.Add(queries.GetMaxArchiveId().Value);
                 Assert.Equal(file, queries.GetFileOfArchive(archiveIds[2]).Value.File);
+                Assert.Single(queries.GetAttachments(archiveIds[2]).Value);
+                Assert.Contains(archiveIds[2], queries.GetSiblingArchiveIds(archiveId).Value);
 
                 Assert.False(queries.AddArchive(null, "t92.pdf", Invoice, "C92001", ArchiveType.Default, "T92", null, null, DateTime.Now, 0, "manager", "manager").Success);
             }

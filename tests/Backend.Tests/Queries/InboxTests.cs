@@ -22,12 +22,13 @@ namespace Backend.Tests.Queries
         private static void Archive(Db db, int id, int objType, string key1)
         {
             db.RunNonQuery("INSERT INTO [@QUALARO_ARCHIVE] ([DocEntry], [U_FileId], [U_ThumbnailId], [U_FileName], [U_ModuleType]) VALUES (?, 0, 0, 'inbox.pdf', 0)".AddParams(id));
-            db.RunNonQuery("INSERT INTO [@QUALARO_B1TOARCHIVE] ([DocEntry], [U_ArchiveId], [U_ObjType], [U_PrimaryKey1], [U_UserAccessId], [U_UserCodeOwner]) VALUES (?, ?, ?, ?, 'P', 'u91t')".AddParams(id, id, objType, key1));
+            db.RunNonQuery("INSERT INTO [@QUALARO_B1TOARCHIVE] ([DocEntry], [U_ArchiveId], [U_ObjType], [U_PrimaryKey1], [U_UserAccessId], [U_UserCodeOwner]) VALUES (?, ?, ?, ?, 'P', 'u91t')".AddParams(id + 50, id, objType, key1));
             db.RunNonQuery("INSERT INTO [@QUALARO_REVISIONARCHIVE] ([DocEntry], [U_BaseId], [U_RevisionNumber]) VALUES (?, ?, 1)".AddParams(id, id));
         }
 
         // Job 10: an archive in the inbox, one linked to a draft and one linked to an invoice; each inbox lists its own,
-        // the pages count the inbox and the draft's archive, and the invoice's archive is read with the invoice's data.
+        // the pages count the inbox and the draft's archive, a search for drafts finds the draft's archive, and the invoice's
+        // archive is read with the invoice's data and its link.
         [Fact]
         public void InboxesListTheirArchivesAndTheLinkedOneIsReadWithItsSapData()
         {
@@ -47,9 +48,12 @@ namespace Backend.Tests.Queries
                 var drafts = queries.GetDmsInboxDocumentsLinkedToDrafts("u91t", 910100, 910199, null).Value;
                 Assert.Equal(new[] { (910102, "910102", "C91101") }, drafts.Select(d => (d.ArchiveId, d.PrimaryKey1, d.CardCode)));
                 Assert.Equal(new[] { 910101, 910102 }, queries.GetInboxPages("u91t", 10, null, false).Value.Pages[1]);
+                var draftSearch = new Search { ObjectType = (int)QualaroObjTypes.oDrafts, IsDraftsOnly = true };
+                Assert.Contains(910102, queries.Search(draftSearch, "u91t", true, null).Value.Select(r => r.Archive.Id));
+                Assert.True(queries.GetSearchResultsCount(draftSearch, "u91t", true, null).Value > 0);
 
                 Document invoice = queries.GetDocuments(new[] { 910103 }).Value.Single();
-                Assert.Equal((QualaroObjTypes.oInvoices, "C91102", "Invoice Partner", "103"), (invoice.ObjType, invoice.CardCode, invoice.CardName, invoice.DocNum));
+                Assert.Equal((QualaroObjTypes.oInvoices, "C91102", "Invoice Partner", "103", 910153), (invoice.ObjType, invoice.CardCode, invoice.CardName, invoice.DocNum, invoice.B1ToArchiveId));
             }
             finally
             {

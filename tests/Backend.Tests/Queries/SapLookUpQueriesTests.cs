@@ -20,7 +20,8 @@ namespace Backend.Tests.Queries
             Sap.RunNonQuery("DELETE FROM [ODRF] WHERE [DocEntry] = 931700");
             Sap.RunNonQuery("DELETE FROM [DRF1] WHERE [DocEntry] = 931700");
             Sap.RunNonQuery("DELETE FROM [OINV] WHERE [DocEntry] = 931700");
-            Sap.RunNonQuery("DELETE FROM [@QUALARO_BARCODESEQS] WHERE [Code] = '931700'");
+            Sap.RunNonQuery("DELETE FROM [OPCH] WHERE [DocEntry] = 931700");
+            Sap.RunNonQuery("DELETE FROM [@QUALARO_BARCODESEQS] WHERE [Code] IN ('931700', '931701')");
         }
 
         // Job 17: a business partner, an item, a bank and payment terms looked up from seeded SAP rows;
@@ -57,7 +58,8 @@ namespace Backend.Tests.Queries
             }
         }
 
-        // Job 17: a barcode sequence that holds no DocEntry finds its document by the barcode id (series.sequence.year).
+        // Job 17: a barcode sequence that holds no DocEntry finds its document by the barcode id (series.sequence.year), also
+        // when no object type is given and the document is of a later type than the first searched.
         [Fact]
         public void FindsTheDocumentOfABarcodeSequenceWithoutDocEntry()
         {
@@ -70,6 +72,11 @@ namespace Backend.Tests.Queries
 
                 var found = queries.GetSboIdByBarcodeSequence(931700, QualaroObjTypes.oInvoices).Value;
                 Assert.Equal((QualaroObjTypes.oInvoices, "931700"), (found.ObjType, found.Key1));
+
+                Assert.True(Sap.RunNonQuery("INSERT INTO [OPCH] ([DocEntry], [DocNum], [VatSumFC], [DiscSumFC], [DocCur], [DocRate], [DocTotal], [DocTotalFC], [U_QUALARO_BarcodeID]) VALUES (931700, 931700, 0, 0, 'EUR', 1, 0, 0, 'S93.18.2026')"));
+                Assert.True(Sap.RunNonQuery("INSERT INTO [@QUALARO_BARCODESEQS] ([Code], [Name], [U_SeriesCode], [U_FiscalYear], [U_Sequence], [U_ObjType]) VALUES ('931701', '931701', 'S93', 2026, 18, '18')"));
+                found = queries.GetSboIdByBarcodeSequence(931701, 0).Value;
+                Assert.Equal((QualaroObjTypes.oPurchaseInvoices, "931700"), (found.ObjType, found.Key1));
             }
             finally
             {

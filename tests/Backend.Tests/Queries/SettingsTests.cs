@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using QUALARO.DBMS.Link.TableDefinitions.QUALAROConfig;
+using QUALARO.DBMS.Queries;
 using QUALARO.Globals.SAP.Enumerations;
 using Xunit;
 using Db = QUALARO.DBMS.Database.Database;
@@ -17,10 +18,13 @@ namespace Backend.Tests.Queries
             Sap.RunNonQuery("DELETE FROM [@QUALARO_CUSTOMSETTINGS] WHERE [Code] = 'T93015'");
             Sap.RunNonQuery("DELETE FROM [@QUALARO_OBJTYPES] WHERE [DocEntry] = 931500");
             Sap.RunNonQuery("DELETE FROM [@QUALARO_CATEGORY] WHERE [DocEntry] = 931500");
+            Sap.RunNonQuery("DELETE FROM [OINV] WHERE [DocEntry] = 931500");
+            Sap.RunNonQuery("DELETE FROM [OCRD] WHERE [CardCode] = 'C93015'");
         }
 
         // Job 15: a custom setting, a prefix and a stamp saved and read back (the prefixes and stamps there were are put back);
-        // an object type's default category; a pre-system created, found by its ERP id and deleted.
+        // an object type's default category; a pre-system created, found by its ERP id and deleted; the data owners of an
+        // invoice and its partner, asked after a missing invoice.
         [Fact]
         public void SavesAndReadsSettingsDefaultCategoryAndPreSystem()
         {
@@ -50,6 +54,12 @@ namespace Backend.Tests.Queries
                 Assert.Equal("T93015", queries.GetPreSystem(queries.GetPreSystemId(erpId).Value).Value.PreSystemName);
                 Assert.True(queries.DeletePreSystems(erpId).Success);
                 Assert.Equal(0, queries.GetPreSystemId(erpId).Value);
+
+                Assert.True(Sap.RunNonQuery("INSERT INTO [OCRD] ([CardCode], [CardName], [CardType], [DocEntry], [OwnerCode]) VALUES ('C93015', 'Owner 93', 'C', 931500, 7)"));
+                Assert.True(Sap.RunNonQuery("INSERT INTO [OINV] ([DocEntry], [DocNum], [CardCode], [OwnerCode], [VatSumFC], [DiscSumFC], [DocCur], [DocRate], [DocTotal], [DocTotalFC]) VALUES (931500, 931500, 'C93015', 5, 0, 0, 'EUR', 1, 0, 0)"));
+                var invoice = new SboId(QualaroObjTypes.oInvoices, 931500);
+                var owners = queries.GetDataOwnersList(new[] { new SboId(QualaroObjTypes.oInvoices, 931501), invoice }).Value;
+                Assert.Equal((invoice, (int?)5, (int?)7), Assert.Single(owners));
             }
             finally
             {

@@ -63,10 +63,12 @@ namespace Backend.Tests.Utility
             Assert.Equal("b", "a[b]c".Between("[", "]"));
             Assert.Null("abc".Between("[", "]"));
             Assert.Equal(new List<int> { 1, 2, 3 }, Strings.SplitMultiValueStringToIntList("1;2;3", ';'));
+            Assert.Equal(new List<string> { "OPOR", "OPDN" }, Strings.SplitMultiValueStringToStringList("OPOR; OPOR ;OPDN; ", ';', true));
             Assert.True("*.pdf".IsWildcardMatch("scan.pdf"));
             Assert.True("SCAN?.PDF".IsWildcardMatch("scan1.pdf", false));
             Assert.False("*.pdf".IsWildcardMatch("scan.tif"));
             Assert.Equal("a \"b c\" \"d\\\"e\"", Strings.CombineForCli("a", "b c", "d\"e"));
+            Assert.Equal("a \"\" b", Strings.CombineForCli("a", "", "b"));
         }
 
         [Fact]
