@@ -133,16 +133,16 @@ namespace QUALARO.DBMS.Database
                 return this;
             }
 
-            bool isFirst = false;
+            bool hasPrevious = false;
             foreach (var value in values)
             {
-                if (isFirst)
+                if (hasPrevious)
                 {
                     _stringBuilder.Append(',');
                 }
                 else
                 {
-                    isFirst = true;
+                    hasPrevious = true;
                 }
                 _stringBuilder.Append('?');
                 AddParam(value);

@@ -44,9 +44,9 @@ namespace QUALARO.DBMS.Database
         public Database(string connectionString)
         {
             ConnectionString = connectionString ?? throw new ArgumentNullException(nameof(connectionString));
-            var connStringer = new ConnectionString(ConnectionString);
-            DatabaseType = connStringer.DatabaseType;
-            DbName = connStringer.Database ?? string.Empty;
+            var parsedConnectionString = new ConnectionString(ConnectionString);
+            DatabaseType = parsedConnectionString.DatabaseType;
+            DbName = parsedConnectionString.Database ?? string.Empty;
             ConnectionTimeout = 30;
             CommandTimeout = 30;
             Profiler = new DatabaseProfiler();
@@ -57,15 +57,15 @@ namespace QUALARO.DBMS.Database
             switch (error.SQLState)
             {
                 // Help for common errors
-                case "IM002":
+                case OdbcErrorCodes.Driver:
                     return "Unknown or missing driver";
-                case "08001":
+                case OdbcErrorCodes.Server:
                     return "Server cannot be reached";
-                case "42000":
+                case OdbcErrorCodes.Database:
                     return "Database not found";
-                case "28000":
+                case OdbcErrorCodes.Login:
                     return "Invalid login data";
-                case "23000":
+                case OdbcErrorCodes.Constraint:
                     return "Integrity constraint violation";
                 default:
                     return error.Message;
@@ -105,7 +105,7 @@ namespace QUALARO.DBMS.Database
                 {
                     connection.Open();
                     var query = "SELECT 1";
-                    if (connectionString.Contains("HDBODBC")) query += " FROM \"DUMMY\"";
+                    if (connectionString.Contains(Driver.Hana64Driver)) query += " FROM \"DUMMY\"";
                     object n;
                     using (var command = new OdbcCommand(query, connection))
                     {
@@ -296,7 +296,7 @@ namespace QUALARO.DBMS.Database
         /// <remarks>The connection of the transaction is prioritized over any connection given as parameter or in the query</remarks>
         public BufferedResultIterator RunQuery(Query query, OdbcConnection connection, OdbcTransaction transaction)
         {
-            string query_ = null;
+            string queryText = null;
             var needToCloseConnection = false;
             var conn = transaction?.Connection ?? connection;
             Stopwatch sw = new Stopwatch();
@@ -318,12 +318,12 @@ namespace QUALARO.DBMS.Database
                 {
                     // Adds parameters to the query.
                     cmd.Parameters.AddParamsWithName(query.GetParams());
-                    query_ = QueryToString(cmd);
+                    queryText = QueryToString(cmd);
                     sw.Start();
                     using (var reader = cmd.ExecuteReader())
                     {
                         sw.Stop();
-                        if (!reader.Read()) return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), true, "Query had no results", null, query_, sw.Elapsed), conn, transaction);
+                        if (!reader.Read()) return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), true, "Query had no results", null, queryText, sw.Elapsed), conn, transaction);
                         // Reads out the result
                         var columns = new string[reader.FieldCount];
                         for (var i = 0; i < columns.Length; i++)
@@ -342,14 +342,14 @@ namespace QUALARO.DBMS.Database
                             rows.Add(row);
                         } while (reader.Read());
 
-                        return Profiler.ExecutedQuery(new BufferedResultIterator(columns, rows, true, null, null, query_, sw.Elapsed), conn, transaction);
+                        return Profiler.ExecutedQuery(new BufferedResultIterator(columns, rows, true, null, null, queryText, sw.Elapsed), conn, transaction);
                     }
                 }
             }
             catch (Exception e)
             {
                 sw.Stop();
-                return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), false, e is OdbcException ex ? GetOdbcErrorDescription(ex) : null, e, query_ ?? QueryToString(query), sw.Elapsed), conn, transaction);
+                return Profiler.ExecutedQuery(new BufferedResultIterator(new string[0], new List<object[]>(), false, e is OdbcException ex ? GetOdbcErrorDescription(ex) : null, e, queryText ?? QueryToString(query), sw.Elapsed), conn, transaction);
             }
             finally
             {

@@ -97,7 +97,7 @@ namespace QUALARO.DBMS.Database
                     foreach (OdbcError error in exc.Errors)
                     {
                         if (error.SQLState.Equals("08S01", StringComparison.InvariantCultureIgnoreCase) ||
-                            error.SQLState.Equals("IM002", StringComparison.InvariantCultureIgnoreCase))
+                            error.SQLState.Equals(OdbcErrorCodes.Driver, StringComparison.InvariantCultureIgnoreCase))
                         {
                             break;
                         }
@@ -127,7 +127,7 @@ namespace QUALARO.DBMS.Database
                     {
                         if (error.SQLState.Equals("08S01",
                                 StringComparison.InvariantCultureIgnoreCase) ||
-                            error.SQLState.Equals("IM002",
+                            error.SQLState.Equals(OdbcErrorCodes.Driver,
                                 StringComparison.InvariantCultureIgnoreCase))
                         {
                             break;

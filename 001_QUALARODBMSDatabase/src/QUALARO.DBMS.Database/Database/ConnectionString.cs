@@ -96,7 +96,7 @@ namespace QUALARO.DBMS.Database
 
     private ConnectionString()
     {
-      Driver = "SQL Server";
+      Driver = QUALARO.DBMS.Database.Driver.MssqlDriver;
       Server = "";
       User = "";
       Password = "";
