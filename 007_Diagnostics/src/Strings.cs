@@ -72,7 +72,7 @@ namespace QUALARO.Globals.Utility;public static class Strings
             while(true)
             {
                 int textIndex2=0;
-                bool match=false;
+                bool mismatch=false;
                 for(subPatternIndex=0;patternIndex+subPatternIndex<patternLength &&
                                     pattern[patternIndex+subPatternIndex]!='*';subPatternIndex++)
                 {
@@ -84,7 +84,7 @@ namespace QUALARO.Globals.Utility;public static class Strings
                         {
                             if(textIndex2==textLength)return false;
                             if(pattern[patternIndex+subPatternIndex]=='?' && text[textIndex2]!='.')continue;
-                            match=true;
+                            mismatch=true;
                             break;
                         }
                     }
@@ -94,12 +94,12 @@ namespace QUALARO.Globals.Utility;public static class Strings
                         if(textIndex2==textLength)return false;
                         if(pattern[patternIndex+subPatternIndex]=='?' && text[textIndex2]!='.')continue;
 
-                        match=true;
+                        mismatch=true;
                         break;
                     }
                 }
 
-                if(match)
+                if(mismatch)
                 {
                     if(!isStar)return false;
                     textIndex++;

@@ -25,13 +25,13 @@ namespace QUALARO.Globals.Utility;public static class Xml
             path.Add(element.Name.ToString());
             element=element.Parent!;
         }
-        StringBuilder path2=new StringBuilder();
+        StringBuilder builder=new StringBuilder();
         for(int i=path.Count-1;i>=0;i--)
         {
-            path2.Append(path[i]);
-            if(i>0)path2.Append('/');
+            builder.Append(path[i]);
+            if(i>0)builder.Append('/');
         }
-        return path2.ToString();
+        return builder.ToString();
     }
     public static string? GetElementValue(this XElement root,XName name,Regex? pattern=null,params XName[] path)
     {

@@ -16,10 +16,10 @@ namespace QUALARO.Globals.Utility {
             }
             T[] result = new T[source.Length + values.Length];
             Array.Copy(source, 0, result, 0, index);
-            int count = index;
-            Array.Copy(values, 0, result, count, values.Length);
-            count += values.Length;
-            Array.Copy(source, index, result, count, source.Length - index);
+            int offset = index;
+            Array.Copy(values, 0, result, offset, values.Length);
+            offset += values.Length;
+            Array.Copy(source, index, result, offset, source.Length - index);
             return result;
         }
 

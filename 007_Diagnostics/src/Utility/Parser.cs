@@ -223,7 +223,7 @@ namespace QUALARO.Globals.Utility {
 
         public static Parser<MetaStringOptions> MetaString(List<string> prefixes) {
             return input => {
-                Output<string> searchPrefix = Any(((IEnumerable<string>)prefixes).Select<string, Parser<string>>(Parser.Text).ToArray()).Invoke(input);
+                Output<string> searchPrefix = Any(prefixes.Select<string, Parser<string>>(Parser.Text).ToArray()).Invoke(input);
                 if (!searchPrefix.HasValue) {
                     return input.AsRemainder<MetaStringOptions>();
                 }

@@ -73,19 +73,19 @@ namespace QUALARO.Globals.Utility {
             Parser.Input input = new Parser.Input(InputContent);
             MetaStringOptions block;
             if (search) {
-                Parser.Output<(MetaStringOptions, int, int)> search2 = Parser.FirstWithLocation(Parser.MetaString(validPrefixes)).Invoke(input);
-                if (!search2.HasValue) {
+                Parser.Output<(MetaStringOptions, int, int)> parsed = Parser.FirstWithLocation(Parser.MetaString(validPrefixes)).Invoke(input);
+                if (!parsed.HasValue) {
                     return false;
                 }
-                block = search2.Value.Item1;
-                ParsedContent = InputContent.Substring(search2.Value.Item2, search2.Value.Item3);
+                block = parsed.Value.Item1;
+                ParsedContent = InputContent.Substring(parsed.Value.Item2, parsed.Value.Item3);
             } else {
-                Parser.Output<MetaStringOptions> search2 = Parser.MetaString(validPrefixes).Invoke(input);
-                if (!search2.HasValue) {
+                Parser.Output<MetaStringOptions> parsed = Parser.MetaString(validPrefixes).Invoke(input);
+                if (!parsed.HasValue) {
                     return false;
                 }
-                block = search2.Value;
-                ParsedContent = InputContent.Substring(0, search2.Remainder.Index);
+                block = parsed.Value;
+                ParsedContent = InputContent.Substring(0, parsed.Remainder.Index);
             }
             if (!block.HasValidStructure()) {
                 return false;
