@@ -74,31 +74,31 @@ namespace QUALARO.Logging
 			}
 			StackTrace = "No frames to capture";
 			List<StackFrame> list = new List<StackFrame>();
-			int num = skipOriginFrames;
+			int frameIndex = skipOriginFrames;
 			StackFrame stackFrame;
-			string text;
+			string frameNamespace;
 			do
 			{
-				stackFrame = new StackFrame(++num, needFileInfo: true);
+				stackFrame = new StackFrame(++frameIndex, needFileInfo: true);
 				MethodBase method = stackFrame.GetMethod();
 				if (method == null)
 				{
 					return;
 				}
-				text = method.ReflectedType?.Namespace;
+				frameNamespace = method.ReflectedType?.Namespace;
 			}
-			while (text == typeof(CommentedExceptionContent).Namespace);
+			while (frameNamespace == typeof(CommentedExceptionContent).Namespace);
 			if (skipFrames > 0)
 			{
-				num += skipFrames;
-				stackFrame = new StackFrame(num, needFileInfo: true);
+				frameIndex += skipFrames;
+				stackFrame = new StackFrame(frameIndex, needFileInfo: true);
 			}
 			for (int i = 1; (totalFrames < 1 || i <= totalFrames) && stackFrame.GetMethod() != null; i++)
 			{
 				list.Add(stackFrame);
 				if (totalFrames < 1 || i < totalFrames)
 				{
-					stackFrame = new StackFrame(num + i, needFileInfo: true);
+					stackFrame = new StackFrame(frameIndex + i, needFileInfo: true);
 				}
 			}
 			if (list.Count != 0)
@@ -150,23 +150,23 @@ namespace QUALARO.Logging
 				}
 				stringBuilder.Append(method.Name);
 				stringBuilder.Append("(");
-				bool flag = false;
+				bool hasPreviousParameter = false;
 				ParameterInfo[] parameters = method.GetParameters();
 				foreach (ParameterInfo parameterInfo in parameters)
 				{
-					if (flag)
+					if (hasPreviousParameter)
 					{
 						stringBuilder.Append(", ");
 					}
 					else
 					{
-						flag = true;
+						hasPreviousParameter = true;
 					}
 					if (parameterInfo.IsOptional)
 					{
 						stringBuilder.Append("[");
 					}
-					string text = parameterInfo.ParameterType.FullName;
+					string typeName = parameterInfo.ParameterType.FullName;
 					if (parameterInfo.ParameterType.IsByRef)
 					{
 						if (parameterInfo.IsOut)
@@ -181,18 +181,18 @@ namespace QUALARO.Logging
 						{
 							stringBuilder.Append("ref ");
 						}
-						if (text?.EndsWith("&") == true)
+						if (typeName?.EndsWith("&") == true)
 						{
-							text = text.Substring(0, text.Length - 1);
+							typeName = typeName.Substring(0, typeName.Length - 1);
 						}
 					}
 					else if (parameterInfo.IsDefined(typeof(ParamArrayAttribute), inherit: false))
 					{
 						stringBuilder.Append("params ");
 					}
-					if (text != null)
+					if (typeName != null)
 					{
-						stringBuilder.Append(text).Append(" ");
+						stringBuilder.Append(typeName).Append(" ");
 					}
 					stringBuilder.Append(parameterInfo.Name);
 					if (parameterInfo.IsOptional)
@@ -286,18 +286,16 @@ namespace QUALARO.Logging
 			foreach (DictionaryEntry datum in exception.Data)
 			{
 				stringBuilder.AppendLine($"{datum.Key}:");
-				StringBuilder stringBuilder2 = stringBuilder;
-				object value = datum.Value;
-				stringBuilder2.AppendLine(((value != null) ? value.ToString().Indent() : null));
+				stringBuilder.AppendLine(datum.Value?.ToString().Indent());
 			}
 		}
 
 		internal static string GetExternalCallerData(int skipFrames = 0)
 		{
-			int val = Math.Max(2 + skipFrames, 0);
-			while (val < 10)
+			int frameIndex = Math.Max(2 + skipFrames, 0);
+			while (frameIndex < 10)
 			{
-				StackFrame stackFrame = new StackFrame(val, needFileInfo: true);
+				StackFrame stackFrame = new StackFrame(frameIndex, needFileInfo: true);
 				MethodBase method = stackFrame.GetMethod();
 				if (method == null)
 				{
@@ -308,7 +306,7 @@ namespace QUALARO.Logging
 				{
 					return ToShortFormattedString(stackFrame);
 				}
-				val++;
+				frameIndex++;
 			}
 			return "";
 		}
@@ -398,7 +396,7 @@ namespace QUALARO.Logging
 		public static LogMessageFilter OnlyIncident { get; } = Type<IncidentContent>();
 
 
-		public static LogMessageFilter InternalOnly { get; } = LoggerName("LoggingInternal");
+		public static LogMessageFilter InternalOnly { get; } = LoggerName(Logging.InternalLoggerName);
 
 
 		public static LogMessageFilter Type<T>() where T : IMessageContent
@@ -531,8 +529,7 @@ namespace QUALARO.Logging
 				throw new ArgumentException(string.Format("Reporter identifier may not exceed 200 characters (was {0})", reporter.Length), "reporter");
 			}
 			Reporter = reporter;
-			StackTrace trace = new StackTrace(fNeedFileInfo: true);
-			StackTrace = DebugDataHelper.ToFormattedString(trace, 1 + skipStackFrames);
+			StackTrace = DebugDataHelper.ToFormattedString(new StackTrace(fNeedFileInfo: true), 1 + skipStackFrames);
 		}
 
 		public string GetDescription()
@@ -590,7 +587,7 @@ namespace QUALARO.Logging
 		protected bool TryAppendToFile(string filePath, string text)
 		{
 			Random random = null;
-			for (int readTrial = 6; readTrial > 0; readTrial--)
+			for (int attemptsLeft = 6; attemptsLeft > 0; attemptsLeft--)
 			{
 				try
 				{
@@ -616,12 +613,11 @@ namespace QUALARO.Logging
 
 		protected override void OnNewMessage(Logger logger, NewMessageEventArgs args)
 		{
-			string text = args.Message.Timestamp.ToString("yyyyMMdd");
-			string filePath = Path.Combine(LogFolder, text + ".txt");
+			string day = args.Message.Timestamp.ToString("yyyyMMdd");
+			string filePath = Path.Combine(LogFolder, day + ".txt");
 			string messageHeader = GetMessageHeader(logger, args);
-			string text2 = args.Message.Content.GetDescription().Indent();
-			string text3 = messageHeader + Environment.NewLine + text2 + Environment.NewLine + Environment.NewLine;
-			TryAppendToFile(filePath, text3);
+			string description = args.Message.Content.GetDescription().Indent();
+			TryAppendToFile(filePath, messageHeader + Environment.NewLine + description + Environment.NewLine + Environment.NewLine);
 		}
 
 		public override string ToString()
@@ -648,9 +644,9 @@ namespace QUALARO.Logging
 				{
 					throw new ArgumentOutOfRangeException(string.Format("Must be at least {0} B, but was {1}", 50000L, value));
 				}
-				if (value > 2000000)
+				if (value > MaximumFileSize)
 				{
-					throw new ArgumentOutOfRangeException(string.Format("Must be at most {0} B, but was {1}", 2000000L, value));
+					throw new ArgumentOutOfRangeException(string.Format("Must be at most {0} B, but was {1}", MaximumFileSize, value));
 				}
 				Interlocked.Exchange(ref _targetFileSize, value);
 			}
@@ -742,8 +738,7 @@ namespace QUALARO.Logging
 			{
 				return;
 			}
-			long targetFileSize = TargetFileSize;
-			if (fileInfo.Length <= targetFileSize)
+			if (fileInfo.Length <= TargetFileSize)
 			{
 				return;
 			}

@@ -154,7 +154,7 @@ namespace QUALARO.Logging
                 return this.InternalLogger;
             }
 
-            Logger n;
+            Logger newLogger;
             lock (this._hostedLogger)
             {
                 Logger existing = this._hostedLogger.Find((Logger l) => name.Equals(l.Name));
@@ -168,12 +168,12 @@ namespace QUALARO.Logging
                     throw new InvalidOperationException($"{nameof(Logging)} was shut down, cannot add new {nameof(Logger)} \"{name}\"");
                 }
 
-                n = new Logger(name, this);
-                this._hostedLogger.Add(n);
+                newLogger = new Logger(name, this);
+                this._hostedLogger.Add(newLogger);
             }
 
-            this.NewLoggerAdded?.Invoke(this, n);
-            return n;
+            this.NewLoggerAdded?.Invoke(this, newLogger);
+            return newLogger;
         }
 
         /// <summary>

@@ -102,8 +102,7 @@ namespace QUALARO.Logging
             {
                 try
                 {
-                    var e = new NewMessageEventArgs(Thread.CurrentThread.Name, message);
-                    this._messageQueue.Enqueue(e);
+                    this._messageQueue.Enqueue(new NewMessageEventArgs(Thread.CurrentThread.Name, message));
                 }
                 catch
                 {
@@ -195,8 +194,7 @@ namespace QUALARO.Logging
 
                 try
                 {
-                    var e = new NewMessageEventArgs(sourceThreadName, message);
-                    this._incomingMessageQueue.Enqueue(e);
+                    this._incomingMessageQueue.Enqueue(new NewMessageEventArgs(sourceThreadName, message));
                     this.Host.ScheduleMessageEvent(this);
                 }
                 catch (Exception e)

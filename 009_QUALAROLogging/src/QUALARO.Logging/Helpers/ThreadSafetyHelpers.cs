@@ -9,16 +9,16 @@ namespace QUALARO.Logging
         {
             for (int i = 0; ; i++)
             {
-                T val;
+                T item;
                 lock (list)
                 {
                     if (i >= list.Count)
                     {
                         break;
                     }
-                    val = list[i];
+                    item = list[i];
                 }
-                yield return val;
+                yield return item;
             }
             yield break;
         }
