@@ -432,16 +432,16 @@ namespace QUALARO.Globals.Windows
         /// </summary>
         public static DialogResult Show(this OpenFileDialog dialog)
         {
-            var value = Directory.GetCurrentDirectory();
+            var previousDirectory = Directory.GetCurrentDirectory();
             try
             {
                 return ((CommonDialog)dialog).Show();
             }
             finally
             {
-                if (Directory.GetCurrentDirectory() != value)
+                if (Directory.GetCurrentDirectory() != previousDirectory)
                 {
-                    Directory.SetCurrentDirectory(value);
+                    Directory.SetCurrentDirectory(previousDirectory);
                 }
             }
         }

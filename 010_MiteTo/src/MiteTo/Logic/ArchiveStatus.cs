@@ -73,7 +73,7 @@ namespace MiteTo.Logic
 
       Query schemaTablesQuery = db.DatabaseType == QualaroDbType.Hana
                                   ? Extensions.AddParams("SELECT DISTINCT \"TABLE_NAME\" FROM \"SYS\".\"TABLE_COLUMNS\" WHERE \"SCHEMA_NAME\"=?", db.DbName!)
-                                  : (Query)"SELECT DISTINCT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS]";
+                                  : "SELECT DISTINCT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS]";
 
       var tableResult = db.RunQuery(schemaTablesQuery);
 

@@ -19,15 +19,15 @@ namespace MiteTo.Windows
 
     private const string LoginDataCache = "login.xml";
 
-    private readonly LoginModel _logIn;
+    private readonly LoginModel _loginModel;
 
     public Login()
     {
-      _logIn = new LoginModel();
+      _loginModel = new LoginModel();
       LoadFromCache();
 
       InitializeComponent();
-      DataContext =  _logIn;
+      DataContext =  _loginModel;
       Title += $" v{App.AppVersion}";
     }
 
@@ -39,8 +39,8 @@ namespace MiteTo.Windows
       IsEnabled = false;
       Output.Text = string.Empty;
 
-      string sourceConString = _logIn.Source.GetConnectionString(ConfigurationManager.AppSettings["SourceDriver"]);
-      string targetConString = _logIn.Target.GetConnectionString(ConfigurationManager.AppSettings["TargetDriver"]);
+      string sourceConString = _loginModel.Source.GetConnectionString(ConfigurationManager.AppSettings["SourceDriver"]);
+      string targetConString = _loginModel.Target.GetConnectionString(ConfigurationManager.AppSettings["TargetDriver"]);
 
       StringBuilder outputBuilder = new StringBuilder();
 
@@ -104,12 +104,12 @@ namespace MiteTo.Windows
 
     private void TargetToSource_OnClick(object sender, RoutedEventArgs e)
     {
-      _logIn.TargetToSource();
+      _loginModel.TargetToSource();
     }
 
     private void SourceToTarget_OnClick(object sender, RoutedEventArgs e)
     {
-      _logIn.SourceToTarget();
+      _loginModel.SourceToTarget();
     }
 
     private void Password_OnPasswordChanged(object sender, RoutedEventArgs e)
@@ -121,8 +121,8 @@ namespace MiteTo.Windows
     private void StoreInCache()
     {
       var loginModel = new LoginModel();
-      loginModel.Source.CopyFrom(_logIn.Source);
-      loginModel.Target.CopyFrom(_logIn.Target);
+      loginModel.Source.CopyFrom(_loginModel.Source);
+      loginModel.Target.CopyFrom(_loginModel.Target);
 
       loginModel.Source.Password = string.Empty;
       loginModel.Target.Password = string.Empty;
@@ -148,9 +148,9 @@ namespace MiteTo.Windows
         loginModel = (LoginModel)ser.Deserialize(fs);
 
         loginModel.Source.Password = string.Empty;
-        _logIn.Source.CopyFrom(loginModel.Source);
+        _loginModel.Source.CopyFrom(loginModel.Source);
         loginModel.Target.Password = string.Empty;
-        _logIn.Target.CopyFrom(loginModel.Target);
+        _loginModel.Target.CopyFrom(loginModel.Target);
       }
       catch (Exception e)
       {
