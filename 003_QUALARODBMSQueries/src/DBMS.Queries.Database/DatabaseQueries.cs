@@ -367,10 +367,10 @@ namespace QUALARO.DBMS.Queries
             var qRes = SapDatabase.RunFirstRowQuery(query);
             if (!qRes.Success) return LogErrorGetResult<(int, string)>(qRes);
 
-            var toBase64Function = BinaryStringConverter.Decode(qRes.Value.Get<string>("U_Thumbnail"), qRes.Value.Get<string>("Remark"));
-            if (!toBase64Function.Success) return LogErrorGetResult<(int, string)>(toBase64Function);
+            var decodeResult = BinaryStringConverter.Decode(qRes.Value.Get<string>("U_Thumbnail"), qRes.Value.Get<string>("Remark"));
+            if (!decodeResult.Success) return LogErrorGetResult<(int, string)>(decodeResult);
 
-            var base64Result = Result.Wrap("Unable to convert to Base64", () => Convert.ToBase64String(toBase64Function.Value));
+            var base64Result = Result.Wrap("Unable to convert to Base64", () => Convert.ToBase64String(decodeResult.Value));
             if (!base64Result.Success) return LogErrorGetResult<(int, string)>(base64Result);
 
             return Result.Wrap((qRes.Value.Get<int>("DocEntry"), base64Result.Value));

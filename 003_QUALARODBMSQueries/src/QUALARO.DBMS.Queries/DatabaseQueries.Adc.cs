@@ -472,9 +472,9 @@ namespace QUALARO.DBMS.Queries
                 return Result.Fail<int>("No Adc freight given", -3);
             }
 
-            var insertAdcHeaderStatement = Insert(adcFreight, false);
+            var insertResult = Insert(adcFreight, false);
 
-            return this.WrapOrLog(insertAdcHeaderStatement);
+            return this.WrapOrLog(insertResult);
         }
 
         public Result AddNewAdcFreightsNew(List<ADRPRFSTFRGRow> adcFreights)

@@ -248,7 +248,7 @@ namespace QUALARO.DBMS.Queries
 
         public Result<List<PackageData>> LoadAdcPackages()
         {
-            List<PackageData> locationDatas = new List<PackageData>();
+            List<PackageData> packages = new List<PackageData>();
 
             Query query = @"SELECT [Code]
                 , [Name]
@@ -269,7 +269,7 @@ namespace QUALARO.DBMS.Queries
 
             if (!reader.Success)
             {
-                return LogErrorGetResult(reader, locationDatas);
+                return LogErrorGetResult(reader, packages);
             }
 
             foreach (Row dbRow in reader)
@@ -280,7 +280,7 @@ namespace QUALARO.DBMS.Queries
                 var targetObjectTypes = Strings.SplitMultiValueStringToIntList(supportedTargetObjectTypesValue, ';');
 
 
-                PackageData locationData = new PackageData
+                PackageData package = new PackageData
                 {
                     Code = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Code),
                     Name = dbRow.Get<string>(QUALAROConfig.ADRPACKAGES.S_Name),
@@ -296,10 +296,10 @@ namespace QUALARO.DBMS.Queries
 
                 };
 
-                locationDatas.Add(locationData);
+                packages.Add(package);
             }
 
-            return Result.Wrap(locationDatas);
+            return Result.Wrap(packages);
         }
         public Result<Dictionary<string, string>> LoadAdcPackagesValidValues()
         {

@@ -50,8 +50,8 @@ namespace QUALARO.DBMS.Queries
             ModuleType moduleType = ModuleType.None)
         {
             if (fileData == null) { return Result.Fail<int>("No data to archive", -3); }
-            long ckb = fileData.Length / 1048576;
-            if (ckb > 50) return Result.Fail<int>($"File is too big ({ckb}MB)", -1);
+            long fileSizeMb = fileData.Length / 1048576;
+            if (fileSizeMb > 50) return Result.Fail<int>($"File is too big ({fileSizeMb}MB)", -1);
 
             if (pdfaFormat is null)
             {

@@ -391,13 +391,13 @@ namespace QUALARO.DBMS.Queries
         public Result<List<string>> GetNeighboringSapDbs()
         {
             Query sqlQ = "SELECT [dbName] FROM [SBO-COMMON].[dbo].[SRGC] WHERE [dbName]<>?".AddParams(SapDatabase.DbName);
-            BufferedResultIterator benchmarkRes = SapDatabase.RunQuery(sqlQ);
-            if (!LogFailedGetSuccess(benchmarkRes))
+            BufferedResultIterator databaseNamesResult = SapDatabase.RunQuery(sqlQ);
+            if (!LogFailedGetSuccess(databaseNamesResult))
             {
                 return Result.Wrap(new List<string>(0));
             }
-            List<string> dbs = new List<string>(benchmarkRes.RowCount);
-            dbs.AddRange(benchmarkRes.Select(r => r.Get<string>(0)));
+            List<string> dbs = new List<string>(databaseNamesResult.RowCount);
+            dbs.AddRange(databaseNamesResult.Select(r => r.Get<string>(0)));
             return Result.Wrap(dbs);
         }
         public Result<List<string>> GetNeighboringArchiveSapDbs()
@@ -411,8 +411,8 @@ namespace QUALARO.DBMS.Queries
             foreach (string db in nRes.Value)
             {
                 string dbSql = Query.ConvertMsSqlQuery("SELECT [U_SapDbConStr] FROM [" + db + "].[dbo].[@QUALARO_DBCONNECTIONS]", SapDatabase.DatabaseType, new List<string>() { db });
-                ScalarResult<string> dbBenchmarkRes = SapDatabase.RunScalarQuery<string>(dbSql);
-                if (LogFailedGetSuccess(dbBenchmarkRes) && dbBenchmarkRes.HasValue)
+                ScalarResult<string> connectionStringResult = SapDatabase.RunScalarQuery<string>(dbSql);
+                if (LogFailedGetSuccess(connectionStringResult) && connectionStringResult.HasValue)
                 {
                     nLst.Add(db);
                 }
@@ -550,8 +550,8 @@ namespace QUALARO.DBMS.Queries
             }
             foreach (Row row in checkRes)
             {
-                long unusedMemory = row.Get<long>("Size");
-                if (unusedMemory > threshold)
+                long memorySize = row.Get<long>("Size");
+                if (memorySize > threshold)
                 {
                     string table = row.Get<string>("Table");
                     CommandResult unloadRes = database.RunNonQuery("UNLOAD \"" + database.GetDatabaseName() + "\".\"" + table + "\"");
@@ -559,7 +559,7 @@ namespace QUALARO.DBMS.Queries
                     {
                         return LogErrorGetResult(unloadRes, unloaded);
                     }
-                    unloaded[table] = unusedMemory;
+                    unloaded[table] = memorySize;
                 }
             }
             return Result.Wrap(unloaded);

@@ -48,20 +48,20 @@ namespace QUALARO.DBMS.Queries
             var typeChanged = false;
             return WrapOrLog(RunInTransaction(SapDatabase, transaction =>
             {
-                var resultNotion = SelectAllResultsWhere<PRINTQUEUERow>("WHERE [Code]=?".AddParams(code), database: transaction);
-                if (!resultNotion.Success) return resultNotion;
-                if (resultNotion.Value.Count < 1) return Result.SuccessResult;
+                var queueEntryResult = SelectAllResultsWhere<PRINTQUEUERow>("WHERE [Code]=?".AddParams(code), database: transaction);
+                if (!queueEntryResult.Success) return queueEntryResult;
+                if (queueEntryResult.Value.Count < 1) return Result.SuccessResult;
 
-                var notion = resultNotion.Value[0];
-                if (notion.EntryType == targetType)
+                var queueEntry = queueEntryResult.Value[0];
+                if (queueEntry.EntryType == targetType)
                 {
                     return Result.SuccessResult;
                 }
 
-                notion.EntryType = targetType;
+                queueEntry.EntryType = targetType;
                 typeChanged = true;
 
-                return Update(notion, database: transaction);
+                return Update(queueEntry, database: transaction);
             }, IsolationLevel.ReadCommitted), typeChanged);
         }
 

@@ -148,29 +148,29 @@ namespace QUALARO.DBMS.Queries
                 }
                 else
                 {
-                    string validateWhere = " COLLATE SQL_Latin1_General_CP1_CI_AI ";
+                    string accentInsensitiveCollation = " COLLATE SQL_Latin1_General_CP1_CI_AI ";
 
                     archiveCondition =
                     @"
                         (
                             CAST([A].[DocEntry] AS nvarchar(11)) LIKE ?
                             OR
-                            [A].[U_Dictionary] " + validateWhere + @"  LIKE ?
+                            [A].[U_Dictionary] " + accentInsensitiveCollation + @"  LIKE ?
                             OR
-                            [A].[U_Reference] " + validateWhere + @"   LIKE ?
+                            [A].[U_Reference] " + accentInsensitiveCollation + @"   LIKE ?
                             OR
-                            [A].[U_FileName] " + validateWhere + @"   LIKE ?
+                            [A].[U_FileName] " + accentInsensitiveCollation + @"   LIKE ?
                             OR
-                            [A].[Remark] " + validateWhere + @"   LIKE ?
+                            [A].[Remark] " + accentInsensitiveCollation + @"   LIKE ?
                         ) ";
 
 
                     attachmentCondition =
                     @"
                         (
-                            [ATT].[U_Dictionary] " + validateWhere + @" LIKE ?
+                            [ATT].[U_Dictionary] " + accentInsensitiveCollation + @" LIKE ?
                             OR
-                            [ATT].[U_FileName] " + validateWhere + @"  LIKE ?
+                            [ATT].[U_FileName] " + accentInsensitiveCollation + @"  LIKE ?
                         ) ";
                 }
 

@@ -62,18 +62,18 @@ namespace QUALARO.DBMS.Queries
 
         public Result<DatabaseQueries> GetWithExternalOrSelf(string odbcDriverOverwrite = null)
         {
-            Result<string> getIdentAddressResult = GetQualaroConnectionString();
-            if (!getIdentAddressResult.Success)
+            Result<string> connectionStringResult = GetQualaroConnectionString();
+            if (!connectionStringResult.Success)
             {
-                return LogErrorGetResult(getIdentAddressResult, (DatabaseQueries)null);
+                return LogErrorGetResult(connectionStringResult, (DatabaseQueries)null);
             }
 
-            if (Strings.IsNullOrWhiteSpace(getIdentAddressResult.Value))
+            if (Strings.IsNullOrWhiteSpace(connectionStringResult.Value))
             {
                 return new Result<DatabaseQueries>(this, true, "No external connection string found");
             }
 
-            string qualaroConnectionString = Crypto.DecryptStringWithDefault(getIdentAddressResult.Value, "ENCRYPTION_KEY_PLACEHOLDER", getIdentAddressResult.Value);
+            string qualaroConnectionString = Crypto.DecryptStringWithDefault(connectionStringResult.Value, "ENCRYPTION_KEY_PLACEHOLDER", connectionStringResult.Value);
             if (odbcDriverOverwrite != null)
             {
                 try

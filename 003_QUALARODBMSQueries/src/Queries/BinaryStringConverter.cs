@@ -82,9 +82,9 @@ namespace QUALARO.DBMS.Queries
 					throw new ArgumentOutOfRangeException(nameof(format), format, $"Unknown decoder transformer type '{descriptors[i]}'");
 				decoderTransformations[i - 1] = decoderTransformation;
 
-				if (!Encoder.Transformer.TryGetValue(descriptors[descriptors.Length - i], out decoderTransformation))
+				if (!Encoder.Transformer.TryGetValue(descriptors[descriptors.Length - i], out var encoderTransformation))
 					throw new ArgumentOutOfRangeException(nameof(format), format, $"Unknown encoder transformer type '{descriptors[descriptors.Length - i]}'");
-				encoderTransformations[i - 1] = decoderTransformation;
+				encoderTransformations[i - 1] = encoderTransformation;
 			}
 
 			_decoding = (decoderConversion, decoderTransformations);

@@ -85,12 +85,12 @@ namespace QUALARO.DBMS.Queries
                 return Result.SuccessResult;
             }
 
-            Query selectQuery = new Query(@"DELETE FROM [@QUALARO_ADCPRFSTTHS]
+            Query deleteQuery = new Query(@"DELETE FROM [@QUALARO_ADCPRFSTTHS]
                     WHERE [U_AdcProfSetCode] = ?");
 
-            selectQuery.AddParams(adcProfileSettingsCode);
+            deleteQuery.AddParams(adcProfileSettingsCode);
 
-            return SapDatabase.RunNonQuery(selectQuery);
+            return SapDatabase.RunNonQuery(deleteQuery);
         }
         
         /// <summary>

@@ -527,21 +527,21 @@ namespace QUALARO.DBMS.Queries
         #region Distribution Rule Sync
         public Result<Dictionary<string, string>> GetDistributionRules()
         {
-            var departments = new Dictionary<string, string>();
+            var distributionRules = new Dictionary<string, string>();
             var query = new Query("SELECT [OcrCode], ISNULL([OcrName], [OcrCode]) FROM [OOCR] WHERE [Active] = 'Y' ORDER BY [OcrName]");
             var sapResult = SapDatabase.RunQuery(query);
             if (!sapResult.Success)
             {
-                return LogErrorGetResult(sapResult, departments);
+                return LogErrorGetResult(sapResult, distributionRules);
             }
 
             foreach (var row in sapResult)
             {
                 var distrId = row.Get<string>(0, null);
                 var distrName = row.Get<string>(1, null);
-                departments.Add(distrId, distrName);
+                distributionRules.Add(distrId, distrName);
             }
-            return Result.Wrap(departments);
+            return Result.Wrap(distributionRules);
         }
         #endregion
 

@@ -443,13 +443,13 @@ namespace QUALARO.DBMS.Queries
                     }
                 }
 
-                var existingPreStatusQueries = new List<ADCVALSTATUSRow>();
-                existingPreStatusQueries.Add(PresetStatusQueryCheckAllLinesHaveBaseReference());
-                existingPreStatusQueries.Add(PresetStatusQueryCheckQuantityDifferenceToBaseReferencedLine());
-                existingPreStatusQueries.Add(PresetStatusQueryCheckUnitPriceDifferenceToBaseReferencedLine());
-                existingPreStatusQueries.Add(PresetStatusQueryCheckLineTotalDifferenceToBaseReferencedLine());
+                var presetStatusQueries = new List<ADCVALSTATUSRow>();
+                presetStatusQueries.Add(PresetStatusQueryCheckAllLinesHaveBaseReference());
+                presetStatusQueries.Add(PresetStatusQueryCheckQuantityDifferenceToBaseReferencedLine());
+                presetStatusQueries.Add(PresetStatusQueryCheckUnitPriceDifferenceToBaseReferencedLine());
+                presetStatusQueries.Add(PresetStatusQueryCheckLineTotalDifferenceToBaseReferencedLine());
 
-                foreach (var status in existingPreStatusQueries)
+                foreach (var status in presetStatusQueries)
                 {
                     var existingQueries = SelectAllResultsWhere<ADCVALSTATUSRow>("WHERE [Code] = '" + status.S_Code.Value + "'", transaction);
                     if (!existingQueries.Success)

@@ -55,18 +55,18 @@ namespace QUALARO.DBMS.Queries
         /// <returns>If succesful result holds a valid <see cref="GetFileReturn"/>-object.</returns>
         public Result<GetFileReturn> GetFileReturnOfAttachment(int attachmentId)
         {
-            ATTACHMENTSRow assignment = new ATTACHMENTSRow
+            ATTACHMENTSRow attachment = new ATTACHMENTSRow
             {
                 Id = attachmentId
             };
 
-            QueryResult assignmentNumberResult = Refresh(assignment);
-            if (!assignmentNumberResult.Success)
+            QueryResult refreshResult = Refresh(attachment);
+            if (!refreshResult.Success)
             {
-                return LogErrorGetResult<GetFileReturn>(assignmentNumberResult, null);
+                return LogErrorGetResult<GetFileReturn>(refreshResult, null);
             }
 
-            Result<byte[]> fileResult = SelectFromFiles((int)assignment.FileId, (OdbcTransaction)null /*transaction*/);
+            Result<byte[]> fileResult = SelectFromFiles((int)attachment.FileId, (OdbcTransaction)null /*transaction*/);
             if (!fileResult.Success)
             {
                 return LogErrorGetResult<GetFileReturn>(fileResult, null);
@@ -74,11 +74,11 @@ namespace QUALARO.DBMS.Queries
 
             return Result.Wrap(new GetFileReturn
             {
-                Id = (int)assignment.FileId,
-                AttachmentId = (int)assignment.Id,
-                ArchiveId = (int)assignment.ArchiveId,
+                Id = (int)attachment.FileId,
+                AttachmentId = (int)attachment.Id,
+                ArchiveId = (int)attachment.ArchiveId,
                 File = fileResult.Value,
-                Filename = assignment.FileName,
+                Filename = attachment.FileName,
             });
         }
 
@@ -99,8 +99,8 @@ namespace QUALARO.DBMS.Queries
             var attachments = new List<int>();
             foreach (Row row in results)
             {
-                int fileId = row.Get(0, default(int));
-                attachments.Add(fileId);
+                int attachmentId = row.Get(0, default(int));
+                attachments.Add(attachmentId);
             }
 
             return Result.Wrap(attachments);
@@ -207,15 +207,15 @@ namespace QUALARO.DBMS.Queries
                 ATC1Row atc1Row = new ATC1Row();
                 atc1Row.UpdateColumnValues(valueCache, true);
 
-                SboId newAssignment = new SboId((QualaroObjTypes)row.Get<int>("ObjType"), new[]
+                SboId sboId = new SboId((QualaroObjTypes)row.Get<int>("ObjType"), new[]
                 {
                     row.Get<string>("PrimaryKey1"),
                     row.Get<string>("PrimaryKey2")
                 });
-                if (!map.TryGetValue(newAssignment, out List<ATC1Row> atc1Rows))
+                if (!map.TryGetValue(sboId, out List<ATC1Row> atc1Rows))
                 {
                     atc1Rows = new List<ATC1Row>();
-                    map.Add(newAssignment, atc1Rows);
+                    map.Add(sboId, atc1Rows);
                 }
 
                 atc1Rows.Add(atc1Row);
