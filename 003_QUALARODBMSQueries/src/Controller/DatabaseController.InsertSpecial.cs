@@ -7,7 +7,7 @@ namespace QUALARO.DBMS.Queries
     partial class DatabaseController
     {
         [SkipInGeneration]
-        internal CommandResult InsertViaODataAndReturnFirstResult<TReturn>(Query oDataQuery, Query selectQuery)
+        internal CommandResult InsertIfMissingAndReturnFirstResult<TReturn>(Query insertQuery, Query selectQuery)
         {
             try
             {
@@ -16,9 +16,9 @@ namespace QUALARO.DBMS.Queries
                     return new CommandResult(0, LogErrorGetResult(databaseResult).Code, databaseResult.Message, databaseResult.Exception, string.Empty);
                 using (var connection = databaseResult.Value)
                 {
-                    using (var odataCommand = new OdbcCommand(oDataQuery.GetQuery(), connection.OdbcConnection))
+                    using (var insertCommand = new OdbcCommand(insertQuery.GetQuery(), connection.OdbcConnection))
                     {
-                        odataCommand.Parameters.AddRange(oDataQuery.GetParams().ToArray());
+                        insertCommand.Parameters.AddRange(insertQuery.GetParams().ToArray());
                         using var selectCommand = new OdbcCommand(selectQuery.GetQuery(), connection.OdbcConnection);
                         selectCommand.Parameters.AddRange(selectQuery.GetParams().ToArray());
 
@@ -27,8 +27,8 @@ namespace QUALARO.DBMS.Queries
                             hasRows = existingReader.HasRows;
                         if (!hasRows)
                         {
-                            if (odataCommand.ExecuteNonQuery() != 1)
-                                return new CommandResult(0, -1, "Could not insert the data", null, Database.Database.QueryToString(oDataQuery));
+                            if (insertCommand.ExecuteNonQuery() != 1)
+                                return new CommandResult(0, -1, "Could not insert the data", null, Database.Database.QueryToString(insertQuery));
                         }
                         using var reader = selectCommand.ExecuteReader();
                         if (!hasRows && !reader.HasRows)

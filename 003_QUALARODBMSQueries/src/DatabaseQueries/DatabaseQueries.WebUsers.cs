@@ -22,22 +22,22 @@ namespace QUALARO.DBMS.Queries
         public Result<Attachment[]> GetDocumentLatestArchiveAttachments(SboId id)
         {
             (QualaroObjTypes objType, string primaryKey1, string primaryKey2) = id;
-            string archiveTable = LookUp.GetTableName(objType);
+            string documentTable = LookUp.GetTableName(objType);
 
-            Result<Table> result = TableDefinitionBase.GetTable(archiveTable);
-            bool hasPrimaryColumnKey = result.Success && result.Value.Columns.ContainsKey("U_CKSDMSID");
+            Result<Table> result = TableDefinitionBase.GetTable(documentTable);
+            bool hasArchivePointer = result.Success && result.Value.Columns.ContainsKey("U_CKSDMSID");
             Column[] primaryColumns = null;
-            if (hasPrimaryColumnKey)
+            if (hasArchivePointer)
             {
                 primaryColumns = result.Value.GetPrimaryColumns().ToArray();
             }
 
             Query query = $@"SELECT TOP 1 [B1].[U_ArchiveId] FROM [@QUALARO_B1TOARCHIVE] AS [B1]";
 
-            if (hasPrimaryColumnKey)
+            if (hasArchivePointer)
             {
                 query += $@"
-LEFT JOIN [{archiveTable}] AS [D]
+LEFT JOIN [{documentTable}] AS [D]
     ON [D].[U_CKSDMSID] = [B1].[U_ArchiveId]";
                 if (primaryColumns.Length == 2)
                     query += $@"
@@ -59,7 +59,7 @@ WHERE
                     $@"
     AND [B1].[U_PrimaryKey2] = ?".AddParams(primaryKey2);
             query += ")";
-            if (hasPrimaryColumnKey)
+            if (hasArchivePointer)
                 query +=
                     $@"
     -- if not use specified documents archive pointer to find archive

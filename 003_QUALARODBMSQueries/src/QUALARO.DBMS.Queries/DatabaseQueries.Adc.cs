@@ -76,7 +76,7 @@ namespace QUALARO.DBMS.Queries
 
         public Result<string> GetDefaultProfileByBpMail(string mailAddress)
         {
-            string ptr_ProfileCode = null;
+            string profileCode = null;
 
             Query SelectStmt = @"SELECT TOP 1 [ProfileCode]
             FROM
@@ -103,10 +103,10 @@ namespace QUALARO.DBMS.Queries
             var queryResult = SapDatabase.RunQuery(SelectStmt);
             if (queryResult.Success && queryResult.RowCount > 0)
             {
-                ptr_ProfileCode = queryResult.First().Get(0, string.Empty);
+                profileCode = queryResult.First().Get(0, string.Empty);
             }
 
-            return this.WrapOrLog(queryResult, ptr_ProfileCode);
+            return this.WrapOrLog(queryResult, profileCode);
         }
 
         public Result<List<(int Prio, string CardCode, string ProfileCode)>> GetDefaultProfileByBpMailAllResults(string mailAddress)

@@ -96,12 +96,12 @@ namespace QUALARO.DBMS.Queries
                     while ((charsRead = r.ReadBlock(data, 0, data.Length)) > 0)
                     {
                         Logger.Debug($"Writing block {blockId + 1}/{numBlocks} of package \"{packageKey}\"");
-                        char[] skim = charsRead == data.Length ? data : new char[charsRead];
-                        if (skim.Length != data.Length)
+                        char[] block = charsRead == data.Length ? data : new char[charsRead];
+                        if (block.Length != data.Length)
                         {
-                            Array.Copy(data, skim, charsRead);
+                            Array.Copy(data, block, charsRead);
                         }
-                        q.ClearParams().AddParams(packageKey, blockId, skim);
+                        q.ClearParams().AddParams(packageKey, blockId, block);
                         CommandResult stepRes = transaction.RunNonQuery(q);
                         if (!stepRes.Success)
                         {
@@ -202,7 +202,7 @@ namespace QUALARO.DBMS.Queries
         }
         public string GetServerConnectionString()
         {
-            string dbNameCX = SapDatabase.DatabaseType switch
+            string databaseKey = SapDatabase.DatabaseType switch
             {
                 QualaroDbType.Hana => "CS",
                 _ => "Database"
@@ -211,7 +211,7 @@ namespace QUALARO.DBMS.Queries
             string serverString = "";
             foreach (var part in parts)
             {
-                if (part.IndexOf(dbNameCX + "=", StringComparison.Ordinal) == -1)
+                if (part.IndexOf(databaseKey + "=", StringComparison.Ordinal) == -1)
                 {
                     serverString += part + ";";
                 }

@@ -582,13 +582,13 @@ WHERE [RA].[U_BaseId] = ?
                 return LogErrorGetResult(revisionResult);
             }
 
-            var revs = revisionResult.Value;
+            var revisionIds = revisionResult.Value;
 
             return WrapOrLog(RunInTransaction(SapDatabase, (transaction) =>
             {
-                foreach (int ids in revs)
+                foreach (int revisionArchiveId in revisionIds)
                 {
-                    var archiveRowIds = transaction.RunQuery("SELECT [DocEntry] FROM [@QUALARO_B1TOARCHIVE] WHERE [U_ArchiveId]=?".AddParams(ids));
+                    var archiveRowIds = transaction.RunQuery("SELECT [DocEntry] FROM [@QUALARO_B1TOARCHIVE] WHERE [U_ArchiveId]=?".AddParams(revisionArchiveId));
                     if (!archiveRowIds.Success)
                     {
                         return archiveRowIds;
@@ -596,7 +596,7 @@ WHERE [RA].[U_BaseId] = ?
 
                     if (archiveRowIds.RowCount < 1)
                     {
-                        return Result.Fail($"Missing @QUALARO_B1TOARCHIVE entry for archive id {ids}");
+                        return Result.Fail($"Missing @QUALARO_B1TOARCHIVE entry for archive id {revisionArchiveId}");
                     }
 
                     foreach (var rowId in archiveRowIds.Select(r => r.Get<int>(0, 0)))

@@ -191,9 +191,9 @@ namespace QUALARO.DBMS.Queries
             return (archiveSearchQuery, attachmentSearchQuery);
         }
 
-        private Result<int> AddDocumentsBySearchQuery(ref List<Document> list, string searchString, int maxId, int numberDocs, bool isFulltextSearch, string sboUser, bool isSuperUser, List<int> userGroupId)
+        private Result<int> AddDocumentsBySearchQuery(ref List<Document> list, string searchString, int maxId, int numberDocs, bool isFulltextSearch, string sboUser, bool isSuperUser, List<int> userGroupIds)
         {
-            Result<Query> searchQueryResult = CreateSearchQuery(searchString, maxId, numberDocs + 1, isFulltextSearch, sboUser, isSuperUser, userGroupId);
+            Result<Query> searchQueryResult = CreateSearchQuery(searchString, maxId, numberDocs + 1, isFulltextSearch, sboUser, isSuperUser, userGroupIds);
             if (!searchQueryResult.Success)
             {
                 return LogErrorGetResult(searchQueryResult, 0);

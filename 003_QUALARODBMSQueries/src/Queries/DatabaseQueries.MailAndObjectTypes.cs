@@ -74,9 +74,9 @@ namespace QUALARO.DBMS.Queries
 
         public Result<bool> WasArchiveIdSentByMail(int archiveId)
         {
-            var escRs = SapDatabase.RunScalarQuery<int>(new Query(@"SELECT 1 FROM [@QUALARO_MAILEDARCHIVES] WHERE [U_ArchiveId]=?").AddParams(new object[] { archiveId }));
-            if (!escRs.Success) return LogErrorGetResult(escRs, false);
-            return Result.Wrap(escRs.HasResult);
+            var mailedResult = SapDatabase.RunScalarQuery<int>(new Query(@"SELECT 1 FROM [@QUALARO_MAILEDARCHIVES] WHERE [U_ArchiveId]=?").AddParams(new object[] { archiveId }));
+            if (!mailedResult.Success) return LogErrorGetResult(mailedResult, false);
+            return Result.Wrap(mailedResult.HasResult);
         }
 
         #endregion

@@ -371,16 +371,16 @@ namespace QUALARO.DBMS.Queries
             var docEntryResult = GetLegacyDocEntryConversion(sboId);
             if(sboId.ObjType == QualaroObjTypes.oDrafts)
             {
-                var draftLocationResult = CheckIfDraftDocumentExistsWithDocEntry(docEntryResult.Value.ToString());
-                if(!draftLocationResult.Success)
+                var draftExistsResult = CheckIfDraftDocumentExistsWithDocEntry(docEntryResult.Value.ToString());
+                if(!draftExistsResult.Success)
                 {
-                    return this.WrapOrLog(draftLocationResult);
+                    return this.WrapOrLog(draftExistsResult);
                 }
 
-                if (!draftLocationResult.Value)
+                if (!draftExistsResult.Value)
                 {
                     UpdateB1ToArchiveSboId(archiveId, SboId.Inbox);
-                    sboId = new SboId((QualaroObjTypes)0, string.Empty);
+                    sboId = SboId.Inbox;
                 }
             }
 
@@ -585,21 +585,21 @@ namespace QUALARO.DBMS.Queries
                 return Result.Fail($"File is too big ({data.Length / (1024 * 1024)} MiB)", -1);
             }
 
-            var ptrResult = InsertIntoFiles(data);
-            if (!ptrResult.Success)
+            var fileIdResult = InsertIntoFiles(data);
+            if (!fileIdResult.Success)
             {
-                return this.LogErrorGetResult(ptrResult, -3);
+                return this.LogErrorGetResult(fileIdResult, -3);
             }
 
-            var fileId = ptrResult.Value;
+            var fileId = fileIdResult.Value;
 
             var thumbnailId = -1;
             if(thumbnail != null)
             {
-                var tptrResult = InsertIntoThumbnails(thumbnail);
-                if(LogFailedGetSuccess(tptrResult))
+                var thumbnailIdResult = InsertIntoThumbnails(thumbnail);
+                if(LogFailedGetSuccess(thumbnailIdResult))
                 {
-                    thumbnailId = tptrResult.Value;
+                    thumbnailId = thumbnailIdResult.Value;
                 }
             }
 

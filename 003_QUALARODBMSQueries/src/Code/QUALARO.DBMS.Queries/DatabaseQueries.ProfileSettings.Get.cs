@@ -424,7 +424,6 @@ namespace QUALARO.DBMS.Queries
             if (profileSettingData == null)
                 return new Result(true, "No Profile Setting given");
 
-            // ADR_PROFILE_SET_05,06,07
             // Check if a Profile Setting already exists for BP, Package and Profile
             Query checkQuery = @"SELECT TOP 1 [Code] 
             FROM [@QUALARO_ADRPROFSET] 

@@ -220,9 +220,9 @@ WHERE [INBOX].[ArchiveId] >= ? AND [INBOX].[ArchiveId] <= ?
                     document.ApprovalRemark = res.Get<string>("ApprovalRemark", null);
                     document.DocumentDate = res.Get<DateTime>("DocDate", default);
                 }
-                string archiveLink_itemCode = res.Get<string>("U_PrimaryKey1", null);
-                QualaroObjTypes archiveLink_objType = (QualaroObjTypes)res.Get<int>("U_ObjType", 0);
-                if (string.IsNullOrEmpty(archiveLink_itemCode) || archiveLink_objType != document.ObjType || archiveLink_itemCode != document.PrimaryKey1)
+                string linkPrimaryKey1 = res.Get<string>("U_PrimaryKey1", null);
+                QualaroObjTypes linkObjType = (QualaroObjTypes)res.Get<int>("U_ObjType", 0);
+                if (string.IsNullOrEmpty(linkPrimaryKey1) || linkObjType != document.ObjType || linkPrimaryKey1 != document.PrimaryKey1)
                 {
                     document.ArchiveLinkingIsStrong = false;
                 }

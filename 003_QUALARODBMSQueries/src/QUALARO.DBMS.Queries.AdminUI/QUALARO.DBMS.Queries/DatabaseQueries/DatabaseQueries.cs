@@ -44,8 +44,8 @@ SELECT DISTINCT [Category] FROM
                 }
                 try
                 {
-                    int permissionToApply = row.Get("Category", default(int));
-                    result.Add(permissionToApply);
+                    int categoryId = row.Get("Category", default(int));
+                    result.Add(categoryId);
                 }
                 catch (Exception ex)
                 {
@@ -415,7 +415,7 @@ WHERE [{sapOwnerTableName}].[{sapOwnerIdField}] NOT IN (SELECT [OCP].[{ownerIdFi
                 .Select(row => row.Get(categoryIdField, -1))
                 .Where(id => id != -1)
                 .ToArray();
-            return Result.Wrap(ownerIdsWithoutPermissions.SelectMany(group => categories, (owner, category) => buildCategoryPermissionFunc(owner, category, Permission.None))
+            return Result.Wrap(ownerIdsWithoutPermissions.SelectMany(owner => categories, (owner, category) => buildCategoryPermissionFunc(owner, category, Permission.None))
                 .ToList());
         }
 

@@ -53,14 +53,14 @@ namespace QUALARO.DBMS.Queries
             if (entryId.ObjType != QualaroObjTypes.oJournalVoucherEntry)
                 return LogErrorGetResult(Result.Fail("invalid object type"), default(bool));
 
-            Result<bool> job;
-            job = IsJournalVoucherEntryClosed(entryId);
-            if (!job.Success)
+            Result<bool> checkResult;
+            checkResult = IsJournalVoucherEntryClosed(entryId);
+            if (!checkResult.Success)
             {
                 Logger.Error("IsJournalVoucherEntryClosed failed");
-                return LogErrorGetResult(job, default(bool));
+                return LogErrorGetResult(checkResult, default(bool));
             }
-            if (!job.Value)
+            if (!checkResult.Value)
             {
                 Logger.Info("Journal voucher entry is open");
                 return Result.Wrap<bool>(false);
@@ -68,11 +68,11 @@ namespace QUALARO.DBMS.Queries
             var r3 = UpdateB1ToArchiveSboId(archiveId, targetSboId);
             if (!r3.Success)
                 return LogErrorGetResult(r3, false);
-            job = RemoveUpdateQualaroDmsIdUdf(entryId, archiveId, 0);
-            if (!job.Success)
+            checkResult = RemoveUpdateQualaroDmsIdUdf(entryId, archiveId, 0);
+            if (!checkResult.Success)
             {
                 Logger.Error("RemoveUpdateQualaroDmsIdUdf failed");
-                return LogErrorGetResult(job, default(bool));
+                return LogErrorGetResult(checkResult, default(bool));
             }
             return Result.Wrap<bool>(true);
         }

@@ -353,9 +353,9 @@ namespace QUALARO.DBMS.Queries
         /// <summary>
         /// Retrieves the G/L accounts for the specified profile from Adress Profile Settings.
         /// </summary>
-        /// <param name="adcProfileCode">The code of the profile for which to retrieve the G/L accounts.</param>
+        /// <param name="profileSettingCode">The code of the profile setting for which to retrieve the G/L accounts.</param>
         /// <returns>A Result containing a list of G/L accounts if successful, otherwise a Result containing the exception.</returns>
-        public Result<List<AdcGlAccountData>> GetGlAccountOfProfileSetting(string adcProfileCode)
+        public Result<List<AdcGlAccountData>> GetGlAccountOfProfileSetting(string profileSettingCode)
         {
             List<AdcGlAccountData> entities = new List<AdcGlAccountData>();
             try
@@ -363,7 +363,7 @@ namespace QUALARO.DBMS.Queries
                 Query query = @"SELECT *
                 FROM [@QUALARO_ADRPRFSTACC]
                 WHERE [U_AdrProfSetCode] = ?";
-                query.Param(adcProfileCode.ToOdbc());
+                query.Param(profileSettingCode.ToOdbc());
 
                 BufferedResultIterator result = SapDatabase.RunQuery(query);
                 if (!result.Success || result.RowCount == 0)
@@ -383,8 +383,8 @@ namespace QUALARO.DBMS.Queries
             }
             catch (Exception e)
             {
-                Logger.Error("Exception in Loading Adr Profile Setting G/L Accounts for Code " + adcProfileCode, e);
-                return new Result<List<AdcGlAccountData>>(null, false, "Exception in Loading Adr Profile Setting G/L Accounts for Code ---" + adcProfileCode + e.Message, e);
+                Logger.Error("Exception in Loading Adr Profile Setting G/L Accounts for Code " + profileSettingCode, e);
+                return new Result<List<AdcGlAccountData>>(null, false, "Exception in Loading Adr Profile Setting G/L Accounts for Code ---" + profileSettingCode + e.Message, e);
             }
         }
 
@@ -437,16 +437,16 @@ namespace QUALARO.DBMS.Queries
         /// <returns>A Result indicating success or failure of the operation.</returns>
         public Result UpdateGlAccountsOfProfileSetting(List<AdcGlAccountData> glAccounts)
         {
-            List<string> adcProfileCodes = glAccounts.Select(a => a.AdrProfileSettingCode).Distinct().ToList();
+            List<string> profileSettingCodes = glAccounts.Select(a => a.AdrProfileSettingCode).Distinct().ToList();
 
-            if (adcProfileCodes.Count > 0)
+            if (profileSettingCodes.Count > 0)
             {
                 string removeQuery = @"DELETE FROM [@QUALARO_ADRPRFSTACC]
                     WHERE [U_AdrProfSetCode] IN (";
-                removeQuery += string.Join(", ", adcProfileCodes.Select(d => "?"));
+                removeQuery += string.Join(", ", profileSettingCodes.Select(d => "?"));
                 removeQuery += ")";
 
-                CommandResult deleteResult = SapDatabase.RunNonQuery(removeQuery.AddParams(adcProfileCodes.Select(d => d ?? string.Empty).ToArray()));
+                CommandResult deleteResult = SapDatabase.RunNonQuery(removeQuery.AddParams(profileSettingCodes.Select(d => d ?? string.Empty).ToArray()));
                 if (!deleteResult.Success)
                     return WrapOrLog(deleteResult);
             }
@@ -476,9 +476,9 @@ namespace QUALARO.DBMS.Queries
         /// <summary>
         /// Retrieves the  Freights for the specified profile from Adress Profile Settings.
         /// </summary>
-        /// <param name="adcProfileCode">The code of the profile for which to retrieve the freights.</param>
+        /// <param name="profileSettingCode">The code of the profile setting for which to retrieve the freights.</param>
         /// <returns>A Result containing a list of freights if successful, otherwise a Result containing the exception.</returns>
-        public Result<List<AdcFreightData>> GetFreightsOfProfileSetting(string adcProfileCode)
+        public Result<List<AdcFreightData>> GetFreightsOfProfileSetting(string profileSettingCode)
         {
             List<AdcFreightData> entities = new List<AdcFreightData>();
             try
@@ -486,7 +486,7 @@ namespace QUALARO.DBMS.Queries
                 Query query = @"SELECT *
                 FROM [@QUALARO_ADRPRFSTFRG]
                 WHERE [U_AdrProfSetCode] = ?";
-                query.Param(adcProfileCode.ToOdbc());
+                query.Param(profileSettingCode.ToOdbc());
 
                 BufferedResultIterator result = SapDatabase.RunQuery(query);
                 if (!result.Success || result.RowCount == 0)
@@ -506,8 +506,8 @@ namespace QUALARO.DBMS.Queries
             }
             catch (Exception e)
             {
-                Logger.Error("Exception in Loading Adr Profile Setting Freights for Code " + adcProfileCode, e);
-                return new Result<List<AdcFreightData>>(null, false, "Exception in Loading Adr Profile Setting Freights for Code ---" + adcProfileCode + e.Message, e);
+                Logger.Error("Exception in Loading Adr Profile Setting Freights for Code " + profileSettingCode, e);
+                return new Result<List<AdcFreightData>>(null, false, "Exception in Loading Adr Profile Setting Freights for Code ---" + profileSettingCode + e.Message, e);
             }
         }
 
@@ -562,16 +562,16 @@ namespace QUALARO.DBMS.Queries
         /// <returns>A Result indicating success or failure of the operation.</returns>
         public Result UpdateFreightsOfProfileSetting(List<AdcFreightData> freights)
         {
-            List<string> adcProfileCodes = freights.Select(a => a.AdrProfileSettingCode).Distinct().ToList();
+            List<string> profileSettingCodes = freights.Select(a => a.AdrProfileSettingCode).Distinct().ToList();
 
-            if (adcProfileCodes.Count > 0)
+            if (profileSettingCodes.Count > 0)
             {
                 string removeQuery = @"DELETE FROM [@QUALARO_ADRPRFSTFRG]
                     WHERE [U_AdrProfSetCode] IN (";
-                removeQuery += string.Join(", ", adcProfileCodes.Select(d => "?"));
+                removeQuery += string.Join(", ", profileSettingCodes.Select(d => "?"));
                 removeQuery += ")";
 
-                CommandResult deleteResult = SapDatabase.RunNonQuery(removeQuery.AddParams(adcProfileCodes.Select(d => d ?? string.Empty).ToArray()));
+                CommandResult deleteResult = SapDatabase.RunNonQuery(removeQuery.AddParams(profileSettingCodes.Select(d => d ?? string.Empty).ToArray()));
                 if (!deleteResult.Success)
                     return WrapOrLog(deleteResult);
             }
@@ -601,13 +601,13 @@ namespace QUALARO.DBMS.Queries
         /// <summary>
         /// Retrieves the  Table headers for the specified profile from Adress Profile Settings.
         /// </summary>
-        /// <param name="adcProfileCode">The code of the profile for which to retrieve the table headers.</param>
+        /// <param name="profileSettingCode">The code of the profile setting for which to retrieve the table headers.</param>
         /// <returns>A Result containing a list of table headers.</returns>
-        public Result<List<(ADCPRFSTTHSRow header, string isKey)>> GetAdcTableHeadersOfProfileSetting(string adcProfileCode)
+        public Result<List<(ADCPRFSTTHSRow header, string isKey)>> GetAdcTableHeadersOfProfileSetting(string profileSettingCode)
         {
             List<(ADCPRFSTTHSRow, string)> resultTableHeaders = new List<(ADCPRFSTTHSRow, string)>();
 
-            QueryResult<List<ADCPRFSTTHSRow>> tableHeaders = SelectAllResultsWhere<ADCPRFSTTHSRow>(@"WHERE [U_AdcProfSetCode] = ?".AddParams(adcProfileCode));
+            QueryResult<List<ADCPRFSTTHSRow>> tableHeaders = SelectAllResultsWhere<ADCPRFSTTHSRow>(@"WHERE [U_AdcProfSetCode] = ?".AddParams(profileSettingCode));
 
             foreach (ADCPRFSTTHSRow row in tableHeaders.Value)
             {

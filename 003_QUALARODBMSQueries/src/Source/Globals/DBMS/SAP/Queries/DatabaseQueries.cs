@@ -62,7 +62,7 @@ FROM (
             var result = SapDatabase.RunQueryLazy(query);
             if (!result.Success) return LogErrorGetResult(result, documents);
 
-            int row = 0;
+            int readCount = 0;
 
             // Loop over the records of the query.
             foreach (Row dbData in result)
@@ -89,8 +89,8 @@ FROM (
                     documents.Add(document);
                 }
 
-                row++;
-                if (row == maxAmountDocuments) break;
+                readCount++;
+                if (readCount == maxAmountDocuments) break;
             }
 
             return Result.Wrap(documents);
@@ -221,18 +221,18 @@ FROM (
 
         public Result<List<int>> GetOwnerIdsOfDynamicTable(string sapOwnerIdField, string sapTable)
         {
-            var ownerIdColumns = new List<int>();
+            var ownerIds = new List<int>();
 
             Query query = $"SELECT [{sapOwnerIdField}] FROM [{sapTable}];";
 
             var result = SapDatabase.RunQuery(query);
-            if (!result.Success || result.RowCount == 0) return this.WrapOrLog(new Result<List<int>>(ownerIdColumns, result.Success, result.Message, result.Exception));
+            if (!result.Success || result.RowCount == 0) return this.WrapOrLog(new Result<List<int>>(ownerIds, result.Success, result.Message, result.Exception));
 
             foreach (var dbData in result)
             {
                 if (!dbData.IsNull(0))
                 {
-                    ownerIdColumns.Add(dbData.Get(0, 0));
+                    ownerIds.Add(dbData.Get(0, 0));
                 }
                 else
                 {
@@ -240,7 +240,7 @@ FROM (
                 }
             }
 
-            return Result.Wrap(ownerIdColumns);
+            return Result.Wrap(ownerIds);
         }
 
 
