@@ -242,7 +242,7 @@ WHERE [A].[U_ArchiveId] = ({query})";
 
                 if (webUserIdResult.HasValue)
                 {
-                    var updateUserData = (Result) Update(new WEBUSERSRow
+                    var updateUserData = Update(new WEBUSERSRow
                     {
                         Password = password,
                         Id = webUserIdResult.Value

@@ -97,7 +97,7 @@ WHERE
         {
           if (iterator.Success == false) return iterator;
 
-          var doc = iterator.Select(row => new Document()
+          documents = iterator.Select(row => new Document()
           {
             ArchiveId = row.Get<int>("ArchiveId", 0),
             ArchiveTypeId = (ArchiveType)row.Get<int>("ArchiveTypeId", 0),
@@ -122,7 +122,7 @@ WHERE
             RevisionBaseId = row.Get<int>("RevisionBaseId", 0),
             RevisionNumber = row.Get<int>("RevisionNumber", 0),
             MaxRevisionNumber = row.Get<int>("MaxRevisionNumber", 0),
-            DepartmentId = row.Get<int>("DepartmentId", -32768),
+            DepartmentId = row.Get<int>("DepartmentId", short.MinValue),
             DocNum = row.Get<string>("DocNum", null),
             SapReference = row.Get<string>("SapReference", null),
             DocumentDate = row.Get<DateTime>("DocDate", new DateTime()),
@@ -134,7 +134,6 @@ WHERE
             Remark = row.Get<string>("Remark", null),
 
           }).ToList();
-          documents = doc;
         }
 
         //we still need to add the Journal Entries that is "hidden" on sap
@@ -250,7 +249,7 @@ FROM
             RevisionBaseId = row.Get<int>("RevisionBaseId", 0),
             RevisionNumber = row.Get<int>("RevisionNumber", 0),
             MaxRevisionNumber = row.Get<int>("MaxRevisionNumber", 0),
-            DepartmentId = row.Get<int>("DepartmentId", -32768),
+            DepartmentId = row.Get<int>("DepartmentId", short.MinValue),
             UserGroupId = row.Get<int>("UserGroupId", 0),
             Remark = row.Get<string>("Remark", null),
           };
@@ -359,7 +358,7 @@ LEFT JOIN
             UserAccessId = ValidValue.FromDb(row.Get<string>(17, null), UserAccessIds.Others),
             RevisionBaseId = row.Get<int>(18, 0),
             RevisionNumber = row.Get<int>(19, 0),
-            DepartmentId = row.Get<int>(20, -32768),
+            DepartmentId = row.Get<int>(20, short.MinValue),
             DocNum = row.Get<string>(22, null),
             CardCode = row.Get<string>(23, null),
             SapReference = row.Get<string>(24, null),
@@ -444,7 +443,7 @@ WHERE A.[DocEntry] = ?";
           UserCodeOwner = row.Get<string>(8, null),
           UserCodeUpdate = row.Get<string>(9, null),
           UserAccessId = ValidValue.FromDb(row.Get<string>(10, null), UserAccessIds.Others),
-          DepartmentId = row.Get<int>(11, -32768),
+          DepartmentId = row.Get<int>(11, short.MinValue),
           UserGroupId = row.Get<int>(12, 0),
           UserNameOwner = row.Get<string>("UserNameOwner", ""),
         });

@@ -55,7 +55,7 @@ namespace QUALARO.DBMS.Queries
             ARCHIVEQMRow lastPresent = result.Value.Aggregate((i1, i2) => i1.S_LineId.Value > i2.S_LineId.Value ? i1 : i2);
 
             if (ignoreEndStatus)
-                return new Result<bool>((int)lastPresent.Status.Value != 0, true, string.Empty);
+                return new Result<bool>(lastPresent.Status.Value != ARCHIVEQM.Statuses.None, true, string.Empty);
             else
                 return new Result<bool>(lastPresent.Status.Value == ARCHIVEQM.Statuses.Pending, true, string.Empty);
         }

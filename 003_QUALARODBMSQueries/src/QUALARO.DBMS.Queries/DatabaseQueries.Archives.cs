@@ -395,8 +395,7 @@ WHERE  ";
             List<int> ids = new List<int>();
             foreach (Row row in arResult)
             {
-                int id2 = row.Get<int>(0, 0);
-                ids.Add(id2);
+                ids.Add(row.Get<int>(0, 0));
             }
 
             if (includeLinks)

@@ -169,8 +169,7 @@ namespace QUALARO.DBMS.Queries
 
             query.AddParams(archiveId);
 
-            var updateResult = SapDatabase.RunNonQuery(query);
-            return updateResult;
+            return SapDatabase.RunNonQuery(query);
         }
         public Result UpdateUserCodeOwner(int archiveId, string userOwner)
         {
@@ -324,8 +323,7 @@ namespace QUALARO.DBMS.Queries
 
             Query queryUpdate = new Query(query, printerName, userCode);
 
-            var update = SapDatabase.RunNonQuery(queryUpdate);
-            return update;
+            return SapDatabase.RunNonQuery(queryUpdate);
         }
 
         public Result<List<(string UserName, string FirstName)>> GetSapUsers()

@@ -645,7 +645,7 @@ ORDER BY [DocDate] DESC";
                 "VatSum", "NULL", "H");
 
             // Specific UDFs
-            string approvalStatus = (objType == (QualaroObjTypes) 112 
+            string approvalStatus = (objType == QualaroObjTypes.oDrafts 
                                      ? " [H].[WddStatus] " 
                                      : "NULL") + " AS [ApprovalStatus] ";
 

@@ -45,7 +45,7 @@ namespace QUALARO.DBMS.Queries
                         PrimaryKey1 = transferLog.SboId.Key1,
                         PrimaryKey2 = transferLog.SboId.Key2,
                         Printer = transferLog.PrinterName,
-                        PrintStatus = (short)(int)transferLog.PrintCode,
+                        PrintStatus = (short)transferLog.PrintCode,
                         Log = transferLog.Log
                     };
                     result = Insert(detail, transaction);

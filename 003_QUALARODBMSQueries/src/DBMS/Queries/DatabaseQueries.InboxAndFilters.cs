@@ -606,7 +606,7 @@ LEFT JOIN
             for (var i = 0; i < archiveIds.Count; ++i)
             {
                 var archiveId = archiveIds[i];
-                var pageNr = (int)(i / pageSize) + 1;
+                var pageNr = i / pageSize + 1;
                 pages.AddId(archiveId, pageNr);
             }
 

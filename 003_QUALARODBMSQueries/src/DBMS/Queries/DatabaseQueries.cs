@@ -438,7 +438,7 @@ namespace QUALARO.DBMS.Queries
 
             return Result.Wrap(new Department
             {
-                Id = sapResult[0].Get<int>("U_DepartmentId", -32768),
+                Id = sapResult[0].Get<int>("U_DepartmentId", short.MinValue),
                 Name = sapResult[0].Get<string>("Name", null),
             });
         }

@@ -201,7 +201,7 @@ WHERE [INBOX].[ArchiveId] >= ? AND [INBOX].[ArchiveId] <= ?
                     Remark = res.Get<string>("ArchiveRemark", null),
                     UserAccessId = ValidValue.FromDb<B1TOARCHIVE.UserAccessIds>(res.Get<string>("U_UserAccessId", null), B1TOARCHIVE.UserAccessIds.DareToRead),
                 };
-                if (document.DocLinkType == 1 || document.DocLinkType == 2)
+                if (document.DocLinkType == (int)DOCLINKTYPE.DLTypes.DraftPbl || document.DocLinkType == (int)DOCLINKTYPE.DLTypes.DraftPrivate)
                 {
                     document.ApprovalStatus = ValidValue.FromDb<ODRF.WddStatuses>(res.Get<string>("DraftApprovalStatus", null), ODRF.WddStatuses.Pending);
                     document.DocNum = res.Get<string>("DraftDocNum", null);

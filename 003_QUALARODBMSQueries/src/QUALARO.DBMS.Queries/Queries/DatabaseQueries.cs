@@ -308,7 +308,7 @@ WHERE [U_B1ToArchiveId] IN
                 if (draftMode > 0)
                 {
                     // only for approval and draft documents, e.g. 2 and 1
-                    if (document.DocLinkType == 1 || document.DocLinkType == 2)
+                    if (document.DocLinkType == (int)TableDefinitions.QUALAROArchive.DOCLINKTYPE.DLTypes.DraftPbl || document.DocLinkType == (int)TableDefinitions.QUALAROArchive.DOCLINKTYPE.DLTypes.DraftPrivate)
                     {
                         document.ApprovalStatus = ValidValue.FromDb(doc.Get<string>("DraftApprovalStatus", null),
                             TableDefinitions.SAP.ODRF.WddStatuses.Without);

@@ -31,9 +31,7 @@ namespace QUALARO.DBMS.Queries
             if (!baseResult.Success) return LogErrorGetResult(baseResult, null as string);
 
             if (!baseResult.HasValue || baseResult.IsNull) return Result.Wrap<string>(null);
-            var value = Compression.DecompressBase64ToString(baseResult.Value);
-
-            return value;
+            return Compression.DecompressBase64ToString(baseResult.Value);
         }
 
 
@@ -51,9 +49,7 @@ namespace QUALARO.DBMS.Queries
             if (!result.Success) return LogErrorGetResult(result, null as string);
 
             if (!result.HasValue || result.IsNull) return Result.Wrap<string>(null);
-            var value = Compression.DecompressBase64ToString(result.Value);
-
-            return value;
+            return Compression.DecompressBase64ToString(result.Value);
         }
 
         /// <summary>
@@ -204,7 +200,7 @@ namespace QUALARO.DBMS.Queries
                         "U_ArchiveId",
                         "U_PrimaryKey1",
                         "U_ObjType",
-                        112,
+                        (int)Globals.SAP.Enumerations.QualaroObjTypes.oDrafts,
                         "U_Status").AddParams(archiveId, docEntry);
 
             ScalarResult<int> result = SapDatabase.RunScalarQuery<int>(query);

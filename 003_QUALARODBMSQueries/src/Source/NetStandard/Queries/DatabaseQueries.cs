@@ -344,8 +344,7 @@ FULL JOIN
             [Settings].[U_ObjType] = [N].[U_ObjType]
     WHERE [Settings].[U_ObjType] = ?
 ) [P] ON [M].[U_PrimaryKey1]=[P].[U_PrimaryKey1] AND [M].[U_PrimaryKey2]=[P].[U_PrimaryKey2]";
-            Query query1 = query.AddParams(objectType, objectType);
-            BufferedResultIterator i = SapDatabase.RunQuery(query1);
+            BufferedResultIterator i = SapDatabase.RunQuery(query.AddParams(objectType, objectType));
             if (!i.Success)
                 return LogErrorGetResult<Dictionary<SboId, ExportStatus>>(i, default);
             Dictionary<SboId, ExportStatus> dict = new Dictionary<SboId, ExportStatus>();

@@ -242,9 +242,7 @@ namespace QUALARO.DBMS.Queries
 
         private QueryResult<bool> DoesCategoryExist(int categoryId, IDatabase database)
         {
-            var result =
-                    CheckIfHasResult("SELECT 1 FROM [@QUALARO_CATEGORY] WHERE [DocEntry]=?".AddParams(categoryId), database);
-            return result;
+            return CheckIfHasResult("SELECT 1 FROM [@QUALARO_CATEGORY] WHERE [DocEntry]=?".AddParams(categoryId), database);
         }
 
         public Result<bool> DoesCategoryNameExist(string categoryName)

@@ -20,7 +20,7 @@ namespace QUALARO.DBMS.Queries
         public Result AddSapApprovalSnapshotOfDocument(int docEntry, int objType, int? userId = null)
         {
             // ist diese Funktion überhaupt aufzurufen?
-            if(docEntry <= 0 || LookUp.SapVersion < 930130) return Result.SuccessResult;
+            if(docEntry <= 0 || LookUp.SapVersion < SapLookUp.SAP_9_3_PL3) return Result.SuccessResult;
 
             var tableName = LookUp.GetTableName((QualaroObjTypes)objType);
             var query =
@@ -68,7 +68,7 @@ WHERE (([OWDD].[DraftEntry] = ? AND [OWDD].[DraftType] = ?) OR ([OWDD].[DocEntry
                 {
                     var history = new SAPAPRVLHISTORYRow
                     {
-                        LogInst = ((QueryResult<int>)nextLogInstResult).Value, 
+                        LogInst = nextLogInstResult.Value, 
                         Date = now.Date,
                         Time = time,
                         UserSign = row.Get<int>("UserSign"),
@@ -108,7 +108,7 @@ WHERE (([OWDD].[DraftEntry] = ? AND [OWDD].[DraftType] = ?) OR ([OWDD].[DocEntry
         public Result AddSapApprovalSnapshotOfWdd(int wddCode, int? userId = null)
         {
             // ist diese Funktion überhaupt aufzurufen?
-            if(wddCode <= 0 || LookUp.SapVersion < 930130) return Result.SuccessResult;
+            if(wddCode <= 0 || LookUp.SapVersion < SapLookUp.SAP_9_3_PL3) return Result.SuccessResult;
 
             var query =
 @"SELECT [WDD1].[UserSign]
@@ -149,7 +149,7 @@ WHERE [OWDD].[WddCode] = ?
                 {
                     var history = new SAPAPRVLHISTORYRow
                     {
-                        LogInst = ((QueryResult<int>)nextLogInstResult).Value,
+                        LogInst = nextLogInstResult.Value,
                         Date = now.Date,
                         Time = time,
                         UserSign = row.Get<int>("UserSign"),
@@ -230,7 +230,7 @@ WHERE [SAP].[DocEntry] = ? ");
         public Result<List<Qualaro_SapApprovalHistoryData>> GetQualaroSapApprovalHistoryOfDocument(int docEntry, int objType)
         {
             var historyList = new List<Qualaro_SapApprovalHistoryData>();
-            if (LookUp.SapVersion < 930130) return Result.Wrap(historyList);
+            if (LookUp.SapVersion < SapLookUp.SAP_9_3_PL3) return Result.Wrap(historyList);
 
             Query query = null;
             var isDraft = objType == (int)QualaroObjTypes.oDrafts;
@@ -343,7 +343,7 @@ ORDER BY CAST([Code] AS INT)")
                     if (!sapDocNumResult.Success)
                         WrapOrLog(sapDocNumResult);
 
-                    docNum = ((QueryResult<int>)sapDocNumResult).Value;
+                    docNum = sapDocNumResult.Value;
                 }
 
                 var resultObj = new Qualaro_SapApprovalHistoryData()
@@ -366,7 +366,7 @@ ORDER BY CAST([Code] AS INT)")
         public Result<List<Qualaro_SapApprovalHistoryData>> GetQualaroSapApprovalHistoryOfDocumentByWddCode(int wddCode)
         {
             var historyList = new List<Qualaro_SapApprovalHistoryData>();
-            if (LookUp.SapVersion < 930130) return Result.Wrap(historyList);
+            if (LookUp.SapVersion < SapLookUp.SAP_9_3_PL3) return Result.Wrap(historyList);
 
             Query query = null;
 
@@ -443,7 +443,7 @@ ORDER BY CAST([Code] AS INT)"
                     if (!sapDocNumResult.Success)
                         WrapOrLog(sapDocNumResult);
 
-                    docNum = ((QueryResult<int>)sapDocNumResult).Value;
+                    docNum = sapDocNumResult.Value;
                 }
 
                 var resultObj = new Qualaro_SapApprovalHistoryData()
