@@ -36,8 +36,8 @@ namespace QUALARO.DBMS.Link {
             if (obj == null || DBNull.Value.Equals(obj))
                 return new ValueColumn<T>(null, true, default(T));
 
-            if (obj is Column valueColumn)
-                return new ValueColumn<T>(valueColumn, valueColumn.CanBeNull, GetDefault(valueColumn));
+            if (obj is Column column)
+                return new ValueColumn<T>(column, column.CanBeNull, GetDefault(column));
 
             if (obj is T value)
                 return new ValueColumn<T>(null, false, value);
@@ -162,8 +162,7 @@ namespace QUALARO.DBMS.Link {
         }
 
         public override int GetHashCode() {
-            var result = Column != null ? Column.GetHashCode() : 0;
-            return result;
+            return Column != null ? Column.GetHashCode() : 0;
         }
     }
 

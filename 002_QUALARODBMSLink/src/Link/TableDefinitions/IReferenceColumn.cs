@@ -6,5 +6,5 @@ public interface IReferenceColumn
 
     string GetReference();
 
-    void SetReference(string project);
+    void SetReference(string reference);
 }

@@ -8,5 +8,5 @@ public interface IVatColumn
 
     decimal GetVat();
 
-    void SetVat(decimal updateTime);
+    void SetVat(decimal vat);
 }

@@ -7,12 +7,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	using System.Linq;
 	using QUALARO.Globals.Utility;
 	using QUALARO.DBMS.Link;
-	using T = QUALARO.DBMS.Link.TableAttribute;
 
 	/// <content>
 	/// Encapsulates SAP table PQT1 - Purchase Quotation - Rows.
 	/// </content>
-	[T("PQT1", "Purchase Quotation - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
+	[Table("PQT1", "Purchase Quotation - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
 	public class PQT1Row : PQT1
 	{
 		private ValueColumn<int> _docEntry;

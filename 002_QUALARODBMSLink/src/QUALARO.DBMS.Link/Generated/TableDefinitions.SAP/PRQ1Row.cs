@@ -7,12 +7,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	using System.Linq;
 	using QUALARO.Globals.Utility;
 	using QUALARO.DBMS.Link;
-	using T = QUALARO.DBMS.Link.TableAttribute;
 
 	/// <content>
 	/// Encapsulates SAP table PRQ1 - Purchase Request - Rows.
 	/// </content>
-	[T("PRQ1", "Purchase Request - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
+	[Table("PRQ1", "Purchase Request - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
 	public class PRQ1Row : PRQ1
 	{
 		private ValueColumn<int> _docEntry;

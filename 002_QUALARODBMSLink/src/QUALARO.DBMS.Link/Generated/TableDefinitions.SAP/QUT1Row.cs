@@ -7,12 +7,11 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 	using System.Linq;
 	using QUALARO.Globals.Utility;
 	using QUALARO.DBMS.Link;
-	using T = QUALARO.DBMS.Link.TableAttribute;
 
 	/// <content>
 	/// Encapsulates SAP table QUT1 - Sales Quotation - Rows.
 	/// </content>
-	[T("QUT1", "Sales Quotation - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
+	[Table("QUT1", "Sales Quotation - Rows", false, true, true, false, true, QUALARO.DBMS.Link.Table.ModificationPermission.ColumnsOnly)]
 	public class QUT1Row : QUT1
 	{
 		private ValueColumn<int> _baseLine;

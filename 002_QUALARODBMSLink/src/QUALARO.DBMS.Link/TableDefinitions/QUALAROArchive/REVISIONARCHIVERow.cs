@@ -6,8 +6,6 @@ using static QUALARO.Globals.Utility.ResultExtensions;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
-    using Row = REVISIONARCHIVERow;
-
     [Table(name: "@QUALARO_REVISIONARCHIVE",
            description: "QUALARO.DMS RevisionArchive",
            canInsert: true,
@@ -286,8 +284,8 @@ namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
             return toRet;
         }
 
-        public Row Clone()
-            => Clone<Row>(this);
+        public REVISIONARCHIVERow Clone()
+            => Clone<REVISIONARCHIVERow>(this);
 
         public override string[] GetPrimaryKeyColumns()
             => new string[] { "DocEntry" };

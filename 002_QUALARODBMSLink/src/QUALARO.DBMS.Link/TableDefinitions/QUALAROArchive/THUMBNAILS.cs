@@ -1,8 +1,6 @@
 // ReSharper disable once CheckNamespace
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROArchive
 {
-    using Row = THUMBNAILSRow;
-
     #region Abstractions
     public abstract class THUMBNAILS : TableDefinitionBase
     {

@@ -163,7 +163,7 @@ namespace QUALARO.DBMS.Link
     }
 
     /// <summary>
-    /// Table definition attribute
+    /// Column definition attribute
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
     internal sealed class ColumnAttribute : Attribute

@@ -570,7 +570,7 @@ namespace QUALARO.DBMS.Link
                         throw new NoNullAllowedException($"{t}.{prop.Name}: Column is marked both PK and NULL");
                     }
                     
-                    if (prop.GetCustomAttribute<YesNoAttribute>() is YesNoAttribute _)
+                    if (prop.GetCustomAttribute<YesNoAttribute>() != null)
                     {
                         column.ValidValues = ValidValues.YesNo;
                     }
@@ -619,7 +619,7 @@ namespace QUALARO.DBMS.Link
         {
             if (tableName == null)
                 return Result.Fail<Table>("tableName is null");
-            return TableNamesToType.TryGetValue(tableName, out var table) ? TypesToTables[table].Wrap() : Result.Fail<Table>($"\"{tableName}\" is not a registered table");
+            return TableNamesToType.TryGetValue(tableName, out var type) ? TypesToTables[type].Wrap() : Result.Fail<Table>($"\"{tableName}\" is not a registered table");
         }
         /// <summary>
         /// Gets a table of the specified Table definition type
@@ -682,18 +682,18 @@ namespace QUALARO.DBMS.Link
         /// </summary>
         internal static T Clone<T>(T original) where T: TableDefinitionBase, new()
         {
-            T cs = new T();
+            T clone = new T();
             var orig = original.GetColumnValues(false);
-            cs.UpdateColumnValues(orig.ToDictionary(o => o.Key, o => o.Value.value), false);
+            clone.UpdateColumnValues(orig.ToDictionary(o => o.Key, o => o.Value.value), false);
 
             // Copy the columns that were updated
-            cs._setColumns.Clear();
+            clone._setColumns.Clear();
             foreach (var col in original._setColumns)
             {
-                cs._setColumns.Add(col);
+                clone._setColumns.Add(col);
             }
 
-            return cs;
+            return clone;
         }
 
 

@@ -2,7 +2,6 @@ using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Tables = QUALARO.DBMS.Link;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -48,7 +47,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         public OCTGRow()
             : base()
         {
-            ReadOnlyDictionary<string, Tables.Column> properties = GetPropertyColumns();
+            ReadOnlyDictionary<string, Column> properties = GetPropertyColumns();
 
             SetColumn(ref _discCode, properties[OCTG.DiscCode]);
             SetColumn(ref _extraDays, properties[OCTG.ExtraDays]);
@@ -67,7 +66,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
         internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
-            Dictionary<string, (Tables.Column, object)> values = new Dictionary<string, (Tables.Column, object)>();
+            Dictionary<string, (Column, object)> values = new Dictionary<string, (Column, object)>();
 
             AddColumnToDictionary(ref _discCode, values, valuesAreDbValues);
             AddColumnToDictionary(ref _extraDays, values, valuesAreDbValues);

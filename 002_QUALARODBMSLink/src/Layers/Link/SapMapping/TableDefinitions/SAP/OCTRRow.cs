@@ -2,7 +2,6 @@ using QUALARO.Globals.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Tables = QUALARO.DBMS.Link;
 
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
@@ -69,7 +68,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         public OCTRRow()
             : base()
         {
-            ReadOnlyDictionary<string, Tables.Column> properties = GetPropertyColumns();
+            ReadOnlyDictionary<string, Column> properties = GetPropertyColumns();
 
             SetColumn(ref _contractID, properties[OCTR.ContractID]);
             SetColumn(ref _cstmrCode, properties[OCTR.CstmrCode]);
@@ -94,7 +93,7 @@ namespace QUALARO.DBMS.Link.TableDefinitions.SAP
         }
         internal override Dictionary<string, (Column column, object value)> GetColumnValues(bool valuesAreDbValues)
         {
-            Dictionary<string, (Tables.Column, object)> values = new Dictionary<string, (Tables.Column, object)>();
+            Dictionary<string, (Column, object)> values = new Dictionary<string, (Column, object)>();
 
             AddColumnToDictionary(ref _contractID, values, valuesAreDbValues);
             AddColumnToDictionary(ref _cstmrCode, values, valuesAreDbValues);

@@ -7,8 +7,6 @@ using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Database;
 
-using DataColumn = QUALARO.DBMS.Link.Column;
-
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROStartup
 {
     [Table("@QUALARO_DBCONNECTIONS", "QUALARO.DMS DB connections", true, true, true, true, true, Table.ModificationPermission.Full)]

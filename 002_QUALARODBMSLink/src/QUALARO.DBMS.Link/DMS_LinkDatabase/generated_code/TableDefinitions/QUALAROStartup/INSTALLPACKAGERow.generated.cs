@@ -7,8 +7,6 @@ using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Database;
 
-using DataColumn = QUALARO.DBMS.Link.Column;
-
 namespace QUALARO.DBMS.Link.TableDefinitions.QUALAROStartup
 {
     [Table("@QUALARO_INSTALLPACKAGE", "QUALARO.DMS Installation Package", true, true, true, true, false, Table.ModificationPermission.Full)]

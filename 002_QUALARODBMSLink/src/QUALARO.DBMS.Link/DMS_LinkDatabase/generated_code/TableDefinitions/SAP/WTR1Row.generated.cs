@@ -7,8 +7,6 @@ using QUALARO.Globals.Utility;
 using QUALARO.DBMS.Link;
 using QUALARO.DBMS.Database;
 
-using DataColumn = QUALARO.DBMS.Link.Column;
-
 namespace QUALARO.DBMS.Link.TableDefinitions.SAP
 {
     [Table("WTR1", "Inventory Transfer - Rows", false, true, true, false, true, Table.ModificationPermission.ColumnsOnly)]
