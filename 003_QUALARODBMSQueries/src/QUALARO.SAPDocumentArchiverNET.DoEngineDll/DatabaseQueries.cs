@@ -55,7 +55,7 @@ namespace QUALARO.DBMS.Queries
             IEnumerable<SboId> ids,
             OdbcTransaction transaction = null)
         {
-            return GetSapB1Documents(ids, null, SapDatabase);
+            return GetSapB1Documents(ids, null, transaction == null ? SapDatabase : new Transaction(SapDatabase, transaction));
         }
 
         internal Result<List<SapB1Document>> GetSapB1Documents(

@@ -1,3 +1,4 @@
+using System.Data.Odbc;
 using System.Linq;
 using QUALARO.DBMS.Database;
 using QUALARO.DBMS.Queries;
@@ -54,6 +55,16 @@ namespace Backend.Tests.Queries
 
                 Document invoice = queries.GetDocuments(new[] { 910103 }).Value.Single();
                 Assert.Equal((QualaroObjTypes.oInvoices, "C91102", "Invoice Partner", "103", 910153), (invoice.ObjType, invoice.CardCode, invoice.CardName, invoice.DocNum, invoice.B1ToArchiveId));
+
+                // an invoice not yet committed is read within the caller's transaction
+                using (var connection = new OdbcConnection(StandIn.ConnectionString(StandIn.SapDatabase)))
+                {
+                    connection.Open();
+                    using OdbcTransaction transaction = connection.BeginTransaction();
+                    using (var insert = new OdbcCommand("INSERT INTO [OINV] ([DocEntry], [DocNum], [CardCode], [ObjType], [VatSumFC], [DiscSumFC], [DocCur], [DocRate], [DocTotal], [DocTotalFC]) VALUES (910104, 104, 'C91104', '13', 0, 0, 'EUR', 1, 10, 0)", connection, transaction))
+                        insert.ExecuteNonQuery();
+                    Assert.Equal("C91104", queries.GetSapB1Documents(new[] { new SboId(QualaroObjTypes.oInvoices, 910104) }, transaction).Value.Single()?.CardCode);
+                }
             }
             finally
             {
