@@ -7,13 +7,13 @@ namespace QUALARO.DBMS.Queries
     partial class DatabaseController
     {
         [SkipInGeneration]
-        internal CommandResult InsertIfMissingAndReturnFirstResult<TReturn>(Query insertQuery, Query selectQuery)
+        internal QueryResult<TReturn> InsertIfMissingAndReturnFirstResult<TReturn>(Query insertQuery, Query selectQuery)
         {
             try
             {
                 var databaseResult = SapDatabase.GetConnection();
                 if (!databaseResult.Success)
-                    return new CommandResult(0, LogErrorGetResult(databaseResult).Code, databaseResult.Message, databaseResult.Exception, string.Empty);
+                    return new QueryResult<TReturn>(default, LogErrorGetResult(databaseResult).Code, databaseResult.Message, databaseResult.Exception, string.Empty);
                 using (var connection = databaseResult.Value)
                 {
                     using (var insertCommand = new OdbcCommand(insertQuery.GetQuery(), connection.OdbcConnection))
@@ -28,11 +28,11 @@ namespace QUALARO.DBMS.Queries
                         if (!hasRows)
                         {
                             if (insertCommand.ExecuteNonQuery() != 1)
-                                return new CommandResult(0, -1, "Could not insert the data", null, Database.Database.QueryToString(insertQuery));
+                                return new QueryResult<TReturn>(default, -1, "Could not insert the data", null, Database.Database.QueryToString(insertQuery));
                         }
                         using var reader = selectCommand.ExecuteReader();
                         if (!hasRows && !reader.HasRows)
-                            return new CommandResult(0, -2, "The reader still did not record valid output from the insert/select query", null, Database.Database.QueryToString(selectQuery));
+                            return new QueryResult<TReturn>(default, -2, "The reader still did not record valid output from the insert/select query", null, Database.Database.QueryToString(selectQuery));
 
                         reader.Read();
                         TReturn value;
@@ -42,15 +42,15 @@ namespace QUALARO.DBMS.Queries
                         }
                         catch
                         {
-                            return new CommandResult(0, -3, "The reader could not record a valid output from the insert/select query after an insert attempt", null, Database.Database.QueryToString(selectQuery));
+                            return new QueryResult<TReturn>(default, -3, "The reader could not record a valid output from the insert/select query after an insert attempt", null, Database.Database.QueryToString(selectQuery));
                         }
-                        return new CommandResult(-1, 0, CommandResult.EMPTY_MESSAGE, null, Database.Database.QueryToString(selectQuery));
+                        return new QueryResult<TReturn>(value, 0, CommandResult.EMPTY_MESSAGE, null, Database.Database.QueryToString(selectQuery));
                     }
                 }
             }
             catch (OdbcException exc)
             {
-                return new CommandResult(0, -1, exc.GetMessage(), exc, Database.Database.QueryToString(selectQuery));
+                return new QueryResult<TReturn>(default, -1, exc.GetMessage(), exc, Database.Database.QueryToString(selectQuery));
             }
         }
 

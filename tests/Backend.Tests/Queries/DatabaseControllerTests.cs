@@ -29,6 +29,11 @@ namespace Backend.Tests.Queries
 
             Assert.Equal(1, queries.Delete(row).AffectedRows);
             Assert.False(queries.Refresh(new CUSTOMSETTINGSRow { S_Code = "JOB8" }).Success);
+
+            // a row inserted where it is missing gives back the value selected from it
+            Assert.Equal("third", queries.InsertIfMissingAndReturnFirstResult<string>("INSERT INTO [@QUALARO_CUSTOMSETTINGS] ([Code], [Name], [U_Value]) VALUES ('JOB8', 'Job8Key', 'third')",
+                "SELECT [U_Value] FROM [@QUALARO_CUSTOMSETTINGS] WHERE [Code] = 'JOB8'").Value);
+            queries.Delete(new CUSTOMSETTINGSRow { S_Code = "JOB8" });
         }
     }
 }
