@@ -246,12 +246,12 @@ JOIN [@QUALARO_CATEGORY] AS [C]
         }
         #region private
         #region overwriting category permissions
-        private Result<int> DeleteAll(string tableName)
+        private Result<int> DeleteAll(string tableName, Transaction transaction)
         {
             if (tableName != "@QUALARO_USRCATPRMSSNS" && tableName != "@QUALARO_GRPCATPRMSSNS")
                 throw new ArgumentException("Can only delete entries for category permission table", nameof(tableName));
             string query = $"DELETE FROM [{tableName}]";
-            var result = SapDatabase.RunNonQuery(query);
+            var result = transaction.RunNonQuery(query);
             return WrapOrLog(result, result.AffectedRows);
         }
 
@@ -266,16 +266,20 @@ Attempted to save a category permission with not matching owner type to category
 A category permission's owner did not match the type of category permission table.");
                 return LogErrorGetResult(resultInner, 0); // logging is done inside overwrite method as we currently don't know caller
             }
-            // delete all permissions in category permission tab
-            var queryResult = DeleteAll(tableName);
-            if (!queryResult.Success)
-                return LogErrorGetResult(queryResult, queryResult.Value); // logging is done inside table manipulation method as we currently don't know caller
-            if (categoryPermissions.Length == 0)
-                return Result.Wrap(queryResult.Value);
-            return InsertWithoutValidation(tableName, categoryPermissions);
+            // delete all permissions in category permission tab and insert the new ones, in one transaction so that a failed insert keeps the old ones
+            var overwriteResult = RunInTransaction(SapDatabase, transaction =>
+            {
+                var queryResult = DeleteAll(tableName, transaction);
+                if (!queryResult.Success)
+                    return LogErrorGetResult(queryResult, queryResult.Value); // logging is done inside table manipulation method as we currently don't know caller
+                if (categoryPermissions.Length == 0)
+                    return Result.Wrap(queryResult.Value);
+                return InsertWithoutValidation(tableName, categoryPermissions, transaction);
+            });
+            return overwriteResult as Result<int> ?? LogErrorGetResult(overwriteResult, 0);
         }
 
-        private Result<int> InsertWithoutValidation(string tableName, CategoryPermission[] categoryPermissions, int startingLineId = 0)
+        private Result<int> InsertWithoutValidation(string tableName, CategoryPermission[] categoryPermissions, Transaction transaction, int startingLineId = 0)
         {
             TableDefinitionBase[] tableRows;
             switch (tableName)
@@ -300,7 +304,7 @@ A category permission's owner did not match the type of category permission tabl
                     throw new ArgumentException("Can only insert entries for category permission table", nameof(tableName));
             }
             int affectedRows = 0;
-            var resultInner = RunInConnection(SapDatabase, connection =>
+            Func<Connection, Result> insertRows = connection =>
             {
                 foreach (var row in tableRows)
                 {
@@ -312,8 +316,8 @@ A category permission's owner did not match the type of category permission tabl
                     affectedRows += result.AffectedRows;
                 }
                 return Result.SuccessResult;
-            });
-            return WrapOrLog(resultInner, affectedRows);
+            };
+            return WrapOrLog(insertRows(transaction), affectedRows);
         }
         #endregion
         #region overwrite lister methods
