@@ -253,7 +253,7 @@ namespace QUALARO.DBMS.Queries
             if (!insertResult.Success) return insertResult;
 
             // The DocEntry column is not auto-increment, so we cannot use LastInsertId, so we need to do a search ourselves
-            var searchDocEntryResult = database.RunScalarQuery<int>("SELECT MAX([DocEntry]) FROM [@QUALARO_THUMBNAILS]");
+            var searchDocEntryResult = database.RunScalarQuery<int>("SELECT MAX([DocEntry]) FROM [@QUALARO_THUMBNAILS] WHERE [U_SHA1]=?".AddParams(hash));
             if (!searchDocEntryResult.Success) return searchDocEntryResult;
 
             thumbnailId = searchDocEntryResult.Value;

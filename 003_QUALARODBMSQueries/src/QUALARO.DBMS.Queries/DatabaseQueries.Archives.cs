@@ -130,7 +130,7 @@ namespace QUALARO.DBMS.Queries
                 var archiveResult = Insert(archive, false, sapTransaction);
                 if (!archiveResult.Success) return archiveResult;
 
-                var archiveIdScalar = GetMaxArchiveId(sapTransaction);
+                var archiveIdScalar = sapTransaction.RunScalarQuery<int>("SELECT MAX([DocEntry]) FROM [@QUALARO_ARCHIVE] WHERE [U_FileId]=?".AddParams(fileId));
                 if (!archiveIdScalar.Success) return LogErrorGetResult(archiveIdScalar);
                 archiveId = archiveIdScalar.Value;
 

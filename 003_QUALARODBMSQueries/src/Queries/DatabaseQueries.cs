@@ -315,7 +315,7 @@ namespace QUALARO.DBMS.Queries
                     return insResult;
                 }
 
-                var idResult = targetArchive.GetMaxArchiveId(sapTransaction);
+                var idResult = sapTransaction.RunScalarQuery<int>("SELECT MAX([DocEntry]) FROM [@QUALARO_ARCHIVE] WHERE [U_FileId]=?".AddParams(archive.FileId.Value));
                 if(!idResult.Success)
                 {
                     return idResult;
